@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Vellezo.Rlcs.Characters.Generators.Spawn.OnSpawn
+{
+    public abstract class OnSpawnExecutorFactory : ScriptableObject
+    {
+        public abstract IOnSpawnExecutor MakeOnSpawnExecutor();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.Defeat
+{
+    public class NullDefeatedByPlayerFeedback : IDefeatedByPlayerFeedback
+    {
+        public void ProduceFeedback(IPlayer player, IPlayerGain gain) { }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Vellezo.Rlcs.Lull.Shop.Tabs {
+  using System.Collections.Generic;
+  using Vellezo.Rlcs.Inventory;
+  using Vellezo.Rlcs.Inventory.UI.Items;
+
+  public class ArmorArmorSaleTab : ArmorSaleTab {
+    public override IItemWrapper GetEquippedItem(CharInventory inventory) {
+      return GetEquippedItem(inventory.Armor);
+    }
+    public override IEnumerable<IItemWrapper> GetStash(CharInventory inventory) {
+      return GetStash(inventory.Armor);
+    }
+  }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.Enhancement
+{
+    interface IEnhancementApplier
+    {
+        void ApplyEnhancement(IPlayer player);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Characters.Enhancement
+{
+    public enum SkillEnhancementType
+    {
+        NaturalSwordsman,
+        ShieldMaster
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Characters.Generators
+{
+    enum AttributeEmphasis
+    {
+        Balanced,
+        Physical,
+        Mental
+    }
+}

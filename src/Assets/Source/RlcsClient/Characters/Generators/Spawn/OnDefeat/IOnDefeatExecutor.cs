@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.Generators.Spawn.OnDefeat
+{
+    public interface IOnDefeatExecutor
+    {
+        void Execute();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.Generators.Spawn.OnSpawn
+{
+    public interface IOnSpawnExecutor
+    {
+        void ExecuteOnSpawn(ICharacter spawnedCharacter);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.Generators.Varieties
+{
+    public interface ICharacterValueVariety
+    {
+        int RollValue();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.LimitsEnforcers
+{
+    public interface ICharacterLimitsEnforcer
+    {
+        int EnforceLimits(int value);
+    }
+}

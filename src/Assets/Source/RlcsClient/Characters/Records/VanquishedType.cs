@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Characters.Records
+{
+    public enum VanquishedType
+    {
+        Normal,
+        Shared,
+        Wounded
+    }
+}

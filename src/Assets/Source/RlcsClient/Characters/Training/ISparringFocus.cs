@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Characters.Training
+{
+    public interface ISparringFocus
+    {
+        float GetSwordFocusCoefficient();
+        float GetShieldFocusCoefficient();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.Training
+{
+    public interface ITrainingEnhancer
+    {
+        float EnhancementCoefficient();
+    }
+}

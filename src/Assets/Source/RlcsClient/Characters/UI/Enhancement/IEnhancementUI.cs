@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Characters.UI.Enhancement
+{
+    public interface IEnhancementUI
+    {
+        void PointsAvailableChanged();
+    }
+}

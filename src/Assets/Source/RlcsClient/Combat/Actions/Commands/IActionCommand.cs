@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.Actions.Commands
+{
+    public interface IActionCommand
+    {
+        void Execute();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.Actions.Outcome.Appliers
+{
+    public interface IOutcomeApplier
+    {
+        void Apply();
+    }
+}

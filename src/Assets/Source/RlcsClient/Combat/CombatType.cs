@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Combat
+{
+    public enum CombatType
+    {
+        Normal,
+        VsPhalanx
+    }
+}

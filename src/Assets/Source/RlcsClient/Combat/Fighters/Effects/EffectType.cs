@@ -1,0 +1,13 @@
+namespace Vellezo.Rlcs.Combat.Fighters.Effects
+{
+    public enum EffectType
+    {
+        EnclosedWeapon,
+        EnclosedExemptPenalty,
+        EnclosedDefense,
+        Fatigued,
+        Tired,
+        Exhausted,
+        Slope
+    }
+}

@@ -1,0 +1,14 @@
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Combat.Looting.Display;
+using Vellezo.Rlcs.Equipment.Armors;
+using Vellezo.Rlcs.Equipment.Weapons;
+
+
+namespace Vellezo.Rlcs.Combat.Looting
+{
+    public interface ILootProcessor
+    {
+        void AcquireLoot(IPlayer player, ILoot loot);
+        ILootingDisplay InstantiateLootDisplay();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Combat.Messages.Containers
+{
+    public interface IArmorMessagesContainer
+    {
+        CombatMessageTemplate Armor { get; }
+        CombatMessageTemplate Grazed { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Combat.Messages.Containers
+{
+    public interface IBasicMessageContainer
+    {
+        CombatMessageTemplate Opening { get; }
+        CombatMessageTemplate Success { get; }
+        CombatMessageTemplate Failure { get; }
+    }
+}

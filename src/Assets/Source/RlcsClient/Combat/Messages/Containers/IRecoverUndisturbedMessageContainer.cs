@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.Messages.Containers
+{
+    public interface IRecoverUndisturbedMessageContainer
+    {
+        CombatMessageTemplate UndisturbedRecover { get; }
+    }
+}

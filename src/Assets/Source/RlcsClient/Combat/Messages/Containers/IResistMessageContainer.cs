@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.Messages.Containers
+{
+    public interface IResistMessageContainer
+    {
+        CombatMessageTemplate Resist { get; }
+    }
+}

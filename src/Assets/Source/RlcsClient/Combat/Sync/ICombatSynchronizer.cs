@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.Sync
+{
+    public interface ICombatSynchronizer
+    {
+        void SyncedOperation();
+    }
+}

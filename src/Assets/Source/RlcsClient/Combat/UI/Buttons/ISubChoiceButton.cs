@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.UI.Buttons
+{
+    public interface ISubChoiceButton
+    {
+        void Remove();
+    }
+}

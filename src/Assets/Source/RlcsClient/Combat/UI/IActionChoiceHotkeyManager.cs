@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Combat.UI
+{
+    public interface IActionChoiceHotkeyManager
+    {
+        void DisableHotkeys(IActionButtonsContainer actionButtonsContainer);
+        void EnableHotkeys(IActionButtonsContainer actionButtonsContainer);
+    }
+}

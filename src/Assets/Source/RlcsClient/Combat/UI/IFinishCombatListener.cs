@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Combat.UI
+{
+    public interface IFinishCombatListener
+    {
+        void OnCombatFinished();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Vellezo.Rlcs.Common
+{
+    public interface IGameContextController
+    {
+        void BackToContext();
+        void StopContext();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Vellezo.Rlcs.Common.Input
+{
+    public interface IKeyCodeContainer
+    {
+        string GetKeyName();
+        void SetKeyName(string keyName);
+        bool IsKeyDown();
+        bool IsKeyUp();
+    }
+}

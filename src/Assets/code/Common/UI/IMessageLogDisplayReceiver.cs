@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Common.UI
+{
+    public interface IMessageLogDisplayReceiver
+    {
+        void MessageLogDisplayed(MessagesLogDisplay messageLogDisplay);
+    }
+}

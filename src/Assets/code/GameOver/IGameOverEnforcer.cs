@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.GameOver
+{
+    public interface IGameOverEnforcer
+    {
+        void Enforce();
+    }
+}

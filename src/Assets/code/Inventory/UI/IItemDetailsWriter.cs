@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Inventory.UI
+{
+    public interface IItemDetailsWriter
+    {
+        string ProduceDetails();
+        string GetEquipVerb();
+    }
+}

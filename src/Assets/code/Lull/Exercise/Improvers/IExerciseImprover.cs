@@ -1,0 +1,11 @@
+namespace Vellezo.Rlcs.Lull.Exercise.Improvers
+{
+    /// <summary>
+    /// 
+    /// PATTERNS: STRATEGY
+    /// </summary>
+    public interface IExerciseImprover
+    {
+        void Improve();
+    }
+}

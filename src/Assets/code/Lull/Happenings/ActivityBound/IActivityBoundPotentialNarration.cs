@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Lull.Happenings.ActivityBound
+{
+    public interface IActivityBoundPotentialNarration
+    {
+        bool CanLaunch();
+        void Launch();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Vellezo.Rlcs.Lull.Happenings
+{
+    /// <summary>
+    /// 
+    /// PATTERNS: STRATEGY
+    /// </summary>
+    public interface IHappeningLauncher
+    {
+        void Launch();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Lull.Happenings.OpinionBased
+{
+    enum OpinionType
+    {
+        Comrades,
+        Superior,
+        Commander
+    }
+}

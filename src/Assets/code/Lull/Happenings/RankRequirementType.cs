@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Lull.Happenings
+{
+    public enum RankRequirementType
+    {
+        AtLeast,
+        AtMost,
+        Exactly
+    }
+}

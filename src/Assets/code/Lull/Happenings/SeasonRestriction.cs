@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Lull.Happenings
+{
+    public enum SeasonRestriction
+    {
+        None,
+        Warm,
+        Cold
+    }
+}

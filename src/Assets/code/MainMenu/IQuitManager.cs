@@ -1,0 +1,11 @@
+namespace Vellezo.Rlcs.MainMenu
+{
+    /// <summary>
+    /// 
+    /// PATTERNS: ADAPTER
+    /// </summary>
+    internal interface IQuitManager
+    {
+        void Quit();
+    }
+}

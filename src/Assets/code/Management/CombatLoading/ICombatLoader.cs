@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.Management.CombatLoading
+{
+    public interface ICombatLoader
+    {
+        void LoadCombat(string campaign, string combatName);
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Vellezo.Rlcs.Management.Persistence.Data
+{
+    [Serializable]
+    public enum SavedGameOverReason
+    {
+        Killed,
+        Retired,
+        Won,
+        WonDemo
+    }
+}

@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Manual
+{
+    public interface IInteractableHelpRegulator
+    {
+        bool CanHighlight();
+        void Highlighted();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Vellezo.Rlcs.Manual.Tooltips
+{
+    public interface IHelpModeEnforcer
+    {
+        void LaunchHelp();
+        void ShudDownHelp();
+    }
+}

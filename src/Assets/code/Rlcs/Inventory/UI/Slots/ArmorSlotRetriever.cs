@@ -1,0 +1,13 @@
+namespace Vellezo.Rlcs.Inventory.UI.Slots
+{
+    using Vellezo.Rlcs.Inventory.Slots;
+    using UnityEngine;
+
+    public class ArmorSlotRetriever: MonoBehaviour, IArmorSlotRetriever
+    {
+        public ArmorSlot RetrieveArmorSlot(CharInventory inventory)
+        {
+            return inventory.Armor;
+        }
+    }
+}

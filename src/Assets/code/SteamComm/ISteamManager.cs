@@ -1,0 +1,7 @@
+namespace Vellezo.Rlcs.SteamComm
+{
+    public interface ISteamManager
+    {
+        bool Initialized { get; }
+    }
+}

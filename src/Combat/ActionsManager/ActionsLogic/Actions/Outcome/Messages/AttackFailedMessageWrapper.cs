@@ -1,0 +1,17 @@
+using Vellezo.Rlcs.Combat.Actions.Outcome.Data;
+using Vellezo.Rlcs.Combat.Messages;
+
+
+namespace Vellezo.Rlcs.Combat.Actions.Outcome.Messages
+{
+	public class AttackFailedMessageWrapper : MessageWrapper
+	{
+		public AttackFailedMessageWrapper(CombatMessageTemplate outcomeMessageTpl, AttackFailedData data)
+        {
+            message = outcomeMessageTpl.GetLocalizedBasicMessage(translator);
+            logMessage = outcomeMessageTpl.GetLocalizedLogMessage(translator);
+            logMessage = Utils.LocalizationUtils.SetParam(logMessage, "ATTACKER", data.Attacker.GetLocalizedCharName(translator));
+            logMessage = Utils.LocalizationUtils.SetParam(logMessage, "STANCE", Utils.ReadableValue.ReadableStance(data.StanceLoss));
+        }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Vellezo.Rlcs.Common.UI
+{
+    public class NullMessageLogDisplayReceiver : IMessageLogDisplayReceiver
+    {
+        public void MessageLogDisplayed(MessagesLogDisplay messageLogDisplay)
+        {
+
+        }
+    }
+}

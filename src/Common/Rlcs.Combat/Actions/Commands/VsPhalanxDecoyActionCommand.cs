@@ -1,0 +1,27 @@
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Combat.Actions.Helpers;
+using Vellezo.Rlcs.Combat.Actions.Helpers.Shared;
+using Vellezo.Rlcs.Combat.Actions.Specific;
+using Vellezo.Rlcs.Combat.Messages.Containers;
+
+namespace Vellezo.Rlcs.Combat.Actions.Commands
+{
+    public class VsPhalanxDecoyActionCommand : IActionCommand
+    {
+        private ICharacter attacker;
+        private ISpecificAction specificAction;
+
+        public VsPhalanxDecoyActionCommand(VsPhalanxDecoyActionHelper helper,
+            IResistableActionMessageContainer decoyMessageContainer, ICharacter attacker, ICharacter target)
+        {
+            this.attacker = attacker;
+                    this.specificAction =
+                        new VsPhalanxDecoySpecificAction(helper, decoyMessageContainer, target);
+        }
+
+        public void Execute()
+        {
+            attacker.Fighter.Action(specificAction);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using Vellezo.Rlcs.Characters;
+using UnityEngine;
+
+#pragma warning disable 649
+namespace Vellezo.Rlcs.Combat.Actions.Helpers.CheckFormulas
+{
+    internal class FeintCheckFormula : CheckFormula
+    {
+        public override Func<ICharacter, float> Formula => c => c.Attributes.Awareness;
+    }
+}

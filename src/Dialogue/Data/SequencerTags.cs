@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Dialogue.Extentions
+{
+
+    public class SequencerTags
+    {
+        public const string MAIN_DIALOGUE_TAG = "MainDialogue";
+
+    }
+}

@@ -1,0 +1,5 @@
+namespace Vellezo.Rlcs.Characters.Attributes {
+    public interface IAttributeDamageMultiplier {
+        float GetDamageMultiplier(int attributeValue);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine.Events;
+
+namespace Vellezo.Rlcs.Characters.Decorations {
+    public interface IDecorationFeedback {
+        void GiveFeedback(Decoration decoration, int quantity, string introTextLocKey, UnityAction afterFeedbackCallback);
+    }
+}

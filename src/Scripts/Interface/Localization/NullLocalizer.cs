@@ -1,0 +1,53 @@
+using Vellezo.Rlcs.Utils;
+
+namespace Vellezo.Rlcs.Interface.Localization {
+    /// <summary>
+    /// Null localizer.
+    /// </summary>
+    public class NullLocalizer : ILocalizer {
+        /// <summary>
+        /// Gets a string representing the language code.
+        /// </summary>
+        /// <returns>Empty string.</returns>
+        public string GetCurrentLanguage() {
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Returns a the text associated to the given key.
+        /// </summary>
+        /// <param name="key">Key to localize.</param>
+        /// <returns>Localized text, or the key if language fields were not found.</returns>
+        public string LocalizeKey(string key) {
+            return key;
+        }
+
+        /// <summary>
+        /// Sets the current language to use for retrieving localization.
+        /// </summary>
+        /// <param name="langCode">Language code for localization.</param>
+        public void SetLanguage(string langCode) { }
+
+        /// <summary>
+        /// Replaces a format element in a string with a parameter.
+        /// </summary>
+        /// <param name="text">Text to replace params on.</param>
+        /// <param name="paramName">Name of the param to replace.</param>
+        /// <param name="value">Value to replace in.</param>
+        /// <returns>Original string with the param replaced.</returns>
+        public string SetParam(string text, string paramName, string value) {
+            return LocalizationUtils.SetParam(text, paramName, value);
+        }
+
+        /// <summary>
+        /// Sets an integer value to a param.
+        /// </summary>
+        /// <param name="text">Text to replace param in.</param>
+        /// <param name="paramName">Param name to replace.</param>
+        /// <param name="value">New value for the param.</param>
+        /// <returns></returns>
+        public string SetParam(string text, string paramName, int value) {
+            return LocalizationUtils.SetParam(text, paramName, value);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Vellezo.Rlcs.Lull.Happenings.Conditions
+{
+    public abstract class Condition : ScriptableObject
+    {
+        public abstract bool IsMet();
+    }
+}

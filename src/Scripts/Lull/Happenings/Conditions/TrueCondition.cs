@@ -1,0 +1,10 @@
+namespace Vellezo.Rlcs.Lull.Happenings.Conditions
+{
+    public class TrueCondition : Condition
+    {
+        public override bool IsMet()
+        {
+            return true;
+        }
+    }
+}

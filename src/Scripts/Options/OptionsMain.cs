@@ -1,0 +1,9 @@
+using Vellezo.Rlcs.Utils;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Vellezo.Rlcs.Options {
+    public class OptionsMain : MonoBehaviour {
+
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Vellezo.Rlcs.Utils {
+    public static class UIHelper {
+        public static void SetText(Text txt, int value) {
+            txt.text = value.ToString();
+        }
+
+        public static string RichTextEncloseColorTag(string enclosedText , Color color) {
+            if (string.IsNullOrEmpty(enclosedText))
+                return enclosedText;
+            return "<color=#" + ColorUtility.ToHtmlStringRGB(color) + ">" + enclosedText + "</color>";
+        }
+
+        public static string RichTextEncloseColorTag(int enclosedValue, Color color) {
+            return RichTextEncloseColorTag(enclosedValue.ToString(), color);
+        }
+    }
+}

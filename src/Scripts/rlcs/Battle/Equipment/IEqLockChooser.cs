@@ -1,0 +1,5 @@
+namespace Vellezo.Rlcs.Battle.Equipment {
+    public interface IEqLockChooser {
+        bool IsUnlockRequired();
+    }
+}

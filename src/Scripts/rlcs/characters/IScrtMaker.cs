@@ -1,0 +1,5 @@
+namespace Vellezo.Rlcs.Characters {
+    public interface IScrtMaker {
+        string GenerateScrt();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Vellezo.Rlcs.Combat.Actions.Outcome.Appliers
+{
+    public class NullOutcomeApplier : IOutcomeApplier
+    {
+        public void Apply()
+        {
+        }
+    }
+}
