@@ -4,10 +4,6 @@ using Vellezo.Rlcs.Characters.Attributes;
 using Vellezo.Rlcs.Combat.Settings;
 using Vellezo.Rlcs.Common;
 using Vellezo.Rlcs.Management.Alerts;
-using Vellezo.Rlcs.Characters.Conditions;
-using Vellezo.Rlcs.Items;
-using Vellezo.Rlcs.Items.Weapons;
-using Vellezo.Rlcs.Characters.Abilities;
 
 namespace Vellezo.Rlcs.Characters.Relationships
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Vellezo.Sounds;
 using Vellezo.Rlcs.Combat.Rotation;
 using Vellezo.Rlcs.Characters.Events;
 using Vellezo.Rlcs.Interface.Localization;

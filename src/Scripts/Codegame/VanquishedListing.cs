@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Vellezo.Rlcs.Characters.Conditions;
 using Vellezo.Rlcs.Management.Persistence.Data;
 
 namespace Vellezo.Rlcs.Characters.Records

@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Common.Validation;
 using UnityEngine;
 using UnityEngine.UI;
 

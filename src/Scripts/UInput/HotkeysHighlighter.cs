@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Common.Validation;
 using Vellezo.Rlcs.Interface.UInput.Triggers;
 using Vellezo.Rlcs.Utils;
 using UnityEngine;

@@ -7,12 +7,12 @@ namespace Vellezo.Rlcs.Utils {
         static readonly string openDelimiter = "[{";
         static readonly string closeDelimiter = "}]";
         
-        public static string SetParam(string text, string paramName, string value) {
+        public static string SetParam(this string text, string paramName, string value) {
             string paramPlaceholder = openDelimiter + paramName + closeDelimiter;
             return text.Replace(paramPlaceholder, value);
         }
 
-        public static string SetParam(string text, string paramName, int value) {
+        public static string SetParam(this string text, string paramName, int value) {
             return SetParam(text, paramName, value.ToString());
         }
 

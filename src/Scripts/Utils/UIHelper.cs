@@ -3,11 +3,11 @@ using UnityEngine.UI;
 
 namespace Vellezo.Rlcs.Utils {
     public static class UIHelper {
-        public static void SetText(Text txt, int value) {
+        public static void SetText(this Text txt, int value) {
             txt.text = value.ToString();
         }
 
-        public static string RichTextEncloseColorTag(string enclosedText , Color color) {
+        public static string RichTextEncloseColorTag(this string enclosedText , Color color) {
             if (string.IsNullOrEmpty(enclosedText))
                 return enclosedText;
             return "<color=#" + ColorUtility.ToHtmlStringRGB(color) + ">" + enclosedText + "</color>";

@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Characters.Armies;
 using Vellezo.Rlcs.Characters.Relationships;
 using System.Linq;
 using UnityEngine;

@@ -1,5 +1,3 @@
-using Vellezo.Rlcs.Maneuvre;
-using Vellezo.Rlcs.Management.Reports;
 using Vellezo.Rlcs.Characters.Relationships;
 using Vellezo.Rlcs.Dialogue.Messages;
 using Vellezo.Rlcs.Interface.Localization;

@@ -2,8 +2,8 @@ namespace Vellezo.Rlcs.Combat.Messages {
     using System.Collections.Generic;
     using Common.Collections;
     using Common.MessagesLogging;
-    using Combat.CustomEvents;
-    using Combat.UI;
+    using Vellezo.Rlcs.Combat.CustomEvents;
+    using Vellezo.Rlcs.Combat.UI;
     using UnityEngine;
 
     public class CombatLog : MonoBehaviour, ILogMessagesContainer, IFinishCombatListener {

@@ -1,6 +1,6 @@
 namespace Vellezo.Rlcs.Combat.Messages {
     using System;
-    using Combat.CustomEvents;
+    using Vellezo.Rlcs.Combat.CustomEvents;
 
     public static class CombatMessageStream {
         public static event EventHandler<ActionMessageEventArgs> Message;

@@ -4,7 +4,6 @@ namespace Vellezo.Rlcs.Combat.Rotation {
     using Vellezo.Rlcs.Combat.Actions;
     using Vellezo.Rlcs.Characters;
     using Vellezo.Rlcs.Interface.Localization;
-    using Characters.Battle.Passives;
     using Management.Alerts;
     using Rng;
     using UnityEngine;

@@ -50,6 +50,11 @@ namespace Vellezo.Rlcs.Equipment.Armors
             return itemData.ItemName;
         }
 
+        public string Description()
+        {
+            return string.Empty;
+        }
+
         public Sprite Icon()
         {
             return itemData.Icon;

@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Common.Validation;
 using Vellezo.Rlcs.Utils;
 using PixelCrushers;
 using PixelCrushers.DialogueSystem;

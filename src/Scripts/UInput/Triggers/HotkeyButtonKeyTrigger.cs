@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Common.Validation;
 using Vellezo.Rlcs.Interface.UInput.Executors;
 using Vellezo.Rlcs.Utils;
 using UnityEngine;

@@ -7,7 +7,6 @@ using Vellezo.Rlcs.Combat.Actions.Types;
 using Vellezo.Rlcs.Combat.CustomEvents;
 using Vellezo.Rlcs.Combat.Fighters;
 using Vellezo.Rlcs.Combat.Messages;
-using Vellezo.Rlcs.Combat.Rounds;
 using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Combat.UI.GroundCondition;
 using Vellezo.Rlcs.Combat.UI.Messages;

@@ -35,17 +35,17 @@ namespace Vellezo.Rlcs.Inventory
             Wealth += qty;
         }
 
-        public int CalculateWage(float multiplier, float yearFraction)
+        public int CalculateWage(float multiplier, float yearFraction = 1f)
         {
             return CalculateGrossWage(multiplier, yearFraction) - CalculateFixedCosts(yearFraction);
         }
 
-        public int CalculateGrossWage(float multiplier, float yearFraction)
+        public int CalculateGrossWage(float multiplier, float yearFraction = 1f)
         {
             return Mathf.RoundToInt(basicYearlyWage * multiplier * yearFraction);
         }
 
-        public int CalculateFixedCosts(float yearFraction)
+        public int CalculateFixedCosts(float yearFraction = 1f)
         {
             return Mathf.RoundToInt(yearlyFixedCosts * yearFraction);
         }

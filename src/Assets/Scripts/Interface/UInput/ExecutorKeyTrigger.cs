@@ -1,5 +1,4 @@
 using Vellezo.Rlcs.Common.Commands;
-using Vellezo.Rlcs.Common.Validation;
 using UnityEngine;
 
 namespace Vellezo.Rlcs.Interface.UInput.Triggers {

@@ -2,7 +2,6 @@ namespace Vellezo.Rlcs.Lull.Misc {
   using UnityEngine;
   using Vellezo.Rlcs.Characters;
   using Vellezo.Rlcs.Characters.Checks;
-  using Vellezo.Rlcs.Characters.Stats.Moods;
   using Vellezo.Rlcs.Dialogue;
   using Vellezo.Rlcs.Inventory;
   using Vellezo.Rlcs.Lull.Happenings;

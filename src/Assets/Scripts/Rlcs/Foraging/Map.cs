@@ -6,6 +6,7 @@ using Vellezo.Rlcs.Foraging.NonOpportunitySpawners;
 using Vellezo.Rlcs.Foraging.Opportunities;
 using Vellezo.Rlcs.Foraging.Spawners;
 using Vellezo.Rlcs.Rng;
+using Vellezo.Rlcs.Characters;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using Vellezo.Rlcs.Battle.Score;
-using Vellezo.Rlcs.Characters.Sex;
 using Vellezo.Rlcs.Characters.Workout;
-using Vellezo.Rlcs.Common.Localization;
 using Vellezo.Rlcs.Interface.Localization;
 using Vellezo.Rlcs.Lull.Happenings;
 using System;

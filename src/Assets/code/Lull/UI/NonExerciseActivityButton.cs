@@ -1,5 +1,4 @@
 using Vellezo.Rlcs.Characters;
-using Vellezo.Rlcs.Characters.Money;
 using Vellezo.Rlcs.Characters.Trackers;
 using Vellezo.Rlcs.Common.UI;
 using Vellezo.Rlcs.Lull.Turns;

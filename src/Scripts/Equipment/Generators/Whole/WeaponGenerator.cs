@@ -49,6 +49,6 @@ namespace Vellezo.Rlcs.Equipment.Generators.Whole
     }
 
     [System.Serializable]
-    public class WeightedWeaponGenerator : Utils.WeightedScriptableObject<WeaponGenerator>
+    public class WeightedWeaponGenerator : Vellezo.Rlcs.Utils.WeightedScriptableObject<WeaponGenerator>
     {}
 }

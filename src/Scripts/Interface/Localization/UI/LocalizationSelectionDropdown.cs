@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Common.Validation;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;

@@ -5,10 +5,8 @@ using Vellezo.Rlcs.Lull.Exercise.Executors;
 using Vellezo.Rlcs.Lull.Exercise.Feedback;
 using Vellezo.Rlcs.Lull.Exercise.FailureRecorders;
 using Vellezo.Rlcs.Lull.Exercise.Improvers;
-using Vellezo.Rlcs.Lull.Exercise.Messaging;
 using Vellezo.Rlcs.Lull.Exercise.MessageMakers;
 using Vellezo.Rlcs.Rng;
-using UnityEngine.Assertions;
 
 namespace Vellezo.Rlcs.Lull.Exercise.Handlers
 {

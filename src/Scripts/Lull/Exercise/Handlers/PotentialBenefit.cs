@@ -1,7 +1,6 @@
 using Vellezo.Rlcs.Lull.Exercise.Executors;
 using Vellezo.Rlcs.Lull.Exercise.Improvers;
 using Vellezo.Rlcs.Lull.Exercise.MessageMakers;
-using Vellezo.Rlcs.Management.Persistence.Data.Caches;
 
 namespace Vellezo.Rlcs.Lull.Exercise.Handlers
 {

@@ -6,7 +6,6 @@ using Vellezo.Rlcs.Lull.Exercise.Executors;
 using Vellezo.Rlcs.Lull.Exercise.FailureRecorders;
 using Vellezo.Rlcs.Lull.Exercise.Handlers;
 using Vellezo.Rlcs.Lull.Exercise.Improvers;
-using Vellezo.Rlcs.Lull.Exercise.Messaging;
 using Vellezo.Rlcs.Lull.Exercise.MessageMakers;
 using Vellezo.Rlcs.Lull.Turns;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Vellezo.Rlcs.Characters.Traits;
 
 namespace Vellezo.Rlcs.Characters.Skills
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Vellezo.Rlcs.Characters.Events;
-using Vellezo.Rlcs.Characters.Traits;
 using Vellezo.Rlcs.Characters.Generators.Varieties;
 using Vellezo.Rlcs.Management.Persistence.Data;
 

@@ -2,6 +2,7 @@ namespace Vellezo.Rlcs.Characters.Trackers
 {
     public enum ActivityType
     {
+        None,
         NonExercise,
         ExtraDuty, 
         JavelinTraining,

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Vellezo.Rlcs.Equipment.Quality;
-using Vellezo.Rlcs.Interface.Localization.TranslationLocator;
+using static Vellezo.Rlcs.Interface.Localization.TranslationLocator;
 
 namespace Vellezo.Rlcs.Equipment{
 	public class BasicItem : ScriptableObject

@@ -2,8 +2,7 @@ using Vellezo.Rlcs.Combat.Actions.Outcome.Data;
 using Vellezo.Rlcs.Combat.Actions.Outcome.Depictors.Listeners;
 using Vellezo.Rlcs.Combat.Sfx;
 using Vellezo.Rlcs.Audio;
-using Vellezo.Rlcs.Combat.Shields;
-using Vellezo.Rlcs.Rng.RandomLocator;
+using Vellezo.Rlcs.Rng;
 
 namespace Vellezo.Rlcs.Combat.Actions.Outcome.Depictors
 {

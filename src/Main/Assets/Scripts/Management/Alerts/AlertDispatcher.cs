@@ -48,7 +48,7 @@ namespace Vellezo.Rlcs.Management.Alerts
         {
             Dispatch(message, null, 0);
         }
-        public static void Dispatch(string message, UnityAction actionOnContinue, float forceDisplayTime)
+        public static void Dispatch(string message, UnityAction actionOnContinue, float forceDisplayTime = 0)
         {
             MessageDispatched?.Invoke(null, new AlertEventArgs(message, actionOnContinue, forceDisplayTime));
         }

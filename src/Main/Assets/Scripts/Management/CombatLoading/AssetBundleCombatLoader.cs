@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Characters.Main;
 using Vellezo.Rlcs.Combat;
 using System.IO;
 using UnityEngine;

@@ -6,7 +6,6 @@ using Vellezo.Rlcs.Combat.Fighters.Details.Counters;
 using Vellezo.Rlcs.Combat.Fighters.Details.Reach;
 using Vellezo.Rlcs.Combat.Fighters.Regeneration;
 using Vellezo.Rlcs.Combat.Settings;
-using Vellezo.Rlcs.Combat.Settings.Reach;
 using System;
 using System.Collections.Generic;
 using System.Linq;

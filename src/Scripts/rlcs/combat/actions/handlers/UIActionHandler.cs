@@ -1,6 +1,5 @@
 using Vellezo.Rlcs.Combat.Actions.Types;
 using Vellezo.Rlcs.Combat.CustomEvents;
-using Vellezo.Rlcs.Combat.Handling.Context;
 using Vellezo.Rlcs.Combat.UI;
 using UnityEngine;
 

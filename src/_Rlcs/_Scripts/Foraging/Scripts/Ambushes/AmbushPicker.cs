@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using Vellezo.Rlcs.Rng;
-using Vellezo.Rlcs.Rng.RandomLocator;
+using static Vellezo.Rlcs.Rng.RandomLocator;
 
 namespace Vellezo.Rlcs.Foraging.Ambushes
 {

@@ -4,7 +4,6 @@ using Vellezo.Rlcs.Combat.Actions.Input;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Combat.CustomEvents;
 using Vellezo.Rlcs.Combat.Actions.Types;
-using Vellezo.Rlcs.Combat.Handling.Context;
 using Vellezo.Rlcs.Rng;
 using Vellezo.Rlcs.Utils;
 using System.Collections;

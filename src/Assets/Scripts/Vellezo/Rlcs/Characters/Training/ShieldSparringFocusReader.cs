@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Interface.TrainingAction;
 
 namespace Vellezo.Rlcs.Characters.Training
 {

@@ -49,6 +49,12 @@ namespace Vellezo.Rlcs.Management.Persistence.Data
                 return shield;
             }
         }
+
+        // Not saved: the player's other weapon skills derive from the short sword (PlayerSkillSet).
+        public int LongSword => 0;
+        public int Polearm => 0;
+        public int AxeMace => 0;
+        public int Unarmed => 0;
         #endregion
     }
 }

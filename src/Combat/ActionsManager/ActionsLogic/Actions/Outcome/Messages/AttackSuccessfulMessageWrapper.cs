@@ -21,7 +21,7 @@ namespace Vellezo.Rlcs.Combat.Actions.Outcome.Messages
                 string val = data.ArmorAbsorbedDamage.ToString();
 
                 string localized = LocalizationUtils.SetParam(armorMessageTpl.GetLocalizedBasicMessage(translator), dpParamName, val);
-                message = LocalizationUtils.SetParam(message, armorParamName, $"{Environment.NewLine}{localized}");
+                message = LocalizationUtils.SetParam(message, armorParamName, $"{System.Environment.NewLine}{localized}");
 
                 string logLocalized = LocalizationUtils.SetParam(armorMessageTpl.GetLocalizedLogMessage(translator), dpParamName, val);
                 logMessage = LocalizationUtils.SetParam(logMessage, armorParamName, logLocalized);

@@ -16,7 +16,7 @@ namespace Vellezo.Rlcs.Combat.Actions.Outcome.Messages
             if (data.FailedApproach)
             {
                 var append = failApproachMessageTpl.GetLocalizedBasicMessage(translator);
-                message = LocalizationUtils.SetParam(message, FailApproachParamName, $"{Environment.NewLine}{append}");
+                message = LocalizationUtils.SetParam(message, FailApproachParamName, $"{System.Environment.NewLine}{append}");
 
                 var logAppend = failApproachMessageTpl.GetLocalizedLogMessage(translator);
                 logAppend = LocalizationUtils.SetParam(logAppend, "DEFENDER", data.Approacher.GetLocalizedCharName(translator));

@@ -19,7 +19,7 @@ namespace Vellezo.Rlcs.Combat.Actions.Outcome.Messages
             var val = data.ArmorAbsorbedDamage.ToString();
 
             var localized = LocalizationUtils.SetParam(armorMessageTpl.GetLocalizedBasicMessage(translator), dpParamName, val);
-            message = LocalizationUtils.SetParam(message, armorParamName, $"{Environment.NewLine}{localized}");
+            message = LocalizationUtils.SetParam(message, armorParamName, $"{System.Environment.NewLine}{localized}");
 
             var logLocalized = LocalizationUtils.SetParam(armorMessageTpl.GetLocalizedLogMessage(translator), dpParamName, val);
             logMessage = LocalizationUtils.SetParam(logMessage, armorParamName, logLocalized);

@@ -1,11 +1,7 @@
 using Vellezo.Rlcs.Characters.Attributes;
-using Vellezo.Rlcs.Characters.Main;
 using Vellezo.Rlcs.Characters.Trackers;
 using Vellezo.Rlcs.Common;
-using Vellezo.Rlcs.Management.Internal.Journal;
-using Vellezo.Rlcs.Management.Internal.Stats;
 using Vellezo.Rlcs.Management.Persistence.Data.Items;
-using Vellezo.Rlcs.Skills;
 using UnityEngine;
 
 namespace Vellezo.Rlcs.Management.Persistence.Data

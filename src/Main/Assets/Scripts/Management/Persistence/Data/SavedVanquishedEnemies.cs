@@ -1,4 +1,3 @@
-using Vellezo.Rlcs.Characters.Main;
 using System.Collections.Generic;
 using UnityEngine;
 

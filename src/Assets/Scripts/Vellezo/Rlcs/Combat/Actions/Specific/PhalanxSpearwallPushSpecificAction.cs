@@ -1,5 +1,6 @@
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Combat.Actions.Helpers;
+using Vellezo.Rlcs.Combat.Actions.Helpers.Shared;
 using Vellezo.Rlcs.Combat.Actions.Outcome;
 using Vellezo.Rlcs.Combat.Actions.Outcome.Appliers;
 using Vellezo.Rlcs.Combat.Actions.Outcome.Data;

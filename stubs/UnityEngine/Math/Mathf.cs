@@ -1,0 +1,116 @@
+// Stand-in for the Unity engine: Mathf, float maths with Unity's rounding and comparison rules.
+using System;
+
+namespace UnityEngine
+{
+    public static class Mathf
+    {
+        public const float Infinity = float.PositiveInfinity;
+
+        // Round, RoundToInt: a half rounds to the even neighbour (Math.Round's default).
+        public static float Round(float f)
+        {
+            return (float)Math.Round(f);
+        }
+
+        public static int RoundToInt(float f)
+        {
+            return (int)Math.Round(f);
+        }
+
+        public static int FloorToInt(float f)
+        {
+            return (int)Math.Floor(f);
+        }
+
+        public static int CeilToInt(float f)
+        {
+            return (int)Math.Ceiling(f);
+        }
+
+        // Equal within a millionth of the larger magnitude, or within a few smallest floats near zero.
+        public static bool Approximately(float a, float b)
+        {
+            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+        }
+
+        public static float Abs(float f)
+        {
+            return Math.Abs(f);
+        }
+
+        public static int Abs(int value)
+        {
+            return Math.Abs(value);
+        }
+
+        public static float Min(float a, float b)
+        {
+            return a < b ? a : b;
+        }
+
+        public static int Min(int a, int b)
+        {
+            return a < b ? a : b;
+        }
+
+        public static float Max(float a, float b)
+        {
+            return a > b ? a : b;
+        }
+
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
+
+        public static float Clamp(float value, float min, float max)
+        {
+            return value < min ? min : value > max ? max : value;
+        }
+
+        public static int Clamp(int value, int min, int max)
+        {
+            return value < min ? min : value > max ? max : value;
+        }
+
+        public static float Clamp01(float value)
+        {
+            return Clamp(value, 0f, 1f);
+        }
+
+        public static float Lerp(float a, float b, float t)
+        {
+            return a + (b - a) * Clamp01(t);
+        }
+
+        public static float InverseLerp(float a, float b, float value)
+        {
+            return a != b ? Clamp01((value - a) / (b - a)) : 0f;
+        }
+
+        public static float MoveTowards(float current, float target, float maxDelta)
+        {
+            if (Math.Abs(target - current) <= maxDelta)
+            {
+                return target;
+            }
+            return current + Math.Sign(target - current) * maxDelta;
+        }
+
+        public static float Pow(float f, float p)
+        {
+            return (float)Math.Pow(f, p);
+        }
+
+        public static float Exp(float power)
+        {
+            return (float)Math.Exp(power);
+        }
+
+        public static float Sqrt(float f)
+        {
+            return (float)Math.Sqrt(f);
+        }
+    }
+}

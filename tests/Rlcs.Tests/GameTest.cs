@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// Base of every test: a clean engine and a fresh folder for saved data and preferences.
+    /// </summary>
+    public abstract class GameTest : IDisposable
+    {
+        protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "rlcs-tests-" + Guid.NewGuid().ToString("N"));
+
+        protected GameTest()
+        {
+            Directory.CreateDirectory(DataFolder);
+            Environment.SetEnvironmentVariable("RLCS_PERSISTENT_DATA", DataFolder);
+            Host.Reset();
+        }
+
+        public virtual void Dispose()
+        {
+            Host.Reset();
+            Directory.Delete(DataFolder, true);
+        }
+
+        protected static T Find<T>(GameObject root, string name) where T : Component
+        {
+            foreach (T component in root.GetComponentsInChildren<T>(true))
+            {
+                if (component.name == name)
+                {
+                    return component;
+                }
+            }
+            throw new InvalidOperationException("No " + typeof(T).Name + " named " + name);
+        }
+    }
+}
