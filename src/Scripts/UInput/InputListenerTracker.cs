@@ -1,5 +1,4 @@
 using Vellezo.Rlcs.Management.LevelLoading;
-using Vellezo.Rlcs.Utils.Extensions;
 
 namespace Vellezo.Rlcs.Interface.UInput {
     /// <summary>

@@ -31,6 +31,11 @@ namespace UnityEngine
 
         public static bool isPlaying => true;
 
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        // Raised for each message the game logs (Debug), and for each exception Unity catches.
+        public static event LogCallback logMessageReceived;
+
         // Each handler may return false to keep the game open.
         public static event Func<bool> wantsToQuit;
 
@@ -50,9 +55,15 @@ namespace UnityEngine
             return quit;
         }
 
+        internal static void Log(string condition, string stackTrace, LogType type)
+        {
+            logMessageReceived?.Invoke(condition, stackTrace, type);
+        }
+
         internal static void Reset()
         {
             wantsToQuit = null;
+            logMessageReceived = null;
             version = "1.0";
         }
     }

@@ -138,7 +138,7 @@ namespace UnityEngine
         internal static void Report(Exception exception)
         {
             errors.Add(exception);
-            Debug.LogError(exception);
+            Debug.LogException(exception);
         }
 
         internal static void ScheduleDestroy(Object obj)

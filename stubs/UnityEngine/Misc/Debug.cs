@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Debug, the game's log written to the console.
+// Stand-in for the Unity engine: Debug, the game's log written to the console and told to
+// Application.logMessageReceived.
 using System;
 
 namespace UnityEngine
@@ -7,17 +8,40 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Console.WriteLine(message);
+            Write(LogType.Log, message?.ToString(), "");
         }
 
         public static void LogWarning(object message)
         {
-            Console.WriteLine("Warning: " + message);
+            Write(LogType.Warning, message?.ToString(), "");
         }
 
         public static void LogError(object message)
         {
-            Console.Error.WriteLine("Error: " + message);
+            Write(LogType.Error, message?.ToString(), "");
+        }
+
+        // An exception thrown in a message or coroutine (Host.Report).
+        internal static void LogException(Exception exception)
+        {
+            Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "");
+        }
+
+        private static void Write(LogType type, string message, string stackTrace)
+        {
+            switch (type)
+            {
+                case LogType.Log:
+                    Console.WriteLine(message);
+                    break;
+                case LogType.Warning:
+                    Console.WriteLine("Warning: " + message);
+                    break;
+                default:
+                    Console.Error.WriteLine("Error: " + message + (stackTrace.Length > 0 ? Environment.NewLine + stackTrace : ""));
+                    break;
+            }
+            Application.Log(message, stackTrace, type);
         }
     }
 }
