@@ -10,7 +10,7 @@ namespace Vellezo.Rlcs.Combat.UI.Texts
         private Text txtEstimateTitle;
 
         [SerializeField]
-        private SwordIndicator indicator;
+        private CircleIndicator indicator;
 
         public override void InitTitle(string title)
         {
