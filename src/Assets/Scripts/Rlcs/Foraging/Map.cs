@@ -1,8 +1,5 @@
 using Vellezo.Rlcs.Characters.Relationships;
-using Vellezo.Rlcs.Foraging.Exploration;
 using Vellezo.Rlcs.Foraging.Movement;
-using Vellezo.Rlcs.Foraging.NonOpportunityGenerators;
-using Vellezo.Rlcs.Foraging.NonOpportunitySpawners;
 using Vellezo.Rlcs.Foraging.Opportunities;
 using Vellezo.Rlcs.Foraging.Spawners;
 using Vellezo.Rlcs.Rng;
