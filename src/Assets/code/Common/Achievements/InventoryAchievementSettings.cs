@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Vellezo.Rlcs.Common.Achievements
+{
+    /// <summary>
+    /// Settings of the Steam achievements about the player's inventory; Steam is not part of this build.
+    /// </summary>
+    public class InventoryAchievementSettings : ScriptableObject
+    {
+    }
+}
