@@ -1,0 +1,6 @@
+namespace Vellezo.Rlcs.Combat.Messages.Containers
+{
+    public interface IAttackMessageContainer : IBasicMessageContainer, IArmorMessagesContainer
+    {
+    }
+}

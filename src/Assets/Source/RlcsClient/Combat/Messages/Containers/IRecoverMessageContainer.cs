@@ -1,0 +1,6 @@
+namespace Vellezo.Rlcs.Combat.Messages.Containers
+{
+    public interface IRecoverMessageContainer : IBasicMessageContainer, IRecoverUndisturbedMessageContainer
+    {
+    }
+}
