@@ -108,15 +108,15 @@ namespace UnityEngine
             return true;
         }
 
-        // Forgets every object (no messages), scene, time, asset, preference and event of the stand-in.
+        // Destroys every object (OnDisable, OnDestroy: the game's code lets go of its static events), then forgets
+        // every scene, time, asset, preference and event of the stand-in.
         public static void Reset()
         {
-            Resetting?.Invoke();
-            foreach (GameObject go in LiveObjects().ToList())
+            foreach (Transform root in roots.ToArray())
             {
-                go.components.ForEach(c => c.isDestroyed = true);
-                go.isDestroyed = true;
+                DestroyNow(root.gameObject);
             }
+            Resetting?.Invoke();
             roots.Clear();
             behaviours.Clear();
             pendingDestroy.Clear();
