@@ -27,6 +27,15 @@ namespace Rlcs.Tests
             Directory.Delete(DataFolder, true);
         }
 
+        /// <summary>
+        /// Starts the game as the program does (host/Program.cs): the boot object, then frames until the main menu is
+        /// loaded. Returns the boot object, which holds the game's services and the player.
+        /// </summary>
+        protected GameObject StartGame()
+        {
+            return RlcsHost.Program.StartGame();
+        }
+
         protected static T Find<T>(GameObject root, string name) where T : Component
         {
             foreach (T component in root.GetComponentsInChildren<T>(true))
