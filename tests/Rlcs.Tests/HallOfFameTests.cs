@@ -1,0 +1,275 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.HallOfFame.UI;
+using Vellezo.Rlcs.Interface.UInput;
+using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Management.Persistence;
+using Vellezo.Rlcs.Management.Persistence.Data;
+using Xunit;
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// S11 game over (death, retirement, win), S12 the demo end, S10 the Hall of Fame: the run is scored into the hall,
+    /// the save is erased, the game-over screen closes to the hall or the menu, and the hall shows its runs.
+    /// </summary>
+    public class HallOfFameTests : GameTest
+    {
+        // The hall scene's objects.
+        private const string HallScene = @"{ ""name"": ""HallOfFame"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.HallOfFame.HallOfFameMain"", ""fields"": {
+                ""hallOfFameSerializer"": ""Persistence/HallOfFameSerializer"", ""btnClose"": ""Close"",
+                ""afterCloseScene"": { ""m_SceneName"": ""MainMenu"" }, ""hofContainer"": ""Entries"" } } ],
+          ""children"": [
+            { ""name"": ""Close"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
+            { ""name"": ""NoEntries"", ""components"": [ { ""type"": ""UnityEngine.UI.Text"" } ] },
+            { ""name"": ""Scroll"", ""components"": [ { ""type"": ""UnityEngine.UI.ScrollRect"" } ], ""children"": [
+              { ""name"": ""Entries"", ""rect"": true, ""components"": [ { ""type"": ""Vellezo.Rlcs.HallOfFame.UI.HallOfFameContainer"", ""fields"": {
+                ""entryItemPrefab"": ""HallOfFame/HallOfFameItem"", ""txtNoEntries"": ""NoEntries"",
+                ""ranksData"": ""Characters/Ranks/RanksData"", ""highlightColor"": { ""r"": 1, ""g"": 1, ""b"": 0, ""a"": 1 },
+                ""contentPanel"": ""Entries"", ""scrollRect"": ""Scroll"" } } ] } ] } ] }";
+
+        // A run that retired earlier.
+        private const string EarlierHall = @"{ ""entries"": [ { ""playerName"": ""Gaius"", ""rank"": 1, ""scrt"": ""earlier-run"",
+            ""decorationsCase"": { ""decorations"": [ { ""decorationId"": ""armilla"", ""quantity"": 2 },
+                                                     { ""decorationId"": ""torques"", ""quantity"": 1 } ] },
+            ""defeatedEnemies"": [ { ""nameLocKey"": ""Enemy.Gaul"", ""quantity"": 3 } ],
+            ""sharedDefeatedEnemies"": [ { ""nameLocKey"": ""Enemy.Iberian"", ""quantity"": 1 } ],
+            ""woundedDefeatedEnemies"": [ { ""nameLocKey"": ""Enemy.Numidian"", ""quantity"": 2 } ],
+            ""scoreComponents"": { ""vanquishedScore"": 60, ""decorationsScore"": 40, ""rankScore"": 50, ""moneyScore"": 200 },
+            ""virtue"": 7, ""gameOverReason"": 1, ""gameOverDescription"": ""Campaign.Ilerda"", ""timestamp"": 1, ""gameVersion"": ""1.0"" } ] }";
+
+        private string HallFile => Path.Combine(DataFolder, "Saves", "halloffame.dat");
+        private string SaveFile => Path.Combine(DataFolder, "Saves", "game.sav");
+
+        private List<HallOfFameEntry> HallEntries()
+        {
+            return JsonUtility.FromJson<HallOfFameList>(File.ReadAllText(HallFile)).Entries;
+        }
+
+        /// <summary>
+        /// The scene is loaded and the screen has faded in, so the player can click again.
+        /// </summary>
+        private static bool Shown(string scene)
+        {
+            return SceneManager.GetActiveScene().name == scene && !InputListenerTrackerLocator.Tracker.IsListeningDisabled;
+        }
+
+        private static void ChangeScene(string scene)
+        {
+            GameManagementLocator.SceneChanger.LoadScene(scene);
+            Assert.True(Host.RunUntil(() => Shown(scene), 100));
+        }
+
+        private static string Texts(GameObject root, string name)
+        {
+            return string.Join("|", root.GetComponentsInChildren<Text>(true).Where(t => t.name == name).Select(t => t.text));
+        }
+
+        /// <summary>
+        /// A new game, as the main menu starts it; the run then kills.
+        /// </summary>
+        private static PlayerCharacter NewRun(int kills)
+        {
+            GameManagementLocator.GamePersistence.Reset();
+            PlayerCharacter player = (PlayerCharacter)PlayerLocator.GetPlayer();
+            for (int i = 0; i < kills; i++)
+            {
+                player.DefeatedEnemies.AddVanquished("Enemy.Gaul", 20);
+            }
+            return player;
+        }
+
+        /// <summary>
+        /// As in combat: the blow that kills registers its author, then the lost health ends the game.
+        /// </summary>
+        private static GameObject DieBy(PlayerCharacter player, string killer)
+        {
+            player.RegisterCauseOfDeath(killer);
+            player.Die();
+            return GameObject.FindGameObjectWithTag("GameOver");
+        }
+
+        private static void Close(GameObject screen)
+        {
+            Find<Button>(screen, "Close").onClick.Invoke();
+        }
+
+        [Fact]
+        public void DeathScoresTheRunIntoTheHallErasesTheSaveAndAReplayedCopyIsRefused()
+        {
+            GameObject boot = StartGame();
+            IGamePersistence persistence = GameManagementLocator.GamePersistence;
+            PlayerCharacter player = NewRun(1);
+            player.DecorationsCase.AddDecoration(persistence.GetDecoration("armilla"), 2);
+            ChangeScene("Battle");
+            persistence.Save();
+            string savedRun = File.ReadAllText(SaveFile);
+
+            GameObject screen = DieBy(player, "Enemy.Gaul");
+
+            Assert.Equal("You fell in battle.", Find<Text>(screen, "Text").text);
+            Assert.False(persistence.HasSavedGame);
+            HallOfFameEntry entry = Assert.Single(HallEntries());
+            Assert.Equal(("Marcus", SavedGameOverReason.Killed, "Enemy.Gaul", 40, player.Scrt),
+                (entry.PlayerName, entry.GameOverReason, entry.GameOverDescription, entry.Score, entry.Scrt));
+            Close(screen);
+            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+
+            // A new game, then the first run again from a copy of its save: refused, the screen closes to the menu.
+            NewRun(0);
+            File.WriteAllText(SaveFile, savedRun);
+            persistence.Load();
+            Assert.True(Host.RunUntil(() => Shown("Battle") && player.Scrt == entry.Scrt, 200));
+            screen = DieBy(player, "Enemy.Iberian");
+
+            Assert.Equal("Enemy.Gaul", Assert.Single(HallEntries()).GameOverDescription);
+            Assert.False(persistence.HasSavedGame);
+            Close(screen);
+            Text alert = Find<Text>(boot, "AlertText");
+            Assert.True(Host.RunUntil(() => Shown("MainMenu"), 100));
+            Assert.True(Host.RunUntil(() => alert.text == "This run is already in the Hall of Fame.", 100));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void RetiringOrWinningScoresTheRunAndReportsTheFinalScore()
+        {
+            StartGame();
+            var finalScores = new List<int>();
+            PlayerCharacter player = NewRun(2);
+            player.SurvivingFinalScore += (sender, score) => finalScores.Add(score);
+            GameManagementLocator.GamePersistence.Save();
+            Host.CreateObject(@"{ ""name"": ""AfterCampaign"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAfterCampaign"",
+                ""fields"": { ""retirementScene"": { ""m_SceneName"": ""Retirement"" }, ""nextCampaignScene"": { ""m_SceneName"": ""Lull"" } } } ] }");
+
+            // The after-campaign dialogue: two campaigns fought, the player retires.
+            DialogueLua.SetVariable("Campaign", 2);
+            Lua.Run("Retirement(\"Campaign.Ilerda\")");
+
+            Assert.True(Host.RunUntil(() => Shown("Retirement"), 100));
+            Assert.False(GameManagementLocator.GamePersistence.HasSavedGame);
+            HallOfFameEntry retired = Assert.Single(HallEntries());
+            Assert.Equal((SavedGameOverReason.Retired, "Campaign.Ilerda", 40, 200, 240),
+                (retired.GameOverReason, retired.GameOverDescription, retired.ScoreComponents.VanquishedScore,
+                retired.ScoreComponents.MoneyScore, retired.Score));
+
+            bool won = false;
+            player.Won += (sender, args) => won = true;
+            NewRun(1).RegisterWon();
+
+            Assert.True(won);
+            Assert.Equal(new[] { (SavedGameOverReason.Retired, 240), (SavedGameOverReason.Won, 20) },
+                HallEntries().Select(e => (e.GameOverReason, e.Score)));
+            Assert.Equal(new[] { 240, 20 }, finalScores);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AFullHallTakesABetterRunInPlaceOfTheWorstAndAWorseRunClosesToTheMenu()
+        {
+            StartGame();
+            for (int kills = 1; kills <= 10; kills++)
+            {
+                Object.Destroy(DieBy(NewRun(kills), "Enemy.Gaul"));
+                Host.Step();
+            }
+            ChangeScene("Battle");
+
+            Close(DieBy(NewRun(0), "Enemy.Gaul"));
+            Assert.True(Host.RunUntil(() => Shown("MainMenu"), 100));
+            Assert.Equal(20, HallEntries().Last().Score);
+
+            Close(DieBy(NewRun(3), "Enemy.Gaul"));
+            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+            Assert.Equal(new[] { 200, 180, 160, 140, 120, 100, 80, 60, 60, 40 }, HallEntries().Select(e => e.Score));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void DemoEndRecordsAWonDemoRunAndItsScreenClosesToTheHall()
+        {
+            StartGame();
+            NewRun(1);
+            GameManagementLocator.GamePersistence.Save();
+
+            GameObject demoEnd = Host.CreateObject(@"{ ""name"": ""DemoEnd"", ""components"": [
+                { ""type"": ""Vellezo.Rlcs.Demo.DemoEnd"", ""fields"": { ""gameOverMaster"": ""DemoEnd"" } },
+                { ""type"": ""Vellezo.Rlcs.GameOver.GameOverMaster"", ""fields"": { ""txtGameOver"": ""Text"", ""btnClose"": ""Close"",
+                  ""killedLocKey"": ""GameOver.Killed"", ""retiredLocKey"": ""GameOver.Retired"", ""wonLocKey"": ""GameOver.Won"",
+                  ""wonDemoLocKey"": ""GameOver.WonDemo"" } } ],
+              ""children"": [ { ""name"": ""Text"", ""components"": [ { ""type"": ""UnityEngine.UI.Text"" } ] },
+                              { ""name"": ""Close"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }");
+            Host.Step();
+
+            Assert.Equal("You reached the end of the demo.", Find<Text>(demoEnd, "Text").text);
+            HallOfFameEntry entry = Assert.Single(HallEntries());
+            Assert.Equal((SavedGameOverReason.WonDemo, 20), (entry.GameOverReason, entry.Score));
+            Assert.False(GameManagementLocator.GamePersistence.HasSavedGame);
+            Close(demoEnd);
+            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AfterDeathTheHallListsTheRunsHighlightsTheNewOneShowsDetailsAndClosesToTheMenu()
+        {
+            Directory.CreateDirectory(Path.Combine(DataFolder, "Saves"));
+            File.WriteAllText(HallFile, EarlierHall);
+            StartGame();
+            Close(DieBy(NewRun(1), "Enemy.Gaul"));
+            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+
+            GameObject hall = Host.CreateObject(HallScene);
+            Host.Step();
+
+            Assert.False(Find<Text>(hall, "NoEntries").gameObject.activeSelf);
+            GameObject[] rows = hall.GetComponentsInChildren<HallOfFameItem>(true).Select(r => r.gameObject).ToArray();
+            Assert.Equal(new[] { "1|Gaius|Optio|350", "2|Marcus|Miles|20" }, rows.Select(r => string.Join("|",
+                Texts(r, "Order"), Texts(r, "Name"), Texts(r, "Rank"), Texts(r, "Score"))));
+            Assert.Equal(new[] { "hof_retired", "hof_fallen" }, rows.Select(r => Find<Image>(r, "EndIcon").sprite.name));
+            Assert.Equal(new[] { false, true }, rows.Select(r => Find<Image>(r, "Background").color == new Color(1, 1, 0, 1)));
+            Assert.Equal(0f, Find<ScrollRect>(hall, "Scroll").verticalNormalizedPosition);
+            Assert.Equal("<b><color=#FFCC00>1</color></b>|<b><color=#FFCC00>2</color></b>", Texts(rows[0], "Quantity"));
+
+            // The earlier run's details.
+            GameObject details = Find<HallOfFameDetailDisplay>(rows[0], "Details").gameObject;
+            Find<Button>(rows[0], "OpenDetails").onClick.Invoke();
+            Assert.True(details.activeSelf);
+            Assert.Equal("HallOfFame.Retired|Campaign.Ilerda|Stat.Virtue", string.Join("|", Texts(details, "EndType"),
+                Texts(details, "EndDescription"), Texts(details, "VirtueName")));
+            Assert.Equal(7f, Find<Slider>(details, "Virtue").value);
+            Assert.Equal("Enemy.Gaul|Enemy.Iberian|Enemy.Numidian", Texts(details, "Enemy"));
+            Assert.Equal("|Vanquished.Shared|Vanquished.Wounded", Texts(details, "Kind"));
+            Assert.Equal("3|1|2|1|2", Texts(details, "Count"));
+            Assert.Equal("Decoration.torques|Decoration.armilla", Texts(details, "Title"));
+            Assert.Equal("", Texts(details, "NoDecorations") + Texts(details, "NoVanquished"));
+
+            Find<Button>(hall, "Close").onClick.Invoke();
+            Assert.True(Host.RunUntil(() => Shown("MainMenu"), 100));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AnUnreadableHallFileOpensAnEmptyHall()
+        {
+            Directory.CreateDirectory(Path.Combine(DataFolder, "Saves"));
+            File.WriteAllText(HallFile, "{ \"entries\": [ { \"playerName\": ");
+            StartGame();
+            ChangeScene("HallOfFame");
+
+            GameObject hall = Host.CreateObject(HallScene);
+            Host.Step();
+
+            Assert.True(Find<Text>(hall, "NoEntries").gameObject.activeSelf);
+            Assert.Empty(hall.GetComponentsInChildren<HallOfFameItem>(true));
+            Assert.Empty(Host.Errors);
+        }
+    }
+}
