@@ -87,12 +87,12 @@ namespace Rlcs.Tests
         }
 
         /// <summary>
-        /// As in combat: the blow that kills registers its author, then the lost health ends the game.
+        /// As a fatal blow or a failed conspiracy: the cause of death is registered, then the health is lost.
         /// </summary>
         private static GameObject DieBy(PlayerCharacter player, string killer)
         {
             player.RegisterCauseOfDeath(killer);
-            player.Die();
+            player.Stats.Kill();
             return GameObject.FindGameObjectWithTag("GameOver");
         }
 
