@@ -27,7 +27,7 @@ namespace Vellezo.Rlcs.Manual
 
         public void ShowShieldMasterHelp()
         {
-            ShowHelp(shieldMessageLocKey, playerInitialSkills.Shield, enhancementData.NaturalSwordsman.Bonus + playerInitialSkills.ShortSword);
+            ShowHelp(shieldMessageLocKey, playerInitialSkills.Shield, enhancementData.ShieldMaster.Bonus + playerInitialSkills.Shield);
         }
 
         private void ShowHelp(string messageLocKey, int baseVal, int enhancedVal)
