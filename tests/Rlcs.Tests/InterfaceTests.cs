@@ -132,13 +132,14 @@ namespace Rlcs.Tests
         }
 
         [Fact]
-        public void GameStaysPausedUntilTheLastPanelCloses()
+        public void GameStaysPausedUntilTheLastPanelClosesThenResumesAtItsSpeed()
         {
             GameObject panels = Host.CreateObject(@"{ ""name"": ""Panels"", ""children"": [
                 { ""name"": ""Log"", ""active"": false, ""components"": [ { ""type"": ""Vellezo.Rlcs.Common.Pauser"" } ] },
                 { ""name"": ""Manual"", ""active"": false, ""components"": [ { ""type"": ""Vellezo.Rlcs.Common.Pauser"" } ] } ] }");
             GameObject log = panels.transform.GetChild(0).gameObject;
             GameObject manual = panels.transform.GetChild(1).gameObject;
+            Time.timeScale = 2f;
             Host.Run(3);
             float before = Time.time;
 
@@ -152,7 +153,7 @@ namespace Rlcs.Tests
             Assert.Equal(before, Time.time);
             manual.SetActive(false);
             Host.Run(3);
-            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal(2f, Time.timeScale);
             Assert.True(Time.time > before);
         }
 
