@@ -111,6 +111,7 @@ namespace Vellezo.Rlcs.Management
         public void Reset()
         {
             PlayerLocator.GetPlayer().ResetToGameStart();
+            PlayerLocator.GetPlayer().ReinitializeDerivativeValues();
             dialogueDataWrapper.Reset();
         }
 
