@@ -1,8 +1,14 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Characters.Trackers;
 using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Management.Persistence.Data;
+using Vellezo.Rlcs.Management.Persistence.Serializers;
 using Xunit;
 
 namespace Rlcs.Tests
@@ -57,6 +63,70 @@ namespace Rlcs.Tests
             Assert.False(player.PlayerEnhancement.NaturalSwordsman);
             Assert.NotEqual(firstScrt, player.Scrt);
             Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void CharacterCreationSpendsThePointsOfPastRunsOnThePlayer()
+        {
+            StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            // A past run in the Hall of Fame gives the points: its score 100 by 0.5, plus 100 by 0.25 to 0.75.
+            Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").WriteHallOfFame(new HallOfFameList(
+                new List<HallOfFameEntry> { new HallOfFameEntry("Gaius", 1, "past", null, null, null, null,
+                    new HallOfFameEntryScoreTable(40, 0, 50, 10), 0) }));
+            GameManagementLocator.SceneChanger.LoadScene("NewGame");
+            Host.RunUntil(() => SceneManager.GetActiveScene().name == "NewGame", 100);
+            GameObject screen = Object.Instantiate(Resources.Load<GameObject>("Characters/Enhancement/EnhancementScreen"));
+            Host.Step();
+            Text points = Find<Text>(screen, "Points");
+            int total = int.Parse(points.text);
+            Assert.InRange(total, 75, 125);
+
+            Click(Find<Button>(screen, "StrUp"));
+            Click(Find<Button>(screen, "StrUp"));
+            Assert.Equal("57", Find<Text>(screen, "StrValue").text);
+            Click(Find<Button>(screen, "StrDown"));
+            Find<Toggle>(screen, "NaturalSwordsmanToggle").OnPointerClick(LeftClick);
+            Click(Find<Button>(screen, "Weapon2Select"));
+            Click(Find<Button>(screen, "Armor1Select"));
+            Assert.Equal(total - 2 - 30 - 20 - 10, int.Parse(points.text));
+            // The money takes what is left, one denarius a point; past the points left nothing more is taken.
+            int denarii = 0;
+            for (; denarii < 100 && Find<Button>(screen, "DenariiUp").interactable; denarii++)
+            {
+                Click(Find<Button>(screen, "DenariiUp"));
+            }
+            Assert.Equal(total - 62, denarii);
+            Assert.Equal("0", points.text);
+            Click(Find<Button>(screen, "DenariiUp"));
+            Click(Find<Button>(screen, "Weapon3Select"));
+            Find<Toggle>(screen, "ShieldMasterToggle").OnPointerClick(LeftClick);
+            Assert.Equal("0", points.text);
+            Assert.False(Find<Toggle>(screen, "ShieldMasterToggle").isOn);
+
+            Click(Find<Button>(screen, "Done"));
+            Host.RunUntil(() => SceneManager.GetActiveScene().name == "Interlude", 100);
+
+            Assert.Equal(56, player.Attributes.Strength);
+            Assert.Equal(56, player.ExercisableAttributesStartingValues.Strength);
+            Assert.Equal(50, player.Skills.ShortSword);
+            Assert.True(player.PlayerEnhancement.NaturalSwordsman);
+            Assert.False(player.PlayerEnhancement.ShieldMaster);
+            Assert.True(player.PlayerEnhancement.HasSpentPoints);
+            Assert.Equal(50 + denarii, player.Money.Wealth);
+            Assert.Equal(8, player.Inventory.Weapon.HeldWeapon.MaterialQuality);
+            Assert.Single(player.Inventory.Weapon.Stash.GetItems());
+            Assert.Equal(7, player.Inventory.Armor.WornItem.MaterialQuality);
+            Assert.Empty(player.Inventory.Armor.Stash.GetItems());
+            Assert.Empty(Host.Errors);
+        }
+
+        private static readonly PointerEventData LeftClick = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
+
+        private static void Click(Button button)
+        {
+            button.OnPointerClick(LeftClick);
         }
     }
 }
