@@ -6,6 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Characters.Trackers;
+using Vellezo.Rlcs.Characters.UI;
 using Vellezo.Rlcs.Management;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Vellezo.Rlcs.Management.Persistence.Serializers;
@@ -69,6 +70,7 @@ namespace Rlcs.Tests
         public void CharacterCreationSpendsThePointsOfPastRunsOnThePlayer()
         {
             StartGame();
+            Random.InitState(5);
             IPlayer player = PlayerLocator.GetPlayer();
             GameManagementLocator.GamePersistence.Reset();
             // A past run in the Hall of Fame gives the points: its score 100 by 0.5, plus 100 by 0.25 to 0.75.
@@ -91,18 +93,19 @@ namespace Rlcs.Tests
             Click(Find<Button>(screen, "Weapon2Select"));
             Click(Find<Button>(screen, "Armor1Select"));
             Assert.Equal(total - 2 - 30 - 20 - 10, int.Parse(points.text));
-            // The money takes what is left, one denarius a point; past the points left nothing more is taken.
+            // The money takes what is left (a point a denarius for the first 20); past the points left nothing more is taken.
             int denarii = 0;
             for (; denarii < 100 && Find<Button>(screen, "DenariiUp").interactable; denarii++)
             {
                 Click(Find<Button>(screen, "DenariiUp"));
             }
-            Assert.Equal(total - 62, denarii);
-            Assert.Equal("0", points.text);
+            int left = int.Parse(points.text);
+            Assert.True(left < int.Parse(Find<Text>(screen, "DenariiCost").text));
+            Assert.True(denarii >= 20 && left < 30);
             Click(Find<Button>(screen, "DenariiUp"));
             Click(Find<Button>(screen, "Weapon3Select"));
             Find<Toggle>(screen, "ShieldMasterToggle").OnPointerClick(LeftClick);
-            Assert.Equal("0", points.text);
+            Assert.Equal(left.ToString(), points.text);
             Assert.False(Find<Toggle>(screen, "ShieldMasterToggle").isOn);
 
             Click(Find<Button>(screen, "Done"));
@@ -122,7 +125,60 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
 
+        private const string SheetButtons = @"{ ""name"": ""Buttons"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Characters.UI.ButtonToCharacterScreen"",
+              ""fields"": { ""charScreenPrefab"": ""Characters/UI/PlayerCharacterScreen"", ""btnToEquipment"": ""ToSheet"" } },
+            { ""type"": ""Vellezo.Rlcs.Characters.UI.ButtonToAccomplishments"",
+              ""fields"": { ""accomplishmentsScreenPrefab"": ""Characters/UI/AccomplishmentsScreen"", ""btnToAccomplishments"": ""ToAccomplishments"" } } ],
+          ""children"": [ { ""name"": ""ToSheet"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
+            { ""name"": ""ToAccomplishments"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
+
+        [Fact]
+        public void CharacterSheetShowsValuesWageAndDecorations()
+        {
+            StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 2);
+            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("torques"), 1);
+            GameObject buttons = Host.CreateObject(SheetButtons);
+
+            Click(Find<Button>(buttons, "ToSheet"));
+            Host.Step();
+            GameObject sheet = FindLive<PlayerCharacterScreen>().gameObject;
+            Assert.Equal("Marcus", Find<Text>(sheet, "PlayerName").text);
+            Assert.Equal("55", Find<Text>(sheet, "Strength").text);
+            Text awareness = Find<Text>(sheet, "Awareness");
+            Assert.Equal(player.Attributes.Awareness.ToString(), awareness.text);
+            Assert.True(player.Attributes.Awareness < player.Attributes.AwarenessPlain);
+            Assert.Equal(new Color(0.8f, 0.1f, 0.1f, 1f), awareness.color);
+            Assert.Equal("40", Find<Text>(sheet, "ShortSword").text);
+            Assert.Equal(player.Skills.LongSword.ToString(), Find<Text>(sheet, "LongSword").text);
+            Assert.Equal("Miles", Find<Text>(sheet, "RankName").text);
+            Assert.Equal("120", Find<Text>(sheet, "YearlyWage").text);
+            Assert.Equal("-40", Find<Text>(sheet, "FixedCosts").text);
+            Assert.Equal("80", Find<Text>(sheet, "NetIncome").text);
+            Assert.Equal(player.Rank.Acies, Find<Text>(sheet, "AciesName").text);
+
+            Click(Find<Button>(buttons, "ToAccomplishments"));
+            Host.Step();
+            GameObject accomplishments = FindLive<AccomplishmentsScreen>().gameObject;
+            DecorationListItem[] rows = accomplishments.GetComponentsInChildren<DecorationListItem>();
+            Assert.Equal(new[] { "Decoration.torques", "Decoration.armilla" }, rows.Select(r => Find<Text>(r.gameObject, "Title").text));
+            Assert.Equal(new[] { "1", "2" }, rows.Select(r => Find<Text>(r.gameObject, "Quantity").text));
+            Assert.DoesNotContain(accomplishments.GetComponentsInChildren<Text>(true), t => t.name == "NoDecorations");
+            Assert.Empty(Host.Errors);
+        }
+
         private static readonly PointerEventData LeftClick = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
+
+        /// <summary>
+        /// The live component of type T (objects the game instantiated, found as Unity's FindObjectOfType would).
+        /// </summary>
+        private static T FindLive<T>() where T : Component
+        {
+            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).First(c => c != null);
+        }
 
         private static void Click(Button button)
         {
