@@ -7,6 +7,11 @@ using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Characters.Trackers;
 using Vellezo.Rlcs.Characters.UI;
+using Vellezo.Rlcs.Battle.Equipment;
+using Vellezo.Rlcs.Common.UI;
+using Vellezo.Rlcs.Inventory.UI;
+using Vellezo.Rlcs.Inventory.UI.Stash;
+using PixelCrushers.DialogueSystem;
 using Vellezo.Rlcs.Management;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Vellezo.Rlcs.Management.Persistence.Serializers;
@@ -170,6 +175,88 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
 
+        private const string EquipmentButtons = @"{ ""name"": ""Equipment"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Inventory.UI.ButtonToEquipment"",
+              ""fields"": { ""eqScreenPrefab"": ""Inventory/UI/EquipmentScreen"", ""btnToEquipment"": ""ToEquipment"" } } ],
+          ""children"": [ { ""name"": ""ToEquipment"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
+
+        private const string BattleEquipmentButtons = @"{ ""name"": ""Equipment"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Inventory.UI.ButtonToEquipment"",
+              ""fields"": { ""eqScreenPrefab"": ""Inventory/UI/EquipmentScreen"", ""btnToEquipment"": ""ToEquipment"" } },
+            { ""type"": ""Vellezo.Rlcs.Inventory.UI.LockEquipmentController"", ""fields"": { ""btnToEquipment"": ""Equipment"", ""lockImage"": ""Lock"" } } ],
+          ""children"": [ { ""name"": ""ToEquipment"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
+            { ""name"": ""Lock"", ""components"": [ { ""type"": ""UnityEngine.UI.Image"" } ] } ] }";
+
+        [Fact]
+        public void EquipmentScreenSwapsGearFromTheStashUnlessLockedInBattle()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            GameObject buttons = Host.CreateObject(EquipmentButtons);
+
+            Click(Find<Button>(buttons, "ToEquipment"));
+            Host.Step();
+            GameObject screen = FindLive<EquipmentScreen>().gameObject;
+            Assert.Equal("icon_montefortino", Find<Image>(screen, "HelmetPictureImage").sprite.name);
+            Assert.Equal("2", Find<Text>(screen, "JavelinCount").text);
+            Text[] cover = Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>();
+            Assert.Equal(player.Body.Parts.Count(), cover.Length);
+            string headCover = cover[0].text;
+            string meleeDamage = Find<Text>(screen, "MeleeDamage").text;
+            Assert.NotEqual("", Find<Text>(screen, "MeleeSecondActChance").text);
+
+            // The helmet's stash: the coolus replaces the montefortino, which goes to the stash; then it comes off.
+            RightClick(Find<Button>(screen, "Helmet").gameObject);
+            GameObject stash = Find<StashDisplay>(screen, "Stash").gameObject;
+            Assert.True(stash.activeSelf);
+            Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
+            Click(Find<Button>(stash, "Equip"));
+            Host.Step();
+            Assert.Equal("coolus", player.Inventory.Helmet.WornItem.ItemId);
+            Assert.Equal("montefortino", player.Inventory.Helmet.Stash.GetItems().Single().ItemId);
+            Assert.Equal("icon_coolus", Find<Image>(screen, "HelmetPictureImage").sprite.name);
+            Assert.NotEqual(headCover, Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>()[0].text);
+            Click(Find<Button>(stash, "Unequip"));
+            Host.Step();
+            Assert.Null(player.Inventory.Helmet.WornItem);
+            Assert.Equal(2, player.Inventory.Helmet.Stash.GetItems().Count());
+            Assert.Equal("0", Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>()[0].text);
+            Assert.Equal(player.Attributes.AwarenessPlain, player.Attributes.Awareness);
+            Click(Find<Button>(stash, "CloseStash"));
+            Assert.False(stash.activeSelf);
+
+            // The weapon's stash: the spatha is wielded, the damage summary follows.
+            RightClick(Find<Button>(screen, "Weapon").gameObject);
+            Host.Step();
+            Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
+            Click(Find<Button>(stash, "Equip"));
+            Host.Step();
+            Assert.Equal("spatha", player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.NotEqual(meleeDamage, Find<Text>(screen, "MeleeDamage").text);
+            Click(Find<Button>(screen, "Close"));
+            Host.Step();
+            Assert.Null(FindLive<EquipmentScreen>());
+
+            // In the battle phase, a phase not in the white list locks the equipment: a slot only tells so.
+            GameObject battleButtons = Host.CreateObject(BattleEquipmentButtons);
+            DialogueLua.SetVariable("BattlePhase", 2);
+            battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
+            Assert.True(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
+            Click(Find<Button>(battleButtons, "ToEquipment"));
+            Host.Step();
+            screen = FindLive<EquipmentScreen>().gameObject;
+            RightClick(Find<Button>(screen, "Weapon").gameObject);
+            Assert.False(Find<StashDisplay>(screen, "Stash").gameObject.activeSelf);
+            Assert.Equal("Equipment.Locked", Find<Text>(boot, "AlertText").text);
+            Click(Find<Button>(screen, "Close"));
+            DialogueLua.SetVariable("BattlePhase", 1);
+            battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
+            Assert.False(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
+            Assert.False(battleButtons.GetComponent<ButtonToEquipment>().LockEquipment);
+            Assert.Empty(Host.Errors);
+        }
+
         private static readonly PointerEventData LeftClick = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
 
         /// <summary>
@@ -177,7 +264,12 @@ namespace Rlcs.Tests
         /// </summary>
         private static T FindLive<T>() where T : Component
         {
-            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).First(c => c != null);
+            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
+        }
+
+        private static void RightClick(GameObject target)
+        {
+            target.GetComponent<RightClickButton>().OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
         }
 
         private static void Click(Button button)
