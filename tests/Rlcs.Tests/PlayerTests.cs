@@ -9,7 +9,12 @@ using Vellezo.Rlcs.Characters.Trackers;
 using Vellezo.Rlcs.Characters.UI;
 using Vellezo.Rlcs.Battle.Equipment;
 using Vellezo.Rlcs.Common.UI;
+using Vellezo.Rlcs.Inventory;
 using Vellezo.Rlcs.Inventory.UI;
+using Vellezo.Rlcs.Equipment.Armors;
+using Vellezo.Rlcs.Equipment.Weapons;
+using Vellezo.Rlcs.Characters.Skills;
+using Vellezo.Rlcs.Management.Persistence.Data.Items;
 using Vellezo.Rlcs.Inventory.UI.Stash;
 using PixelCrushers.DialogueSystem;
 using Vellezo.Rlcs.Management;
@@ -254,6 +259,53 @@ namespace Rlcs.Tests
             battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
             Assert.False(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
             Assert.False(battleButtons.GetComponent<ButtonToEquipment>().LockEquipment);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ContinuedGameGetsItsItemsAndDecorationsBackFromTheBundles()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManager loader = boot.GetComponent<GameManager>();
+            PlainWeaponQuality fine = new PlainWeaponQuality(7, 6);
+            var saved = new SavedInventory
+            {
+                Helmet = new SavedArmor("coolus", 8, new PlainArmorCover(70, 10, 0, 0, 0, 0), new PlainArmorPenalty(2, 1)),
+                Armor = new SavedArmor("lorica_hamata", 5, null, null),
+                Weapon = new SavedWeapon("hasta", fine),
+                Shield = new SavedShield("parma"),
+                JavelinType = new SavedWeapon("verutum", fine),
+                JavelinQty = 3,
+                StashHelmets = new List<SavedArmor> { new SavedArmor("montefortino", 4, null, null) },
+                StashArmors = new List<SavedArmor>(),
+                StashLeggings = new List<SavedArmor> { new SavedArmor("ocrea", 5, null, null) },
+                StashWeapons = new List<SavedWeapon> { new SavedWeapon("gladius", fine), new SavedWeapon("spatha", fine) }
+            };
+
+            loader.LoadInventoryData(saved);
+            loader.LoadDecorationData(new SavedDecorationsCase(new List<SavedDecoration> {
+                new SavedDecoration("phalerae", 2), new SavedDecoration("corona_civica", 1), new SavedDecoration("lost", 1) }));
+
+            CharInventory inventory = player.Inventory;
+            Assert.Equal("coolus", inventory.Helmet.WornItem.ItemId);
+            Assert.Equal(8, inventory.Helmet.WornItem.MaterialQuality);
+            Assert.Equal(70, inventory.Helmet.WornItem.HeadCover);
+            Assert.Equal(player.Attributes.AwarenessPlain - 2, player.Attributes.Awareness);
+            Assert.Equal("lorica_hamata", inventory.Armor.WornItem.ItemId);
+            Assert.Null(inventory.Leggings.WornItem);
+            Assert.Equal("ocrea", inventory.Leggings.Stash.GetItems().Single().ItemId);
+            Assert.Equal("hasta", inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal(WeaponSkillType.Polearm, inventory.Weapon.HeldWeapon.SkillType);
+            Assert.Equal(7, inventory.Weapon.HeldWeapon.CraftingQuality);
+            Assert.Equal(new[] { "spatha", "gladius" }, inventory.Weapon.Stash.GetItems().Select(w => w.ItemId));
+            Assert.Equal("parma", inventory.Shield.HeldShield.ItemId);
+            Assert.Equal("verutum", inventory.Javelin.CarriedJavelin.ItemId);
+            Assert.Equal(3, inventory.Javelin.Javelins);
+            Assert.Equal(2, player.DecorationsCase.DecorationQuantity("phalerae"));
+            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("corona_civica"));
+            Assert.Equal(2 * 30 + 60, player.DecorationsCase.GetTotalDecorationsScore());
+            Assert.Null(GameManagementLocator.GamePersistence.GetDecoration("lost"));
             Assert.Empty(Host.Errors);
         }
 
