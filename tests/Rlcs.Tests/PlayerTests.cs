@@ -18,6 +18,7 @@ using Vellezo.Rlcs.Management.Persistence.Data.Items;
 using Vellezo.Rlcs.Inventory.UI.Stash;
 using PixelCrushers.DialogueSystem;
 using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Common.UI;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Vellezo.Rlcs.Management.Persistence.Serializers;
 using Xunit;
@@ -306,6 +307,94 @@ namespace Rlcs.Tests
             Assert.Equal(1, player.DecorationsCase.DecorationQuantity("corona_civica"));
             Assert.Equal(2 * 30 + 60, player.DecorationsCase.GetTotalDecorationsScore());
             Assert.Null(GameManagementLocator.GamePersistence.GetDecoration("lost"));
+            Assert.Empty(Host.Errors);
+        }
+
+        private const string PromotionInterlude = @"{ ""name"": ""Interlude"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Characters.Ranks.Promotion.PromotionRegulatorFactory"", ""fields"": {
+                ""settings"": ""Characters/Promotion/PromotionSettings"", ""opinionRecalculators"": [ ""Characters/Promotion/TribunesOpinion"" ],
+                ""conspiracySettings"": ""Characters/Promotion/ConspiracySettings"" } },
+            { ""type"": ""Vellezo.Rlcs.Management.PromotionInterludeEndProcessor"", ""fields"": { ""promotionRegulatorFactory"": ""Interlude"" } } ] }";
+
+        [Fact]
+        public void PlayerIsPromotedWhenTheOpinionsAreGoodEnough()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            var processor = Host.CreateObject(PromotionInterlude).GetComponent<PromotionInterludeEndProcessor>();
+            int finished = 0;
+            player.PlayerOpinions.Comrades.Score = 15;
+            player.PlayerOpinions.Superior.Score = 15;
+
+            processor.Process(() => finished++);
+
+            Assert.Equal(1, player.Rank.CurrentRank);
+            Assert.Equal("You are promoted: you are now Optio.", Find<Text>(boot, "AlertText").text);
+            Assert.Equal(0, finished);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(1, finished);
+            // The centurion's post asks for more than the optio has.
+            processor.Process(() => finished++);
+            Assert.Equal(2, finished);
+            Assert.Equal(1, player.Rank.CurrentRank);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void WithoutVacancyOnlyAConspiracyPromotesAndItMayCostTheLife()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            var processor = Host.CreateObject(PromotionInterlude).GetComponent<PromotionInterludeEndProcessor>();
+            Text alert = Find<Text>(boot, "AlertText");
+            int finished = 0;
+            player.Rank.OverrideRank(1);
+            player.PlayerOpinions.Comrades.Score = 40;
+            player.PlayerOpinions.Superior.Score = 30;
+            player.PlayerOpinions.Commander.Score = 10;
+
+            // A virtuous player only hears that there is no post (the 30% vacancy roll fails).
+            Random.InitState(2);
+            processor.Process(() => finished++);
+            Assert.Equal("Promotion.NoVacancy", alert.text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(1, finished);
+
+            // A wicked and clever one is offered a conspiracy, and takes the post: the tribunes now judge him.
+            player.Stats.Virtue = -50;
+            player.Attributes.Intellect = 100;
+            player.Stats.Mood = 100;
+            Random.InitState(2);
+            processor.Process(() => finished++);
+            Host.Step();
+            GameObject confirm = FindLive<ModalConfirm>().gameObject;
+            Click(Find<Button>(confirm, "Yes"));
+            Assert.Equal("Conspiracy.Success", alert.text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(2, player.Rank.CurrentRank);
+            Assert.Equal("Opinion.Tribunes", player.PlayerOpinions.Superior.NameLocalizationKey);
+            Assert.Equal(30 - 10 + (40 - 20) / 2 + 10 / 2, player.PlayerOpinions.Superior.Score);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(2, finished);
+
+            // A dull and gloomy one is exposed and executed.
+            player.Rank.OverrideRank(1);
+            player.Attributes.Intellect = 1;
+            player.Stats.Mood = 0;
+            Random.InitState(2);
+            processor.Process(() => finished++);
+            Host.Step();
+            Click(Find<Button>(FindLive<ModalConfirm>().gameObject, "Yes"));
+            Assert.Equal("Conspiracy.Exposed", alert.text);
+            Assert.True(Host.RunUntil(() => Find<Button>(boot, "AlertContinue").interactable, 60));
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(0, player.Stats.Health);
+            HallOfFameEntry entry = Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").GetCurrentHallOfFame().Entries.Single();
+            Assert.Equal("Conspiracy.Executed", entry.GameOverDescription);
+            Assert.Equal(1, entry.Rank);
+            Assert.Equal(2, finished);
             Assert.Empty(Host.Errors);
         }
 
