@@ -18,6 +18,10 @@ using Vellezo.Rlcs.Management.Persistence.Data.Items;
 using Vellezo.Rlcs.Inventory.UI.Stash;
 using PixelCrushers.DialogueSystem;
 using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Battle.Score;
+using Vellezo.Rlcs.Battle.Score.Goals;
+using Vellezo.Rlcs.Characters.Decorations;
+using Vellezo.Rlcs.Interface.Localization;
 using Vellezo.Rlcs.Common.UI;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Vellezo.Rlcs.Management.Persistence.Serializers;
@@ -395,6 +399,60 @@ namespace Rlcs.Tests
             Assert.Equal("Conspiracy.Executed", entry.GameOverDescription);
             Assert.Equal(1, entry.Rank);
             Assert.Equal(2, finished);
+            Assert.Empty(Host.Errors);
+        }
+
+        private const string BattleScore = @"{ ""name"": ""Score"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Battle.Score.ScoreMeter"", ""fields"": {
+            ""basicSkillIncreaseText"": ""Battle.SkillIncrease"", ""bonusSkillIncreaseText"": ""Battle.SkillBonus"",
+            ""skillIncreaseMessage"": ""Characters/Training/SkillIncreaseMessage"", ""armillaConcession"": ""Characters/Decorations/ArmillaConcession"" } } ] }";
+
+        [Fact]
+        public void BattleCreditsEarnTheDecorationFitForTheRank()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            var goals = new[] { Resources.Load<DecorationGoal>("Battle/Score/ArmillaGoal"), Resources.Load<DecorationGoal>("Battle/Score/PhaleraeGoal") };
+            var feedback = new SimilAlertDecorationFeedback(
+                Resources.Load<GameObject>("Characters/UI/DecorationAwarded").GetComponent<DecorationAwardedDisplay>());
+
+            // A miles earns 60 credits: the basic and the bonus skill increase, then the phalerae.
+            GameObject battle = Host.CreateObject(BattleScore);
+            ScoreMeter meter = battle.GetComponent<ScoreMeter>();
+            meter.InitScoreMeter(1, Resources.Load<SkillBonusGoal>("Battle/Score/SkillBonusGoal"), goals);
+            int fulfilled = 0;
+            meter.Fullfilled += (sender, e) => fulfilled++;
+            meter.AddScore(60, false);
+            meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
+            Assert.StartsWith("Battle.SkillIncrease", Find<Text>(boot, "AlertText").text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.StartsWith("Battle.SkillBonus", Find<Text>(boot, "AlertText").text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(40 + 1 + 2, player.Skills.ShortSword);
+            Assert.Equal(35 + 1 + 2, player.Skills.Javelin);
+            GameObject display = FindLive<DecorationAwardedDisplay>().gameObject;
+            Assert.Equal("Decoration.phalerae", Find<Text>(display, "Title").text);
+            Assert.Equal("Decoration.phalerae.Reason", Find<Text>(display, "Intro").text);
+            Assert.Equal("1", Find<Text>(display, "Quantity").text);
+            Assert.Equal(0, fulfilled);
+            Click(Find<Button>(display, "Close"));
+            Assert.Equal(1, fulfilled);
+            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("phalerae"));
+            Object.Destroy(battle);
+            Host.Step();
+
+            // A centurion earning an armilla's credits gets the torques, the armilla of his rank.
+            player.Rank.OverrideRank(2);
+            meter = Host.CreateObject(BattleScore).GetComponent<ScoreMeter>();
+            meter.InitScoreMeter(0, Resources.Load<SkillBonusGoal>("Battle/Score/SkillBonusGoal"), goals);
+            meter.AddScore(30, false);
+            meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
+            Assert.Equal(43, player.Skills.ShortSword);
+            display = FindLive<DecorationAwardedDisplay>().gameObject;
+            Assert.Equal("Decoration.torques", Find<Text>(display, "Title").text);
+            Click(Find<Button>(display, "Close"));
+            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("torques"));
+            Assert.Equal(0, player.DecorationsCase.DecorationQuantity("armilla"));
             Assert.Empty(Host.Errors);
         }
 
