@@ -18,6 +18,8 @@ using Vellezo.Rlcs.Management.Persistence.Data.Items;
 using Vellezo.Rlcs.Inventory.UI.Stash;
 using PixelCrushers.DialogueSystem;
 using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Characters.Checks;
+using Vellezo.Rlcs.Combat.UI.Messages;
 using Vellezo.Rlcs.Battle.Score;
 using Vellezo.Rlcs.Battle.Score.Goals;
 using Vellezo.Rlcs.Characters.Decorations;
@@ -453,6 +455,51 @@ namespace Rlcs.Tests
             Click(Find<Button>(display, "Close"));
             Assert.Equal(1, player.DecorationsCase.DecorationQuantity("torques"));
             Assert.Equal(0, player.DecorationsCase.DecorationQuantity("armilla"));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void StatusShowsMoodOpinionsAndTheStressThatOvertrainingCosts()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            GameObject panel = Object.Instantiate(Resources.Load<GameObject>("Characters/UI/StatusPanel"));
+            Host.Step();
+            Assert.Equal(60f, Find<Slider>(panel, "Mood").value);
+            Assert.Equal("Mood.Fine", Find<Text>(panel, "MoodText").text);
+            Assert.Equal(-2f, Find<Slider>(panel, "Comrades").value);
+            Assert.Equal("Opinion.Centurion", Find<Text>(panel, "SuperiorName").text);
+            player.PlayerOpinions.Superior.Score += 12;
+            Assert.Equal(12f, Find<Slider>(panel, "Superior").value);
+            GameObject stress = Find<Slider>(panel, "Stress").gameObject;
+            Assert.False(stress.activeSelf);
+            var checker = Resources.Load<NonCombatChecker>("Characters/Checks/NonCombatChecker");
+            Assert.Equal(0.5f, checker.CheckProbability(50, 50, player.Stats), 3);
+
+            // Three workouts a lull come free; the next ones build stress, and stress at risk costs mood.
+            for (int i = 0; i < 5; i++)
+            {
+                player.ActivityTracker.MoreExercise(ActivityType.Workout);
+            }
+            Assert.True(stress.activeSelf);
+            Assert.Equal(30f, stress.GetComponent<Slider>().value);
+            Assert.Equal(new Color(0.9f, 0.8f, 0.2f, 1f), Find<Image>(panel, "StressFill").color);
+            Assert.Equal(58, player.Stats.Mood);
+            Host.Step();
+            Assert.Contains("Stat.Mood -2", Find<PlayerVariationPopup>(panel, "MoodLoss").GetComponentInChildren<Text>().text);
+            Click(Find<Button>(panel, "StressHelp"));
+            Assert.Equal("Help.Stress", Find<Text>(boot, "AlertText").text);
+
+            // Another activity relieves the stress; a gloomy player sees it and fails more checks.
+            player.ActivityTracker.NoExcerciseActivity(ActivityType.NonExercise);
+            Assert.Equal(20f, stress.GetComponent<Slider>().value);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1f), Find<Image>(panel, "StressFill").color);
+            player.Stats.Mood = 10;
+            panel.SetActive(false);
+            panel.SetActive(true);
+            Assert.Equal("Mood.Desperate", Find<Text>(panel, "MoodText").text);
+            Assert.Equal(0.35f, checker.CheckProbability(50, 50, player.Stats), 3);
             Assert.Empty(Host.Errors);
         }
 
