@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -18,6 +19,9 @@ using Vellezo.Rlcs.Management.Persistence.Data.Items;
 using Vellezo.Rlcs.Inventory.UI.Stash;
 using PixelCrushers.DialogueSystem;
 using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Lull.Happenings;
+using Vellezo.Rlcs.Lull.Happenings.OpinionBased;
+using Vellezo.Rlcs.Lull.Turns;
 using Vellezo.Rlcs.Characters.Checks;
 using Vellezo.Rlcs.Combat.UI.Messages;
 using Vellezo.Rlcs.Battle.Score;
@@ -500,6 +504,96 @@ namespace Rlcs.Tests
             panel.SetActive(true);
             Assert.Equal("Mood.Desperate", Find<Text>(panel, "MoodText").text);
             Assert.Equal(0.35f, checker.CheckProbability(50, 50, player.Stats), 3);
+            Assert.Empty(Host.Errors);
+        }
+
+        private static readonly string QuietLullFolder = Path.Combine(System.AppContext.BaseDirectory, "Resources", "Tests", "QuietLull");
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            if (Directory.Exists(QuietLullFolder))
+            {
+                Directory.Delete(QuietLullFolder, true);
+            }
+        }
+
+        // A lull of the given turns with no happenings, set up as the lull's gateway does (the lull's own data is another
+        // area's): its data is written as assets of the test, under Resources/Tests.
+        private static TurnRunner StartQuietLull(int turns)
+        {
+            var assets = new Dictionary<string, string>
+            {
+                ["Turns"] = "Turns.TurnInitLengthData\", \"fields\": { \"minTurns\": " + turns + ", \"maxTurns\": " + turns
+                    + ", \"coldSeasonStart\": 99, \"coldSeasonEnd\": 99 }",
+                ["None"] = "Happenings.TurnSelector\", \"fields\": { \"extraHappeningRarity\": 1 }",
+                ["Random"] = "Happenings.RandomHappeningSelector\", \"fields\": { \"turnSelector\": \"Tests/QuietLull/None\" }",
+                ["Foraging"] = "Happenings.ForagingHappeningSelector\", \"fields\": { \"turnSelector\": \"Tests/QuietLull/None\" }",
+                ["Traits"] = "Happenings.TraitBasedHappeningSelector\"",
+                ["Incidents"] = "Happenings.OpinionBased.OpinionIncidentSelector\"",
+                ["Recovery"] = "Recovery.HealthRecoverySettings\"",
+                ["Infection"] = "Recovery.InfectionRiskSettings\""
+            };
+            Directory.CreateDirectory(QuietLullFolder);
+            foreach (var asset in assets)
+            {
+                File.WriteAllText(Path.Combine(QuietLullFolder, asset.Key + ".json"), "{ \"type\": \"Vellezo.Rlcs.Lull." + asset.Value + " }");
+            }
+            GameObject lull = Host.CreateObject(@"{ ""name"": ""Turns"", ""components"": [
+                { ""type"": ""Vellezo.Rlcs.Lull.Turns.ColdSeasonTracker"" },
+                { ""type"": ""Vellezo.Rlcs.Lull.Turns.PayHandler"", ""fields"": { ""messageTpl"": ""Messages/MoneyMessageTemplate"" } },
+                { ""type"": ""Vellezo.Rlcs.Lull.Turns.TurnRunner"", ""fields"": { ""outOfTurnsText"": ""Lull.OutOfTurns"", ""coldSeasonTracker"": ""Turns"",
+                  ""turnSlider"": ""TurnSlider"", ""payHandler"": ""Turns"", ""healthRecoverySettings"": ""Tests/QuietLull/Recovery"",
+                  ""infectionRiskSettings"": ""Tests/QuietLull/Infection"" } } ],
+              ""children"": [ { ""name"": ""TurnSlider"", ""components"": [ { ""type"": ""UnityEngine.UI.Slider"" },
+                { ""type"": ""UnityEngine.CanvasGroup"" }, { ""type"": ""Vellezo.Rlcs.Common.UI.FadingPerformer"", ""fields"": { ""fader"": ""TurnSlider"" } },
+                { ""type"": ""Vellezo.Rlcs.Common.UI.PlainFader"", ""fields"": { ""performer"": ""TurnSlider"" } },
+                { ""type"": ""Vellezo.Rlcs.Common.UI.SliderChangeHighlighter"", ""fields"": { ""slider"": ""TurnSlider"", ""fader"": ""TurnSlider"" } },
+                { ""type"": ""Vellezo.Rlcs.Lull.UI.TurnSlider"", ""fields"": { ""slider"": ""TurnSlider"", ""sliderHighlighter"": ""TurnSlider"" } } ] } ] }");
+            TurnRunner runner = lull.GetComponent<TurnRunner>();
+            runner.InitTurnRunner(Resources.Load<TurnInitLengthData>("Tests/QuietLull/Turns"),
+                Resources.Load<RandomHappeningSelector>("Tests/QuietLull/Random"), Resources.Load<ForagingHappeningSelector>("Tests/QuietLull/Foraging"),
+                Resources.Load<TraitBasedHappeningSelector>("Tests/QuietLull/Traits"), Resources.Load<OpinionIncidentSelector>("Tests/QuietLull/Incidents"));
+            return runner;
+        }
+
+        // The lull's exercise buttons (its workout and training boards).
+        private const string ExerciseButtons = @"{ ""name"": ""Boards"", ""children"": [
+            { ""name"": ""Workout"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Workout.GymWorkout"", ""fields"": { ""trainingMessages"": ""Characters/Workout/WorkoutMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""workoutDifficulty"": ""Characters/Workout/WorkoutDifficulty"" } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""Workout"" } } ] } ] }";
+
+        [Fact]
+        public void WorkoutMayRaiseStrengthAndConstitutionAndSpendsATurn()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            TurnRunner turns = StartQuietLull(3);
+            GameObject boards = Host.CreateObject(ExerciseButtons);
+            Button workout = Find<Button>(boards, "Workout");
+            Random.InitState(3);
+
+            Click(workout);
+            string[] lines = Find<Text>(boot, "AlertText").text.Split(System.Environment.NewLine);
+            Assert.Equal(new[] { "Workout.Main", "Workout.Success" }, lines.Take(2));
+            Assert.Equal(55 + 1, player.Attributes.Strength);
+            Assert.Equal(50, player.Attributes.Constitution);
+            Assert.Equal(55, player.ExercisableAttributesStartingValues.Strength);
+            Assert.Contains("Attribute.Increased", lines[2]);
+            Assert.Contains("Exercise.Chance.High", lines[3]);
+            Assert.Equal(2, turns.GetSaveData().RemainingTurns);
+            Click(Find<Button>(boot, "AlertContinue"));
+
+            // Two more workouts use the lull's time: the button then refuses.
+            Click(workout);
+            Click(workout);
+            Assert.Equal(0, turns.GetSaveData().RemainingTurns);
+            Assert.False(workout.interactable);
+            int strength = player.Attributes.Strength;
+            Click(workout);
+            Assert.Equal(strength, player.Attributes.Strength);
             Assert.Empty(Host.Errors);
         }
 
