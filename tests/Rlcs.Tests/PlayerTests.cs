@@ -562,7 +562,21 @@ namespace Rlcs.Tests
             { ""name"": ""Workout"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
               { ""type"": ""Vellezo.Rlcs.Characters.Workout.GymWorkout"", ""fields"": { ""trainingMessages"": ""Characters/Workout/WorkoutMessages"",
                 ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""workoutDifficulty"": ""Characters/Workout/WorkoutDifficulty"" } },
-              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""Workout"" } } ] } ] }";
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""Workout"" } } ] },
+            { ""name"": ""SwordSparring"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Training.Sparring"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""trainingDifficulty"": ""Characters/Training/TrainingDifficulty"",
+                ""enhancementCoefficient"": ""Characters/Training/EnhancementCoefficient"", ""swordFocusCoefficient"": 1, ""shieldFocusCoefficient"": 0.25 } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""MeleeTraining"" } } ] },
+            { ""name"": ""ShieldSparring"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Training.Sparring"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""trainingDifficulty"": ""Characters/Training/TrainingDifficulty"",
+                ""enhancementCoefficient"": ""Characters/Training/EnhancementCoefficient"", ""swordFocusCoefficient"": 0.25, ""shieldFocusCoefficient"": 1 } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""MeleeTraining"" } } ] },
+            { ""name"": ""Javelin"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Training.JavelinPractice"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""javelinTraining"": ""Characters/Training/JavelinTraining"" } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""JavelinTraining"" } } ] } ] }";
 
         [Fact]
         public void WorkoutMayRaiseStrengthAndConstitutionAndSpendsATurn()
@@ -594,6 +608,44 @@ namespace Rlcs.Tests
             int strength = player.Attributes.Strength;
             Click(workout);
             Assert.Equal(strength, player.Attributes.Strength);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void SparringAndJavelinPracticeMayRaiseTheFocusedSkill()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            player.PlayerEnhancement.NaturalSwordsman = true;
+            TurnRunner turns = StartQuietLull(6);
+            GameObject boards = Host.CreateObject(ExerciseButtons);
+            Text alert = Find<Text>(boot, "AlertText");
+            // Chances: sword sparring 0.6 by 1.5 (natural swordsman) for the sword, 0.6 by 0.25 for the shield; shield sparring
+            // 0.225 and 0.6; javelin 0.65 (a Coordination check).
+            Random.InitState(3);
+
+            Click(Find<Button>(boards, "SwordSparring"));
+            Assert.StartsWith("Training.Main" + System.Environment.NewLine + "Training.Success", alert.text);
+            Assert.Equal(41, player.Skills.ShortSword);
+            Assert.Equal(40, player.Skills.Shield);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Click(Find<Button>(boards, "ShieldSparring"));
+            Assert.Equal(41, player.Skills.ShortSword);
+            Assert.Equal(41, player.Skills.Shield);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Click(Find<Button>(boards, "Javelin"));
+            Assert.Equal(36, player.Skills.Javelin);
+            Assert.Contains("Skill.Increased", alert.text);
+            Assert.Equal(3, turns.GetSaveData().RemainingTurns);
+
+            // A skill at the most it can be trained gives no chance at all.
+            Click(Find<Button>(boot, "AlertContinue"));
+            player.Skills.Shield = 90;
+            player.Skills.ShortSword = 90;
+            Click(Find<Button>(boards, "ShieldSparring"));
+            Assert.EndsWith("Exercise.Chance.None", alert.text);
+            Assert.Equal(90, player.Skills.Shield);
             Assert.Empty(Host.Errors);
         }
 
