@@ -1,0 +1,670 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Vellezo.Rlcs.Battle.Equipment;
+using Vellezo.Rlcs.Battle.Score;
+using Vellezo.Rlcs.Battle.Score.Goals;
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Characters.Checks;
+using Vellezo.Rlcs.Characters.Decorations;
+using Vellezo.Rlcs.Characters.Skills;
+using Vellezo.Rlcs.Characters.Trackers;
+using Vellezo.Rlcs.Characters.UI;
+using Vellezo.Rlcs.Combat.UI.Messages;
+using Vellezo.Rlcs.Common.UI;
+using Vellezo.Rlcs.Equipment.Armors;
+using Vellezo.Rlcs.Equipment.Weapons;
+using Vellezo.Rlcs.Interface.Localization;
+using Vellezo.Rlcs.Inventory;
+using Vellezo.Rlcs.Inventory.UI;
+using Vellezo.Rlcs.Inventory.UI.Stash;
+using Vellezo.Rlcs.Lull.Happenings;
+using Vellezo.Rlcs.Lull.Happenings.OpinionBased;
+using Vellezo.Rlcs.Lull.Turns;
+using Vellezo.Rlcs.Management;
+using Vellezo.Rlcs.Management.Persistence.Data;
+using Vellezo.Rlcs.Management.Persistence.Data.Items;
+using Vellezo.Rlcs.Management.Persistence.Serializers;
+using Xunit;
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// P1-P8, L4, L5: the player, its equipment and its progression.
+    /// </summary>
+    public class PlayerTests : GameTest
+    {
+        [Fact]
+        public void NewGameGivesBackTheStartingPlayer()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            Assert.Same(Find<PlayerCharacter>(boot, "Player"), player);
+            Assert.Equal(55, player.Attributes.Strength);
+            Assert.Equal(50, player.Stats.MaxHealth);
+            GameManagementLocator.GamePersistence.Reset();
+            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
+            string firstScrt = player.Scrt;
+
+            // A run changes the player in every part.
+            player.Stats.Health -= 20;
+            player.Stats.Mood = 10;
+            player.Attributes.Strength = 70;
+            player.Skills.ShortSword = 60;
+            player.Money.ChangeMoney(300);
+            player.Rank.Promote();
+            player.PlayerOpinions.Comrades.Score = 80;
+            for (int i = 0; i < 5; i++)
+            {
+                player.ActivityTracker.MoreExercise(ActivityType.Workout);
+            }
+            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 1);
+            player.Inventory.WieldWeapon(player.Inventory.Weapon.Stash.GetItems().First());
+            player.PlayerEnhancement.NaturalSwordsman = true;
+            Assert.True(player.ActivityTracker.CurrentStress > 0);
+
+            GameManagementLocator.GamePersistence.Reset();
+
+            Assert.Equal(55, player.Attributes.Strength);
+            Assert.Equal(40, player.Skills.ShortSword);
+            Assert.Equal(player.Stats.MaxHealth, player.Stats.Health);
+            Assert.Equal(60, player.Stats.Mood);
+            Assert.Equal(-2, player.PlayerOpinions.Comrades.Score);
+            Assert.Equal(50, player.Money.Wealth);
+            Assert.Equal(0, player.Rank.CurrentRank);
+            Assert.Equal(0f, player.ActivityTracker.CurrentStress);
+            Assert.False(player.DecorationsCase.HasDecorations());
+            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Single(player.Inventory.Weapon.Stash.GetItems());
+            Assert.False(player.PlayerEnhancement.NaturalSwordsman);
+            Assert.NotEqual(firstScrt, player.Scrt);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void CharacterCreationSpendsThePointsOfPastRunsOnThePlayer()
+        {
+            StartGame();
+            Random.InitState(5);
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            // A past run in the Hall of Fame gives the points: its score 100 by 0.5, plus 100 by 0.25 to 0.75.
+            Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").WriteHallOfFame(new HallOfFameList(
+                new List<HallOfFameEntry> { new HallOfFameEntry("Gaius", 1, "past", null, null, null, null,
+                    new HallOfFameEntryScoreTable(40, 0, 50, 10), 0) }));
+            GameManagementLocator.SceneChanger.LoadScene("NewGame");
+            Host.RunUntil(() => SceneManager.GetActiveScene().name == "NewGame", 100);
+            GameObject screen = Object.Instantiate(Resources.Load<GameObject>("Characters/Enhancement/EnhancementScreen"));
+            Host.Step();
+            Text points = Find<Text>(screen, "Points");
+            int total = int.Parse(points.text);
+            Assert.InRange(total, 75, 125);
+
+            Click(Find<Button>(screen, "StrUp"));
+            Click(Find<Button>(screen, "StrUp"));
+            Assert.Equal("57", Find<Text>(screen, "StrValue").text);
+            Click(Find<Button>(screen, "StrDown"));
+            Find<Toggle>(screen, "NaturalSwordsmanToggle").OnPointerClick(LeftClick);
+            Click(Find<Button>(screen, "Weapon2Select"));
+            Click(Find<Button>(screen, "Armor1Select"));
+            Assert.Equal(total - 2 - 30 - 20 - 10, int.Parse(points.text));
+            // The money takes what is left (a point a denarius for the first 20); past the points left nothing more is taken.
+            int denarii = 0;
+            for (; denarii < 100 && Find<Button>(screen, "DenariiUp").interactable; denarii++)
+            {
+                Click(Find<Button>(screen, "DenariiUp"));
+            }
+            int left = int.Parse(points.text);
+            Assert.True(left < int.Parse(Find<Text>(screen, "DenariiCost").text));
+            Click(Find<Button>(screen, "DenariiUp"));
+            Click(Find<Button>(screen, "Weapon3Select"));
+            Find<Toggle>(screen, "ShieldMasterToggle").OnPointerClick(LeftClick);
+            Assert.Equal(left.ToString(), points.text);
+            Assert.False(Find<Toggle>(screen, "ShieldMasterToggle").isOn);
+
+            Click(Find<Button>(screen, "Done"));
+            Host.RunUntil(() => SceneManager.GetActiveScene().name == "Interlude", 100);
+
+            Assert.Equal(56, player.Attributes.Strength);
+            Assert.Equal(56, player.ExercisableAttributesStartingValues.Strength);
+            Assert.Equal(50, player.Skills.ShortSword);
+            Assert.True(player.PlayerEnhancement.NaturalSwordsman);
+            Assert.False(player.PlayerEnhancement.ShieldMaster);
+            Assert.True(player.PlayerEnhancement.HasSpentPoints);
+            Assert.Equal(50 + denarii, player.Money.Wealth);
+            Assert.Equal(8, player.Inventory.Weapon.HeldWeapon.MaterialQuality);
+            Assert.Single(player.Inventory.Weapon.Stash.GetItems());
+            Assert.Equal(7, player.Inventory.Armor.WornItem.MaterialQuality);
+            Assert.Empty(player.Inventory.Armor.Stash.GetItems());
+            Assert.Empty(Host.Errors);
+        }
+
+        private const string SheetButtons = @"{ ""name"": ""Buttons"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Characters.UI.ButtonToCharacterScreen"",
+              ""fields"": { ""charScreenPrefab"": ""Characters/UI/PlayerCharacterScreen"", ""btnToEquipment"": ""ToSheet"" } },
+            { ""type"": ""Vellezo.Rlcs.Characters.UI.ButtonToAccomplishments"",
+              ""fields"": { ""accomplishmentsScreenPrefab"": ""Characters/UI/AccomplishmentsScreen"", ""btnToAccomplishments"": ""ToAccomplishments"" } } ],
+          ""children"": [ { ""name"": ""ToSheet"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
+            { ""name"": ""ToAccomplishments"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
+
+        [Fact]
+        public void CharacterSheetShowsValuesWageAndDecorations()
+        {
+            StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 2);
+            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("torques"), 1);
+            GameObject buttons = Host.CreateObject(SheetButtons);
+
+            Click(Find<Button>(buttons, "ToSheet"));
+            Host.Step();
+            GameObject sheet = FindLive<PlayerCharacterScreen>().gameObject;
+            Assert.Equal("Marcus", Find<Text>(sheet, "PlayerName").text);
+            Assert.Equal("55", Find<Text>(sheet, "Strength").text);
+            Text awareness = Find<Text>(sheet, "Awareness");
+            Assert.Equal(player.Attributes.Awareness.ToString(), awareness.text);
+            Assert.True(player.Attributes.Awareness < player.Attributes.AwarenessPlain);
+            Assert.Equal(new Color(0.8f, 0.1f, 0.1f, 1f), awareness.color);
+            Assert.Equal("40", Find<Text>(sheet, "ShortSword").text);
+            Assert.Equal(player.Skills.LongSword.ToString(), Find<Text>(sheet, "LongSword").text);
+            Assert.Equal("Miles", Find<Text>(sheet, "RankName").text);
+            Assert.Equal("120", Find<Text>(sheet, "YearlyWage").text);
+            Assert.Equal("-40", Find<Text>(sheet, "FixedCosts").text);
+            Assert.Equal("80", Find<Text>(sheet, "NetIncome").text);
+            Assert.Equal(player.Rank.Acies, Find<Text>(sheet, "AciesName").text);
+
+            Click(Find<Button>(buttons, "ToAccomplishments"));
+            Host.Step();
+            GameObject accomplishments = FindLive<AccomplishmentsScreen>().gameObject;
+            DecorationListItem[] rows = accomplishments.GetComponentsInChildren<DecorationListItem>();
+            Assert.Equal(new[] { "Decoration.torques", "Decoration.armilla" }, rows.Select(r => Find<Text>(r.gameObject, "Title").text));
+            Assert.Equal(new[] { "1", "2" }, rows.Select(r => Find<Text>(r.gameObject, "Quantity").text));
+            Assert.DoesNotContain(accomplishments.GetComponentsInChildren<Text>(true), t => t.name == "NoDecorations");
+            Assert.Empty(Host.Errors);
+        }
+
+        private const string EquipmentButtons = @"{ ""name"": ""Equipment"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Inventory.UI.ButtonToEquipment"",
+              ""fields"": { ""eqScreenPrefab"": ""Inventory/UI/EquipmentScreen"", ""btnToEquipment"": ""ToEquipment"" } } ],
+          ""children"": [ { ""name"": ""ToEquipment"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
+
+        private const string BattleEquipmentButtons = @"{ ""name"": ""Equipment"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Inventory.UI.ButtonToEquipment"",
+              ""fields"": { ""eqScreenPrefab"": ""Inventory/UI/EquipmentScreen"", ""btnToEquipment"": ""ToEquipment"" } },
+            { ""type"": ""Vellezo.Rlcs.Inventory.UI.LockEquipmentController"", ""fields"": { ""btnToEquipment"": ""Equipment"", ""lockImage"": ""Lock"" } } ],
+          ""children"": [ { ""name"": ""ToEquipment"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
+            { ""name"": ""Lock"", ""components"": [ { ""type"": ""UnityEngine.UI.Image"" } ] } ] }";
+
+        [Fact]
+        public void EquipmentScreenSwapsGearFromTheStashUnlessLockedInBattle()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            GameObject buttons = Host.CreateObject(EquipmentButtons);
+
+            Click(Find<Button>(buttons, "ToEquipment"));
+            Host.Step();
+            GameObject screen = FindLive<EquipmentScreen>().gameObject;
+            Assert.Equal("icon_montefortino", Find<Image>(screen, "HelmetPictureImage").sprite.name);
+            Assert.Equal("2", Find<Text>(screen, "JavelinCount").text);
+            Text[] cover = Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>();
+            Assert.Equal(player.Body.Parts.Count(), cover.Length);
+            string headCover = cover[0].text;
+            string meleeDamage = Find<Text>(screen, "MeleeDamage").text;
+            Assert.NotEqual("", Find<Text>(screen, "MeleeSecondActChance").text);
+
+            // The helmet's stash: the coolus replaces the montefortino, which goes to the stash; then it comes off.
+            RightClick(Find<Button>(screen, "Helmet").gameObject);
+            GameObject stash = Find<StashDisplay>(screen, "Stash").gameObject;
+            Assert.True(stash.activeSelf);
+            Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
+            Click(Find<Button>(stash, "Equip"));
+            Host.Step();
+            Assert.Equal("coolus", player.Inventory.Helmet.WornItem.ItemId);
+            Assert.Equal("montefortino", player.Inventory.Helmet.Stash.GetItems().Single().ItemId);
+            Assert.Equal("icon_coolus", Find<Image>(screen, "HelmetPictureImage").sprite.name);
+            Assert.NotEqual(headCover, Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>()[0].text);
+            Click(Find<Button>(stash, "Unequip"));
+            Host.Step();
+            Assert.Null(player.Inventory.Helmet.WornItem);
+            Assert.Equal(2, player.Inventory.Helmet.Stash.GetItems().Count());
+            Assert.Equal("0", Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>()[0].text);
+            Assert.Equal(player.Attributes.AwarenessPlain, player.Attributes.Awareness);
+            Click(Find<Button>(stash, "CloseStash"));
+            Assert.False(stash.activeSelf);
+
+            // The weapon's stash: the spatha is wielded, the damage summary follows.
+            RightClick(Find<Button>(screen, "Weapon").gameObject);
+            Host.Step();
+            Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
+            Click(Find<Button>(stash, "Equip"));
+            Host.Step();
+            Assert.Equal("spatha", player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.NotEqual(meleeDamage, Find<Text>(screen, "MeleeDamage").text);
+            Click(Find<Button>(screen, "Close"));
+            Host.Step();
+            Assert.Null(FindLive<EquipmentScreen>());
+
+            // In the battle phase, a phase not in the white list locks the equipment: a slot only tells so.
+            GameObject battleButtons = Host.CreateObject(BattleEquipmentButtons);
+            DialogueLua.SetVariable("BattlePhase", 2);
+            battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
+            Assert.True(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
+            Click(Find<Button>(battleButtons, "ToEquipment"));
+            Host.Step();
+            screen = FindLive<EquipmentScreen>().gameObject;
+            RightClick(Find<Button>(screen, "Weapon").gameObject);
+            Assert.False(Find<StashDisplay>(screen, "Stash").gameObject.activeSelf);
+            Assert.Equal("Equipment.Locked", Find<Text>(boot, "AlertText").text);
+            Click(Find<Button>(screen, "Close"));
+            DialogueLua.SetVariable("BattlePhase", 1);
+            battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
+            Assert.False(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
+            Assert.False(battleButtons.GetComponent<ButtonToEquipment>().LockEquipment);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ContinuedGameGetsItsItemsAndDecorationsBackFromTheBundles()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManager loader = boot.GetComponent<GameManager>();
+            PlainWeaponQuality fine = new PlainWeaponQuality(7, 6);
+            var saved = new SavedInventory
+            {
+                Helmet = new SavedArmor("coolus", 8, new PlainArmorCover(70, 10, 0, 0, 0, 0), new PlainArmorPenalty(2, 1)),
+                Armor = new SavedArmor("lorica_hamata", 5, null, null),
+                Weapon = new SavedWeapon("hasta", fine),
+                Shield = new SavedShield("parma"),
+                JavelinType = new SavedWeapon("verutum", fine),
+                JavelinQty = 3,
+                StashHelmets = new List<SavedArmor> { new SavedArmor("montefortino", 4, null, null) },
+                StashArmors = new List<SavedArmor>(),
+                StashLeggings = new List<SavedArmor> { new SavedArmor("ocrea", 5, null, null) },
+                StashWeapons = new List<SavedWeapon> { new SavedWeapon("gladius", fine), new SavedWeapon("spatha", fine) }
+            };
+
+            loader.LoadInventoryData(saved);
+            loader.LoadDecorationData(new SavedDecorationsCase(new List<SavedDecoration> {
+                new SavedDecoration("phalerae", 2), new SavedDecoration("corona_civica", 1), new SavedDecoration("lost", 1) }));
+
+            CharInventory inventory = player.Inventory;
+            Assert.Equal("coolus", inventory.Helmet.WornItem.ItemId);
+            Assert.Equal(8, inventory.Helmet.WornItem.MaterialQuality);
+            Assert.Equal(70, inventory.Helmet.WornItem.HeadCover);
+            Assert.Equal(player.Attributes.AwarenessPlain - 2, player.Attributes.Awareness);
+            Assert.Equal("lorica_hamata", inventory.Armor.WornItem.ItemId);
+            Assert.Null(inventory.Leggings.WornItem);
+            Assert.Equal("ocrea", inventory.Leggings.Stash.GetItems().Single().ItemId);
+            Assert.Equal("hasta", inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal(WeaponSkillType.Polearm, inventory.Weapon.HeldWeapon.SkillType);
+            Assert.Equal(7, inventory.Weapon.HeldWeapon.CraftingQuality);
+            Assert.Equal(new[] { "spatha", "gladius" }, inventory.Weapon.Stash.GetItems().Select(w => w.ItemId));
+            Assert.Equal("parma", inventory.Shield.HeldShield.ItemId);
+            Assert.Equal("verutum", inventory.Javelin.CarriedJavelin.ItemId);
+            Assert.Equal(3, inventory.Javelin.Javelins);
+            Assert.Equal(2, player.DecorationsCase.DecorationQuantity("phalerae"));
+            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("corona_civica"));
+            Assert.Equal(2 * 30 + 60, player.DecorationsCase.GetTotalDecorationsScore());
+            Assert.Null(GameManagementLocator.GamePersistence.GetDecoration("lost"));
+            Assert.Empty(Host.Errors);
+        }
+
+        private const string PromotionInterlude = @"{ ""name"": ""Interlude"", ""components"": [
+            { ""type"": ""Vellezo.Rlcs.Characters.Ranks.Promotion.PromotionRegulatorFactory"", ""fields"": {
+                ""settings"": ""Characters/Promotion/PromotionSettings"", ""opinionRecalculators"": [ ""Characters/Promotion/TribunesOpinion"" ],
+                ""conspiracySettings"": ""Characters/Promotion/ConspiracySettings"" } },
+            { ""type"": ""Vellezo.Rlcs.Management.PromotionInterludeEndProcessor"", ""fields"": { ""promotionRegulatorFactory"": ""Interlude"" } } ] }";
+
+        [Fact]
+        public void PlayerIsPromotedWhenTheOpinionsAreGoodEnough()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            var processor = Host.CreateObject(PromotionInterlude).GetComponent<PromotionInterludeEndProcessor>();
+            int finished = 0;
+            player.PlayerOpinions.Comrades.Score = 15;
+            player.PlayerOpinions.Superior.Score = 15;
+
+            processor.Process(() => finished++);
+
+            Assert.Equal(1, player.Rank.CurrentRank);
+            Assert.Equal("You are promoted: you are now Optio.", Find<Text>(boot, "AlertText").text);
+            Assert.Equal(0, finished);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(1, finished);
+            // The centurion's post asks for more than the optio has.
+            processor.Process(() => finished++);
+            Assert.Equal(2, finished);
+            Assert.Equal(1, player.Rank.CurrentRank);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void WithoutVacancyOnlyAConspiracyPromotesAndItMayCostTheLife()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            var processor = Host.CreateObject(PromotionInterlude).GetComponent<PromotionInterludeEndProcessor>();
+            Text alert = Find<Text>(boot, "AlertText");
+            int finished = 0;
+            player.Rank.OverrideRank(1);
+            player.PlayerOpinions.Comrades.Score = 40;
+            player.PlayerOpinions.Superior.Score = 30;
+            player.PlayerOpinions.Commander.Score = 10;
+
+            // A virtuous player only hears that there is no post (the 30% vacancy roll fails).
+            Random.InitState(2);
+            processor.Process(() => finished++);
+            Assert.Equal("Promotion.NoVacancy", alert.text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(1, finished);
+
+            // A wicked and clever one is offered a conspiracy, and takes the post: the tribunes now judge him.
+            player.Stats.Virtue = -50;
+            player.Attributes.Intellect = 100;
+            player.Stats.Mood = 100;
+            Random.InitState(2);
+            processor.Process(() => finished++);
+            Host.Step();
+            GameObject confirm = FindLive<ModalConfirm>().gameObject;
+            Click(Find<Button>(confirm, "Yes"));
+            Assert.Equal("Conspiracy.Success", alert.text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(2, player.Rank.CurrentRank);
+            Assert.Equal("Opinion.Tribunes", player.PlayerOpinions.Superior.NameLocalizationKey);
+            Assert.Equal(30 - 10 + (40 - 20) / 2 + 10 / 2, player.PlayerOpinions.Superior.Score);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(2, finished);
+
+            // A dull and gloomy one is exposed and executed.
+            player.Rank.OverrideRank(1);
+            player.Attributes.Intellect = 1;
+            player.Stats.Mood = 0;
+            Random.InitState(2);
+            processor.Process(() => finished++);
+            Host.Step();
+            Click(Find<Button>(FindLive<ModalConfirm>().gameObject, "Yes"));
+            Assert.Equal("Conspiracy.Exposed", alert.text);
+            Assert.True(Host.RunUntil(() => Find<Button>(boot, "AlertContinue").interactable, 60));
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(0, player.Stats.Health);
+            HallOfFameEntry entry = Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").GetCurrentHallOfFame().Entries.Single();
+            Assert.Equal("Conspiracy.Executed", entry.GameOverDescription);
+            Assert.Equal(1, entry.Rank);
+            Assert.Equal(2, finished);
+            Assert.Empty(Host.Errors);
+        }
+
+        private const string BattleScore = @"{ ""name"": ""Score"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Battle.Score.ScoreMeter"", ""fields"": {
+            ""basicSkillIncreaseText"": ""Battle.SkillIncrease"", ""bonusSkillIncreaseText"": ""Battle.SkillBonus"",
+            ""skillIncreaseMessage"": ""Characters/Training/SkillIncreaseMessage"", ""armillaConcession"": ""Characters/Decorations/ArmillaConcession"" } } ] }";
+
+        [Fact]
+        public void BattleCreditsEarnTheDecorationFitForTheRank()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            var goals = new[] { Resources.Load<DecorationGoal>("Battle/Score/ArmillaGoal"), Resources.Load<DecorationGoal>("Battle/Score/PhaleraeGoal") };
+            var feedback = new SimilAlertDecorationFeedback(
+                Resources.Load<GameObject>("Characters/UI/DecorationAwarded").GetComponent<DecorationAwardedDisplay>());
+
+            // A miles earns 60 credits: the basic and the bonus skill increase, then the phalerae.
+            GameObject battle = Host.CreateObject(BattleScore);
+            ScoreMeter meter = battle.GetComponent<ScoreMeter>();
+            meter.InitScoreMeter(1, Resources.Load<SkillBonusGoal>("Battle/Score/SkillBonusGoal"), goals);
+            int fulfilled = 0;
+            meter.Fullfilled += (sender, e) => fulfilled++;
+            meter.AddScore(60, false);
+            meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
+            Assert.StartsWith("Battle.SkillIncrease", Find<Text>(boot, "AlertText").text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.StartsWith("Battle.SkillBonus", Find<Text>(boot, "AlertText").text);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(40 + 1 + 2, player.Skills.ShortSword);
+            Assert.Equal(35 + 1 + 2, player.Skills.Javelin);
+            GameObject display = FindLive<DecorationAwardedDisplay>().gameObject;
+            Assert.Equal("Decoration.phalerae", Find<Text>(display, "Title").text);
+            Assert.Equal("Decoration.phalerae.Reason", Find<Text>(display, "Intro").text);
+            Assert.Equal("1", Find<Text>(display, "Quantity").text);
+            Assert.Equal(0, fulfilled);
+            Click(Find<Button>(display, "Close"));
+            Assert.Equal(1, fulfilled);
+            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("phalerae"));
+            Object.Destroy(battle);
+            Host.Step();
+
+            // A centurion earning an armilla's credits gets the torques, the armilla of his rank.
+            player.Rank.OverrideRank(2);
+            meter = Host.CreateObject(BattleScore).GetComponent<ScoreMeter>();
+            meter.InitScoreMeter(0, Resources.Load<SkillBonusGoal>("Battle/Score/SkillBonusGoal"), goals);
+            meter.AddScore(30, false);
+            meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
+            Assert.Equal(43, player.Skills.ShortSword);
+            display = FindLive<DecorationAwardedDisplay>().gameObject;
+            Assert.Equal("Decoration.torques", Find<Text>(display, "Title").text);
+            Click(Find<Button>(display, "Close"));
+            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("torques"));
+            Assert.Equal(0, player.DecorationsCase.DecorationQuantity("armilla"));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void StatusShowsMoodOpinionsAndTheStressThatOvertrainingCosts()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            GameObject panel = Object.Instantiate(Resources.Load<GameObject>("Characters/UI/StatusPanel"));
+            Host.Step();
+            Assert.Equal(60f, Find<Slider>(panel, "Mood").value);
+            Assert.Equal("Mood.Fine", Find<Text>(panel, "MoodText").text);
+            Assert.Equal(-2f, Find<Slider>(panel, "Comrades").value);
+            Assert.Equal("Opinion.Centurion", Find<Text>(panel, "SuperiorName").text);
+            player.PlayerOpinions.Superior.Score += 12;
+            Assert.Equal(12f, Find<Slider>(panel, "Superior").value);
+            GameObject stress = Find<Slider>(panel, "Stress").gameObject;
+            Assert.False(stress.activeSelf);
+            var checker = Resources.Load<NonCombatChecker>("Characters/Checks/NonCombatChecker");
+            Assert.Equal(0.5f, checker.CheckProbability(50, 50, player.Stats), 3);
+
+            // Three workouts a lull come free; the next ones build stress, and stress at risk costs mood.
+            for (int i = 0; i < 5; i++)
+            {
+                player.ActivityTracker.MoreExercise(ActivityType.Workout);
+            }
+            Assert.True(stress.activeSelf);
+            Assert.Equal(30f, stress.GetComponent<Slider>().value);
+            Assert.Equal(new Color(0.9f, 0.8f, 0.2f, 1f), Find<Image>(panel, "StressFill").color);
+            Assert.Equal(58, player.Stats.Mood);
+            Host.Step();
+            Assert.Contains("Stat.Mood -2", Find<PlayerVariationPopup>(panel, "MoodLoss").GetComponentInChildren<Text>().text);
+            Click(Find<Button>(panel, "StressHelp"));
+            Assert.Equal("Help.Stress", Find<Text>(boot, "AlertText").text);
+
+            // Another activity relieves the stress; a gloomy player sees it and fails more checks.
+            player.ActivityTracker.NoExcerciseActivity(ActivityType.NonExercise);
+            Assert.Equal(20f, stress.GetComponent<Slider>().value);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1f), Find<Image>(panel, "StressFill").color);
+            player.Stats.Mood = 10;
+            panel.SetActive(false);
+            panel.SetActive(true);
+            Assert.Equal("Mood.Desperate", Find<Text>(panel, "MoodText").text);
+            Assert.Equal(0.35f, checker.CheckProbability(50, 50, player.Stats), 3);
+            Assert.Empty(Host.Errors);
+        }
+
+        private static readonly string QuietLullFolder = Path.Combine(System.AppContext.BaseDirectory, "Resources", "Tests", "QuietLull");
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            if (Directory.Exists(QuietLullFolder))
+            {
+                Directory.Delete(QuietLullFolder, true);
+            }
+        }
+
+        // A lull of the given turns with no happenings, set up as the lull's gateway does (the lull's own data is another
+        // area's): its data is written as assets of the test, under Resources/Tests.
+        private static TurnRunner StartQuietLull(int turns)
+        {
+            var assets = new Dictionary<string, string>
+            {
+                ["Turns"] = "Turns.TurnInitLengthData\", \"fields\": { \"minTurns\": " + turns + ", \"maxTurns\": " + turns
+                    + ", \"coldSeasonStart\": 99, \"coldSeasonEnd\": 99 }",
+                ["None"] = "Happenings.TurnSelector\", \"fields\": { \"extraHappeningRarity\": 1 }",
+                ["Random"] = "Happenings.RandomHappeningSelector\", \"fields\": { \"turnSelector\": \"Tests/QuietLull/None\" }",
+                ["Foraging"] = "Happenings.ForagingHappeningSelector\", \"fields\": { \"turnSelector\": \"Tests/QuietLull/None\" }",
+                ["Traits"] = "Happenings.TraitBasedHappeningSelector\"",
+                ["Incidents"] = "Happenings.OpinionBased.OpinionIncidentSelector\"",
+                ["Recovery"] = "Recovery.HealthRecoverySettings\"",
+                ["Infection"] = "Recovery.InfectionRiskSettings\""
+            };
+            Directory.CreateDirectory(QuietLullFolder);
+            foreach (var asset in assets)
+            {
+                File.WriteAllText(Path.Combine(QuietLullFolder, asset.Key + ".json"), "{ \"type\": \"Vellezo.Rlcs.Lull." + asset.Value + " }");
+            }
+            GameObject lull = Host.CreateObject(@"{ ""name"": ""Turns"", ""components"": [
+                { ""type"": ""Vellezo.Rlcs.Lull.Turns.ColdSeasonTracker"" },
+                { ""type"": ""Vellezo.Rlcs.Lull.Turns.PayHandler"", ""fields"": { ""messageTpl"": ""Messages/MoneyMessageTemplate"" } },
+                { ""type"": ""Vellezo.Rlcs.Lull.Turns.TurnRunner"", ""fields"": { ""outOfTurnsText"": ""Lull.OutOfTurns"", ""coldSeasonTracker"": ""Turns"",
+                  ""turnSlider"": ""TurnSlider"", ""payHandler"": ""Turns"", ""healthRecoverySettings"": ""Tests/QuietLull/Recovery"",
+                  ""infectionRiskSettings"": ""Tests/QuietLull/Infection"" } } ],
+              ""children"": [ { ""name"": ""TurnSlider"", ""components"": [ { ""type"": ""UnityEngine.UI.Slider"" },
+                { ""type"": ""UnityEngine.CanvasGroup"" }, { ""type"": ""Vellezo.Rlcs.Common.UI.FadingPerformer"", ""fields"": { ""fader"": ""TurnSlider"" } },
+                { ""type"": ""Vellezo.Rlcs.Common.UI.PlainFader"", ""fields"": { ""performer"": ""TurnSlider"" } },
+                { ""type"": ""Vellezo.Rlcs.Common.UI.SliderChangeHighlighter"", ""fields"": { ""slider"": ""TurnSlider"", ""fader"": ""TurnSlider"" } },
+                { ""type"": ""Vellezo.Rlcs.Lull.UI.TurnSlider"", ""fields"": { ""slider"": ""TurnSlider"", ""sliderHighlighter"": ""TurnSlider"" } } ] } ] }");
+            TurnRunner runner = lull.GetComponent<TurnRunner>();
+            runner.InitTurnRunner(Resources.Load<TurnInitLengthData>("Tests/QuietLull/Turns"),
+                Resources.Load<RandomHappeningSelector>("Tests/QuietLull/Random"), Resources.Load<ForagingHappeningSelector>("Tests/QuietLull/Foraging"),
+                Resources.Load<TraitBasedHappeningSelector>("Tests/QuietLull/Traits"), Resources.Load<OpinionIncidentSelector>("Tests/QuietLull/Incidents"));
+            return runner;
+        }
+
+        // The lull's exercise buttons (its workout and training boards).
+        private const string ExerciseButtons = @"{ ""name"": ""Boards"", ""children"": [
+            { ""name"": ""Workout"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Workout.GymWorkout"", ""fields"": { ""trainingMessages"": ""Characters/Workout/WorkoutMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""workoutDifficulty"": ""Characters/Workout/WorkoutDifficulty"" } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""Workout"" } } ] },
+            { ""name"": ""SwordSparring"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Training.Sparring"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""trainingDifficulty"": ""Characters/Training/TrainingDifficulty"",
+                ""enhancementCoefficient"": ""Characters/Training/EnhancementCoefficient"", ""swordFocusCoefficient"": 1, ""shieldFocusCoefficient"": 0.25 } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""MeleeTraining"" } } ] },
+            { ""name"": ""ShieldSparring"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Training.Sparring"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""trainingDifficulty"": ""Characters/Training/TrainingDifficulty"",
+                ""enhancementCoefficient"": ""Characters/Training/EnhancementCoefficient"", ""swordFocusCoefficient"": 0.25, ""shieldFocusCoefficient"": 1 } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""MeleeTraining"" } } ] },
+            { ""name"": ""Javelin"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
+              { ""type"": ""Vellezo.Rlcs.Characters.Training.JavelinPractice"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
+                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""javelinTraining"": ""Characters/Training/JavelinTraining"" } },
+              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""JavelinTraining"" } } ] } ] }";
+
+        [Fact]
+        public void WorkoutMayRaiseStrengthAndConstitutionAndSpendsATurn()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            TurnRunner turns = StartQuietLull(3);
+            GameObject boards = Host.CreateObject(ExerciseButtons);
+            Button workout = Find<Button>(boards, "Workout");
+            Random.InitState(3);
+
+            Click(workout);
+            string[] lines = Find<Text>(boot, "AlertText").text.Split(System.Environment.NewLine);
+            Assert.Equal(new[] { "Workout.Main", "Workout.Success" }, lines.Take(2));
+            Assert.Equal(55 + 1, player.Attributes.Strength);
+            Assert.Equal(50, player.Attributes.Constitution);
+            Assert.Equal(55, player.ExercisableAttributesStartingValues.Strength);
+            Assert.Contains("Attribute.Increased", lines[2]);
+            Assert.Contains("Exercise.Chance.High", lines[3]);
+            Assert.Equal(2, turns.GetSaveData().RemainingTurns);
+            Click(Find<Button>(boot, "AlertContinue"));
+
+            // Two more workouts use the lull's time: the button then refuses.
+            Click(workout);
+            Click(workout);
+            Assert.Equal(0, turns.GetSaveData().RemainingTurns);
+            Assert.False(workout.interactable);
+            int strength = player.Attributes.Strength;
+            Click(workout);
+            Assert.Equal(strength, player.Attributes.Strength);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void SparringAndJavelinPracticeMayRaiseTheFocusedSkill()
+        {
+            GameObject boot = StartGame();
+            IPlayer player = PlayerLocator.GetPlayer();
+            GameManagementLocator.GamePersistence.Reset();
+            player.PlayerEnhancement.NaturalSwordsman = true;
+            TurnRunner turns = StartQuietLull(6);
+            GameObject boards = Host.CreateObject(ExerciseButtons);
+            Text alert = Find<Text>(boot, "AlertText");
+            // Chances: sword sparring 0.6 by 1.5 (natural swordsman) for the sword, 0.6 by 0.25 for the shield; shield sparring
+            // 0.225 and 0.6; javelin 0.65 (a Coordination check).
+            Random.InitState(3);
+
+            Click(Find<Button>(boards, "SwordSparring"));
+            Assert.StartsWith("Training.Main" + System.Environment.NewLine + "Training.Success", alert.text);
+            Assert.Equal(41, player.Skills.ShortSword);
+            Assert.Equal(40, player.Skills.Shield);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Click(Find<Button>(boards, "ShieldSparring"));
+            Assert.Equal(41, player.Skills.ShortSword);
+            Assert.Equal(41, player.Skills.Shield);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Click(Find<Button>(boards, "Javelin"));
+            Assert.Equal(36, player.Skills.Javelin);
+            Assert.Contains("Skill.Increased", alert.text);
+            Assert.Equal(3, turns.GetSaveData().RemainingTurns);
+
+            // A skill at the most it can be trained gives no chance at all.
+            Click(Find<Button>(boot, "AlertContinue"));
+            player.Skills.Shield = 90;
+            player.Skills.ShortSword = 90;
+            Click(Find<Button>(boards, "ShieldSparring"));
+            Assert.EndsWith("Exercise.Chance.None", alert.text);
+            Assert.Equal(90, player.Skills.Shield);
+            Assert.Empty(Host.Errors);
+        }
+
+        private static readonly PointerEventData LeftClick = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
+
+        /// <summary>
+        /// The live component of type T (objects the game instantiated, found as Unity's FindObjectOfType would).
+        /// </summary>
+        private static T FindLive<T>() where T : Component
+        {
+            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
+        }
+
+        private static void RightClick(GameObject target)
+        {
+            target.GetComponent<RightClickButton>().OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
+        }
+
+        private static void Click(Button button)
+        {
+            button.OnPointerClick(LeftClick);
+        }
+    }
+}
