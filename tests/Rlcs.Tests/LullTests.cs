@@ -171,5 +171,154 @@ namespace Rlcs.Tests
             Assert.True(Turns.IsTimeOver);
             Assert.Empty(Host.Errors);
         }
+
+        private bool IsOpen(string board) => Find<Transform>(lull, board).gameObject.activeSelf;
+
+        // The player opens a sub-board from the main board (a frame goes by).
+        protected void Open(string board)
+        {
+            Click("Btn" + board);
+            Host.Step();
+        }
+
+        [Fact]
+        public void DecisionBoardsOpenOneAtATimeAndBackAsksBeforeLeavingTheShopStock()
+        {
+            OpenLull(3);
+            foreach (string board in new[] { "Training", "Workout", "Shop", "Idle", "Misc" })
+            {
+                Open(board);
+                Assert.True(IsOpen(board + "Board"));
+                Assert.False(IsOpen("MainBoard"));
+                Assert.False(IsOpen("BtnHelp"));
+                Click(board + "Back");
+                Assert.False(IsOpen(board + "Board"));
+                Assert.True(IsOpen("MainBoard"));
+                Assert.True(IsOpen("BtnHelp"));
+            }
+
+            Open("Shop");
+            Click("BtnSearch");
+            int rows = Find<Transform>(lull, "ShopItems").childCount;
+            Assert.InRange(rows, 3, 5);
+            Click("ShopBack");
+            Confirm(false);
+            Assert.True(IsOpen("ShopBoard"));
+            Assert.Equal(rows, Find<Transform>(lull, "ShopItems").childCount);
+            Click("ShopBack");
+            Confirm(true);
+            Assert.True(IsOpen("MainBoard"));
+            Assert.False(IsOpen("ShopBoard"));
+            Assert.Equal(0, Find<Transform>(lull, "ShopItems").childCount);
+            Assert.Empty(Host.Errors);
+        }
+
+        // The player does an activity: the alerts it gave (read and continued), and whether it took a turn.
+        private (List<string> alerts, bool tookTurn) Do(string activity)
+        {
+            int remaining = TurnState.RemainingTurns;
+            Click(activity);
+            List<string> alerts = ReadAlerts();
+            DialogueManager.StopConversation();
+            return (alerts, TurnState.RemainingTurns == remaining - 1);
+        }
+
+        private void SetWealth(int wealth)
+        {
+            player.Money.ChangeMoney(wealth - player.Money.Wealth);
+        }
+
+        [Fact]
+        public void IdleActivitiesTakeATurnAndChangeMoodOpinionAndMoneyButNotWithoutTheMoney()
+        {
+            OpenLull(5);
+            Open("Idle");
+            SetWealth(20);
+            int mood = player.Stats.Mood;
+            int virtue = player.Stats.Virtue;
+            List<string> alerts;
+            bool tookTurn;
+            foreach (int moodGain in new[] { 3, 2, 1 })
+            {
+                (alerts, tookTurn) = Do("HaveFun");
+                Assert.True(tookTurn);
+                Assert.StartsWith("Lull.HaveFun", alerts[0]);
+                Assert.Equal(mood += moodGain, player.Stats.Mood);
+            }
+            Assert.Equal(5, player.Money.Wealth);
+            Assert.Equal(virtue - 1, player.Stats.Virtue);
+
+            mood = player.Stats.Mood;
+            int comrades = player.PlayerOpinions.Comrades.Score;
+            (alerts, tookTurn) = Do("HangAround");
+            Assert.True(tookTurn);
+            Assert.StartsWith("Lull.HangAround", alerts[0]);
+            Assert.InRange(player.Stats.Mood - mood, 0, 1);
+            Assert.InRange(player.PlayerOpinions.Comrades.Score - comrades, 0, 1);
+
+            comrades = player.PlayerOpinions.Comrades.Score;
+            int wealth = player.Money.Wealth;
+            (alerts, tookTurn) = Do("PlayIdleGame");
+            Assert.True(tookTurn);
+            Assert.StartsWith("Lull.PlayIdleGame", alerts[0]);
+            Assert.InRange(player.Money.Wealth - wealth, -5, 5);
+            Assert.InRange(player.PlayerOpinions.Comrades.Score - comrades, -1, 2);
+
+            SetWealth(4);
+            Assert.False(Find<Button>(lull, "HaveFun").interactable);
+            Assert.True(Find<Button>(lull, "PlayIdleGame").interactable);
+            Assert.False(Do("HaveFun").tookTurn);
+            SetWealth(0);
+            Assert.False(Find<Button>(lull, "PlayIdleGame").interactable);
+            Assert.False(Do("PlayIdleGame").tookTurn);
+            Assert.Equal(0, player.Money.Wealth);
+            Assert.True(Find<Button>(lull, "HangAround").interactable);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ExtraDutyNeedsTheRankAndMayMeetAStoryAndTheSacrificeIsOncePerLullForItsPrice()
+        {
+            OpenLull(2);
+            Open("Misc");
+            int comrades = player.PlayerOpinions.Comrades.Score;
+            (List<string> alerts, bool tookTurn) = Do("ExtraDuty");
+            Assert.False(tookTurn);
+            Assert.Equal(new[] { "Lull.ExtraDuty.UnfitRank" }, alerts);
+            Assert.Equal(comrades, player.PlayerOpinions.Comrades.Score);
+
+            player.Rank.Promote();
+            int superior = player.PlayerOpinions.Superior.Score;
+            string story = null;
+            while (story == null && TurnState.RemainingTurns > 1)
+            {
+                int mood = player.Stats.Mood;
+                Click("ExtraDuty");
+                alerts = ReadAlerts();
+                Assert.StartsWith("Lull.ExtraDuty", alerts[0]);
+                Assert.InRange(mood - player.Stats.Mood, 0, 2);
+                story = alerts.Contains("Lull.ExtraDuty.Encounter") ? DialogueManager.lastConversationStarted : null;
+                DialogueManager.StopConversation();
+            }
+            Assert.Contains(story, new[] { "Lull/NightWatch", "Lull/Deserter" });
+            Assert.True(player.PlayerOpinions.Comrades.Score > comrades);
+            Assert.True(player.PlayerOpinions.Superior.Score > superior);
+
+            SetWealth(9);
+            Assert.False(Find<Button>(lull, "OfferSacrifice").interactable);
+            SetWealth(15);
+            int moodBefore = player.Stats.Mood;
+            (alerts, tookTurn) = Do("OfferSacrifice");
+            Assert.True(tookTurn);
+            Assert.StartsWith("Lull.Sacrifice", alerts[0]);
+            Assert.Contains(player.Stats.Mood - moodBefore, new[] { 1, 3 });
+            Assert.Equal(5, player.Money.Wealth);
+            SetWealth(15);
+            (alerts, tookTurn) = Do("OfferSacrifice");
+            Assert.False(tookTurn);
+            Assert.Equal(new[] { "Lull.Sacrifice.Limit" }, alerts);
+            Assert.Equal(15, player.Money.Wealth);
+            Assert.Empty(Host.Errors);
+        }
     }
 }
