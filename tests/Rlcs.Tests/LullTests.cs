@@ -32,10 +32,11 @@ namespace Rlcs.Tests
         protected GameObject lull;
         protected IPlayer player;
 
-        // The game started, then the lull scene loaded (Unity opens its objects), with randomness seeded.
+        // A new game started, then the lull scene loaded (Unity opens its objects), with randomness seeded.
         protected GameObject OpenLull(int seed)
         {
             boot = StartGame();
+            GameManagementLocator.GamePersistence.Reset();
             player = PlayerLocator.GetPlayer();
             SceneManager.sceneLoaded += (scene, mode) =>
             {
@@ -318,6 +319,59 @@ namespace Rlcs.Tests
             Assert.False(tookTurn);
             Assert.Equal(new[] { "Lull.Sacrifice.Limit" }, alerts);
             Assert.Equal(15, player.Money.Wealth);
+            Assert.Empty(Host.Errors);
+        }
+
+        private List<Transform> ShopRows()
+        {
+            Transform rows = Find<Transform>(lull, "ShopItems");
+            return Enumerable.Range(0, rows.childCount).Select(rows.GetChild).ToList();
+        }
+
+        private static string RowName(Transform row) => Find<Text>(row.gameObject, "Name").text;
+
+        [Fact]
+        public void SearchingTheMarketTakesATurnAndBuyingPaysTheInflatedPriceOrIsRefusedWithoutTheMoney()
+        {
+            OpenLull(4);
+            Open("Shop");
+            SetWealth(500);
+            Click("BtnSearch");
+            Host.Step();
+            Assert.Equal(TurnState.TotalTurns - 1, TurnState.RemainingTurns);
+            Assert.False(Find<Text>(lull, "ShopTitle").gameObject.activeSelf);
+            List<Transform> rows = ShopRows();
+            Assert.InRange(rows.Count, 3, 5);
+
+            Transform weaponRow = rows.First(r => RowName(r) == "Gladius" || RowName(r) == "Spatha");
+            string weapon = RowName(weaponRow);
+            int price = int.Parse(Find<Text>(weaponRow.gameObject, "Price").text);
+            Click(weaponRow.GetComponent<Button>());
+            Assert.Equal(weapon, Find<Text>(lull, "ShopItemName").text);
+            Assert.Equal(price.ToString(), Find<Text>(lull, "ShopPrice").text);
+            int basePrice = (weapon == "Gladius" ? Resources.Load<Vellezo.Rlcs.Equipment.Weapons.WeaponTypeData>("Player/Kit/Gladius")
+                : Resources.Load<Vellezo.Rlcs.Equipment.Weapons.WeaponTypeData>("Player/Kit/Spatha")).BasePrice;
+            Assert.True(price > basePrice);
+            int stashed = player.Inventory.Weapon.Stash.GetItems().Count();
+            Click("BtnBuy");
+            Assert.Equal(500 - price, player.Money.Wealth);
+            Assert.Equal(stashed + 1, player.Inventory.Weapon.Stash.GetItems().Count());
+            Confirm(true);
+            Assert.Equal(weapon, player.Inventory.Weapon.HeldWeapon.DisplayName());
+            Assert.Equal(stashed + 1, player.Inventory.Weapon.Stash.GetItems().Count());
+            Assert.Equal(rows.Count - 1, ShopRows().Count);
+
+            SetWealth(10);
+            Click(ShopRows()[0].GetComponent<Button>());
+            Assert.False(Find<Button>(lull, "BtnBuy").interactable);
+            Click("BtnBuy");
+            Assert.Equal(10, player.Money.Wealth);
+            Assert.Equal(rows.Count - 1, ShopRows().Count);
+
+            Click("BtnSearch");
+            Confirm(true);
+            Assert.Equal(TurnState.TotalTurns - 2, TurnState.RemainingTurns);
+            Assert.InRange(ShopRows().Count, 3, 5);
             Assert.Empty(Host.Errors);
         }
     }
