@@ -374,5 +374,86 @@ namespace Rlcs.Tests
             Assert.InRange(ShopRows().Count, 3, 5);
             Assert.Empty(Host.Errors);
         }
+
+        private List<Vellezo.Rlcs.Lull.Shop.UI.SellItemRow> SaleRows(string container)
+        {
+            Transform parent = Find<Transform>(lull, container);
+            return Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).GetComponent<Vellezo.Rlcs.Lull.Shop.UI.SellItemRow>())
+                .Where(row => row != null).ToList();
+        }
+
+        [Fact]
+        public void SellingPutsItemsOnSaleAndPaysTheirScrapValueThenTheShopOffersThem()
+        {
+            OpenLull(6);
+            Open("Shop");
+            SetWealth(0);
+            Click("BtnSell");
+            Host.Step();
+            Assert.Equal("Gladius", Find<Text>(Assert.Single(SaleRows("Equipped")).gameObject, "Name").text);
+            var spatha = Assert.Single(SaleRows("Stashed"));
+            Assert.Equal("Spatha", Find<Text>(spatha.gameObject, "Name").text);
+            int scrap = int.Parse(Find<Text>(spatha.gameObject, "Price").text);
+            Assert.Equal(player.Inventory.Weapon.Stash.GetItems().Single().Price() / 2, scrap);
+
+            RightClick(spatha);
+            Host.Step();
+            Assert.Empty(SaleRows("Stashed"));
+            Assert.Single(SaleRows("OnSale"));
+            Assert.Equal(scrap.ToString(), Find<Text>(lull, "Total").text);
+            RightClick(Assert.Single(SaleRows("Equipped")));
+            Confirm(true);
+            Assert.Equal(2, SaleRows("OnSale").Count);
+            Click("BtnCancelSale");
+            Host.Step();
+            Assert.Empty(SaleRows("OnSale"));
+            Assert.Single(SaleRows("Stashed"));
+
+            RightClick(Assert.Single(SaleRows("Stashed")));
+            Click("BtnConfirmSale");
+            Host.Step();
+            Assert.Equal(scrap, player.Money.Wealth);
+            Assert.Empty(player.Inventory.Weapon.Stash.GetItems());
+            Assert.Equal("Gladius", player.Inventory.Weapon.HeldWeapon.DisplayName());
+            Assert.Equal("Spatha", RowName(Assert.Single(ShopRows())));
+
+            Find<Toggle>(lull, "HelmetTab").OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            Host.Step();
+            Assert.Equal("Montefortino helmet", Find<Text>(Assert.Single(SaleRows("Equipped")).gameObject, "Name").text);
+            Assert.Equal("Coolus helmet", Find<Text>(Assert.Single(SaleRows("Stashed")).gameObject, "Name").text);
+            RightClick(Assert.Single(SaleRows("Stashed")));
+            Click("BtnCloseSales");
+            Confirm(true);
+            Assert.False(Find<Transform>(lull, "SaleScreen").childCount > 0);
+            Assert.Single(player.Inventory.Helmet.Stash.GetItems());
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void WhenTimeIsOverMovingOnSavesTheGameAndLoadsTheNextScene()
+        {
+            OpenLull(8);
+            Open("Idle");
+            while (!Turns.IsTimeOver)
+            {
+                Assert.False(Find<Button>(lull, "BtnMoveOn").gameObject.activeSelf);
+                Click("HangAround");
+                ReadAlerts();
+                DialogueManager.StopConversation();
+            }
+            Assert.False(Find<Button>(lull, "HangAround").interactable);
+            Assert.False(Find<Transform>(lull, "TurnPanel").gameObject.activeSelf);
+            Assert.True(Find<Button>(lull, "BtnMoveOn").gameObject.activeSelf);
+            string saveFile = System.IO.Path.Combine(DataFolder, "Saves", "game.sav");
+            Assert.False(System.IO.File.Exists(saveFile));
+
+            Click("BtnMoveOn");
+
+            string save = System.IO.File.ReadAllText(saveFile);
+            Assert.Contains("\"sceneName\": \"Lull\"", save);
+            Assert.Contains("\"remainingTurns\": 0", save);
+            Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "Battle", 200));
+            Assert.Empty(Host.Errors);
+        }
     }
 }
