@@ -15,9 +15,9 @@ using Xunit;
 namespace Rlcs.Tests
 {
     /// <summary>
-    /// L1-L9: the lull between battles, its turns, boards, activities, shop and moving on.
+    /// A new game in a lull, and what the player does there (clicks, alerts, confirms).
     /// </summary>
-    public class LullTests : GameTest
+    public abstract class LullGameTest : GameTest
     {
         // The lull scene: its initializer, which builds the lull from its prefab and data.
         private const string LullScene = @"{ ""name"": ""LullScene"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Lull.LullInitializer"", ""fields"": {
@@ -62,11 +62,6 @@ namespace Rlcs.Tests
             button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
         }
 
-        protected void Click(string button)
-        {
-            Click(Find<Button>(lull, button));
-        }
-
         protected static void RightClick(Component row)
         {
             row.GetComponent<Vellezo.Rlcs.Common.UI.RightClickButton>().OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
@@ -101,6 +96,22 @@ namespace Rlcs.Tests
             Host.Step();
         }
 
+        protected void Click(string button)
+        {
+            Click(Find<Button>(lull, button));
+        }
+
+        protected void SetWealth(int wealth)
+        {
+            player.Money.ChangeMoney(wealth - player.Money.Wealth);
+        }
+    }
+
+    /// <summary>
+    /// L1-L9: the lull between battles, its turns, boards, activities, shop and moving on.
+    /// </summary>
+    public class LullTests : LullGameTest
+    {
         [Fact]
         public void LullSetUpRollsItsTurnsAndAllocatesHappeningsAndForaging()
         {
@@ -222,11 +233,6 @@ namespace Rlcs.Tests
             List<string> alerts = ReadAlerts();
             DialogueManager.StopConversation();
             return (alerts, TurnState.RemainingTurns == remaining - 1);
-        }
-
-        private void SetWealth(int wealth)
-        {
-            player.Money.ChangeMoney(wealth - player.Money.Wealth);
         }
 
         [Fact]

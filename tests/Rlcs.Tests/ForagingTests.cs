@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.UI;
+using Vellezo.Rlcs.Foraging;
+using Vellezo.Rlcs.Foraging.Opportunities;
+using Vellezo.Rlcs.Lull.Happenings;
+using Xunit;
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// F1-F5: foraging, the map mini-game opened on a lull turn.
+    /// </summary>
+    public class ForagingTests : LullGameTest
+    {
+        private GameObject foraging;
+        private ForagingData data;
+        private Transform forager;
+
+        public ForagingTests()
+        {
+            // The project's layer of the map tiles (Unity's tag manager).
+            LayerMask.DefineLayer(8, "Map");
+        }
+
+        // The foraging map, as the alert of a foraging turn opens it.
+        private void LaunchForaging()
+        {
+            var selector = Resources.Load<ForagingHappeningSelector>("Lull/Happenings/ForagingHappeningSelector");
+            new ForagingHappeningLauncher(selector.ForagingPrefab, selector.PossibleAmbushes, selector.SpecificSettlementHappenings).Launch();
+            Host.Step();
+            foraging = Live<MainForaging>().Single().gameObject;
+            data = Resources.Load<ForagingData>("Foraging/ForagingData");
+            forager = Find<Transform>(foraging, "Forager");
+        }
+
+        private List<Tile> Tiles()
+        {
+            Transform map = Find<Transform>(foraging, "Map");
+            return Enumerable.Range(0, map.childCount).Select(i => map.GetChild(i).GetComponent<Tile>()).ToList();
+        }
+
+        private Tile TileAt(Vector3 position) => Tiles().FirstOrDefault(t => (t.transform.position - position).sqrMagnitude < 0.01f);
+
+        private Tile Here => TileAt(forager.position);
+
+        private static bool Is(Tile tile, string type) => tile.IsOfTileType(Resources.Load<TileType>("Foraging/Tiles/" + type + "Type"));
+
+        private string Shown(string text) => Find<Text>(foraging, text).text;
+
+        private bool Active(string button) => Find<Button>(foraging, button).gameObject.activeSelf;
+
+        // One step with the arrow keys, until the forager stands on the next tile.
+        private void Move(int dx, int dy)
+        {
+            KeyCode key = dx > 0 ? KeyCode.RightArrow : dx < 0 ? KeyCode.LeftArrow : dy > 0 ? KeyCode.UpArrow : KeyCode.DownArrow;
+            bool onMap = TileAt(forager.position + new Vector3(dx, dy)) != null;
+            bool moved = false;
+            EventHandler<Vellezo.Rlcs.Foraging.CustomEventArgs.ForageMovementEventArgs> arrived = (sender, e) => moved = true;
+            var mover = forager.GetComponent<Vellezo.Rlcs.Foraging.Movement.ForagingMover>();
+            mover.MovedToTile += arrived;
+            Input.PressKey(key);
+            Host.Step();
+            Input.ReleaseKey(key);
+            Assert.Equal(onMap, Host.RunUntil(() => moved, onMap ? 30 : 0));
+            mover.MovedToTile -= arrived;
+        }
+
+        // Up or down first, then across (the start is on the bottom row).
+        private void GoTo(Tile tile)
+        {
+            while (Math.Abs(tile.transform.position.y - forager.position.y) > 0.5f)
+            {
+                Move(0, Math.Sign(tile.transform.position.y - forager.position.y));
+            }
+            while (Math.Abs(tile.transform.position.x - forager.position.x) > 0.5f)
+            {
+                Move(Math.Sign(tile.transform.position.x - forager.position.x), 0);
+            }
+        }
+
+        private Tile Nearest(Func<Tile, bool> wanted)
+        {
+            return Tiles().Where(t => t.transform.position.y > forager.position.y && wanted(t))
+                .OrderBy(t => (t.transform.position - forager.position).sqrMagnitude).First();
+        }
+
+        [Fact]
+        public void AForagingTurnOfAnOptioOpensTheForagingMap()
+        {
+            OpenLull(1);
+            player.Rank.Promote();
+            int foragingTurn = TurnState.ForagingAllocatedTurns.Single();
+            for (int turn = 1; turn < foragingTurn; turn++)
+            {
+                Turns.SpendTurns();
+                ReadAlerts();
+                DialogueManager.StopConversation();
+            }
+            Assert.Empty(Live<MainForaging>());
+
+            Turns.SpendTurns();
+            Assert.Equal("Lull.Happening", Alert);
+            Click(Find<Button>(boot, "AlertContinue"));
+            Host.Step();
+
+            foraging = Live<MainForaging>().Single().gameObject;
+            Assert.Equal("Foraging.Start", Alert);
+            Assert.Equal(100f, Find<Slider>(foraging, "Timer").value);
+            Assert.Equal(0f, Find<Slider>(foraging, "Supplies").value);
+            Assert.Equal("Foraging.Tile.Start", Shown("TileType"));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheMapIsGeneratedWithOneTileOnEverySquareAndTheForagerOnTheStart()
+        {
+            OpenLull(2);
+            LaunchForaging();
+
+            List<Tile> tiles = Tiles();
+            Assert.Equal(400, tiles.Count);
+            Assert.Equal(400, tiles.Select(t => t.transform.position).Distinct().Count());
+            Assert.All(tiles, t => Assert.InRange(t.transform.position.x, -10, 9));
+            Assert.All(tiles, t => Assert.InRange(t.transform.position.y, -10, 9));
+            Assert.Equal(new Vector3(0, -10), Assert.Single(tiles, t => Is(t, "Start")).transform.position);
+            Assert.Same(Here, Assert.Single(tiles, t => Is(t, "Start")));
+            Assert.InRange(tiles.Count(t => Is(t, "Settlement")), 1, 2);
+            Assert.All(tiles.Where(t => Is(t, "Settlement")), t => Assert.True(t.transform.position.y > -5));
+            Assert.True(tiles.Count(t => Is(t, "Forest")) >= 2);
+            Assert.True(tiles.Count(t => Is(t, "Hill")) >= 2);
+            Assert.Contains(tiles, t => Is(t, "Plain") && t.SupplyLevel > 5);
+            Assert.All(tiles.Where(t => t.Opportunity != null), t => Assert.Equal(
+                Is(t, "Forest") ? "Hunting" : Is(t, "Hill") ? "Finding" : "Fishing", t.Opportunity.name));
+            Assert.Contains(tiles, t => t.Opportunity != null);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void MovingToATileSpendsItsMovementTimeAndOffTheMapIsRefused()
+        {
+            OpenLull(3);
+            LaunchForaging();
+            ReadAlerts();
+
+            Move(0, -1);
+            Assert.Equal("Foraging.InvalidMovement", Alert);
+            Assert.Equal(new Vector3(0, -10), forager.position);
+            Assert.Equal(100f, data.RemainingTime);
+            ReadAlerts();
+
+            Tile next = TileAt(new Vector3(0, -9));
+            Move(0, 1);
+
+            Assert.Same(next, Here);
+            Assert.Equal(100f - next.MovementCost, data.RemainingTime);
+            Assert.Equal(data.RemainingTime, Find<Slider>(foraging, "Timer").value);
+            Assert.Equal(next.GetLocalizedName(), Shown("TileType"));
+            Assert.Equal(next.MovementCost.ToString(), Shown("MovementCost"));
+            Tile right = TileAt(new Vector3(1, -9));
+            Move(1, 0);
+            Assert.Equal(100f - next.MovementCost - right.MovementCost, data.RemainingTime);
+            Assert.Empty(Host.Errors);
+        }
+    }
+}
