@@ -165,5 +165,46 @@ namespace Rlcs.Tests
             Assert.Equal(100f - next.MovementCost - right.MovementCost, data.RemainingTime);
             Assert.Empty(Host.Errors);
         }
+
+        [Fact]
+        public void OnATileThePlayerCollectsItsSuppliesAndRunsItsOpportunity()
+        {
+            OpenLull(4);
+            LaunchForaging();
+            ReadAlerts();
+
+            Tile plain = Nearest(t => Is(t, "Plain") && t.Opportunity == null);
+            GoTo(plain);
+            float supplies = plain.Supplies;
+            float time = data.RemainingTime;
+            Assert.True(Active("BtnCollect"));
+            Assert.Equal("Foraging.TimeCost", Shown("CollectCost"));
+            Click(Find<Button>(foraging, "BtnCollect"));
+            // Awareness above or below the average (50) adds or takes 1% a point; each point of intellect saves 0.05 time.
+            float gathered = supplies * (1 + (player.Attributes.Awareness - 50) * 0.01f);
+            Assert.Equal(gathered, data.GatheredSupplies, 3);
+            Assert.Equal(time - (15f - player.Attributes.Intellect * 0.05f), data.RemainingTime, 3);
+            Assert.Equal(gathered, Find<Slider>(foraging, "Supplies").value, 3);
+            Assert.Equal(0f, plain.Supplies);
+            Assert.False(Active("BtnCollect"));
+
+            Tile fishing = Nearest(t => t.Opportunity is CatchingOpportunity && Is(t, "Plain"));
+            GoTo(fishing);
+            ReadAlerts();
+            DialogueManager.StopConversation();
+            Assert.True(Active("BtnOpportunity"));
+            Assert.Equal("Foraging.Fishing", Shown("OpportunityTitle"));
+            Click(Find<Button>(foraging, "BtnOpportunity"));
+            Assert.Equal("Foraging/Fishing", DialogueManager.lastConversationStarted);
+            Assert.Null(fishing.Opportunity);
+            Assert.False(Active("BtnOpportunity"));
+            // The fishing conversation ends with its outcome: its entry calls the supplies distributor asset.
+            time = data.RemainingTime;
+            Resources.Load<CatchingSuppliesDistributor>("Foraging/Opportunities/FishingSupplies").GiveSuppliesOnSuccess();
+            DialogueManager.StopConversation();
+            Assert.Equal(gathered + 8f, data.GatheredSupplies, 3);
+            Assert.Equal(time - 10f, data.RemainingTime);
+            Assert.Empty(Host.Errors);
+        }
     }
 }
