@@ -206,5 +206,47 @@ namespace Rlcs.Tests
             Assert.Equal(time - 10f, data.RemainingTime);
             Assert.Empty(Host.Errors);
         }
+
+        [Fact]
+        public void SettlementsMayTellTheirStoryInsteadOfSupplyingAndAmbushesLurkOnTheWay()
+        {
+            OpenLull(12);
+            LaunchForaging();
+            ReadAlerts();
+            // The moves after which an ambush was announced.
+            var ambushes = new List<int>();
+            int moves = 0;
+            var mover = forager.GetComponent<Vellezo.Rlcs.Foraging.Movement.ForagingMover>();
+            mover.MovedToTile += (sender, e) => moves++;
+            Vellezo.Rlcs.Management.Alerts.AlertDispatcher.MessageDispatched += (sender, e) =>
+            {
+                if (e.Message == "Foraging.Ambush")
+                {
+                    ambushes.Add(moves);
+                }
+            };
+
+            GoTo(Nearest(t => Is(t, "Settlement")));
+            Assert.Single(ambushes);
+            Assert.True(ambushes[0] > 1);
+            Assert.Equal(new[] { "Foraging.Ambush" }, ReadAlerts());
+            Assert.Contains(DialogueManager.lastConversationStarted, new[] { "Foraging/AmbushBandits", "Foraging/AmbushWolves" });
+            DialogueManager.StopConversation();
+
+            Click(Find<Button>(foraging, "BtnCollect"));
+            Assert.Equal("Foraging/FarmerWelcome", DialogueManager.lastConversationStarted);
+            Assert.Equal(0f, data.GatheredSupplies);
+            Assert.Equal(1, data.CollectedSettlements);
+            DialogueManager.StopConversation();
+            Move(0, -1);
+            Move(0, 1);
+            Click(Find<Button>(foraging, "BtnCollect"));
+            Assert.Equal("Foraging/ElderTribute", DialogueManager.lastConversationStarted);
+            Assert.Equal(2, data.CollectedSettlements);
+            Assert.False(player.UsedHappenings.IsEligible("Foraging/ElderTribute"));
+            Assert.True(player.UsedHappenings.IsEligible("Foraging/FarmerWelcome"));
+            Assert.Empty(ReadAlerts());
+            Assert.Empty(Host.Errors);
+        }
     }
 }
