@@ -26,6 +26,17 @@ namespace Rlcs.Tests
             LayerMask.DefineLayer(8, "Map");
         }
 
+        // The scene closes: an open map goes, and with it its handlers of the static events.
+        public override void Dispose()
+        {
+            foreach (MainForaging open in Live<MainForaging>().ToList())
+            {
+                UnityEngine.Object.Destroy(open.gameObject);
+            }
+            Host.Step();
+            base.Dispose();
+        }
+
         // The foraging map, as the alert of a foraging turn opens it.
         private void LaunchForaging()
         {
@@ -246,6 +257,116 @@ namespace Rlcs.Tests
             Assert.False(player.UsedHappenings.IsEligible("Foraging/ElderTribute"));
             Assert.True(player.UsedHappenings.IsEligible("Foraging/FarmerWelcome"));
             Assert.Empty(ReadAlerts());
+            Assert.Empty(Host.Errors);
+        }
+
+        // Collects from the nearest plains until that much is gathered.
+        private void Gather(float atLeast)
+        {
+            while (data.GatheredSupplies < atLeast)
+            {
+                GoTo(Nearest(t => Is(t, "Plain") && t.Opportunity == null && t.Supplies > 0));
+                Click(Find<Button>(foraging, "BtnCollect"));
+            }
+        }
+
+        private void BackToCamp()
+        {
+            GoTo(Tiles().Single(t => Is(t, "Start")));
+        }
+
+        // Up and down until the time is over.
+        private void WaitOutTheTime()
+        {
+            int direction = forager.position.y > -10 ? -1 : 1;
+            while (data.RemainingTime > 0)
+            {
+                Move(0, direction = -direction);
+            }
+        }
+
+        // The conversation going on, then each alert continued as the player does (once it can be) and the
+        // conversation it started; each conversation is played to its end.
+        private List<string> Told()
+        {
+            var told = new List<string>();
+            do
+            {
+                if (DialogueManager.isConversationActive)
+                {
+                    told.Add(DialogueManager.lastConversationStarted);
+                    DialogueManager.StopConversation();
+                }
+                if (Alert != null)
+                {
+                    told.Add(Alert);
+                    Button next = Find<Button>(boot, "AlertContinue");
+                    Assert.True(Host.RunUntil(() => next.interactable, 60));
+                    Click(next);
+                }
+            }
+            while (Alert != null || DialogueManager.isConversationActive);
+            Host.Step();
+            return told;
+        }
+
+        private void AssertEndedWith(string narration, List<string> told)
+        {
+            Assert.Contains("Foraging/" + narration, told);
+            Assert.Empty(Live<MainForaging>());
+        }
+
+        [Fact]
+        public void BackToCampForagingEndsWithTheStoryOfWhatWasGatheredAndAsksWhenItIsNotEnough()
+        {
+            OpenLull(14);
+            LaunchForaging();
+            ReadAlerts();
+            Move(0, 1);
+            Move(0, -1);
+            Confirm(false);
+            Assert.Single(Live<MainForaging>());
+            Move(0, 1);
+            Move(0, -1);
+            Confirm(true);
+            AssertEndedWith("LeftWayTooSoon", Told());
+
+            LaunchForaging();
+            Gather(10);
+            BackToCamp();
+            Assert.Single(Live<MainForaging>());
+            Confirm(true);
+            AssertEndedWith("LeftTooSoon", Told());
+
+            LaunchForaging();
+            Gather(20);
+            Assert.Equal(data.SuppliesGoal, Find<Slider>(foraging, "Supplies").value);
+            Assert.Contains("Foraging.SuppliesFull", Told());
+            BackToCamp();
+            Assert.Empty(Live<Vellezo.Rlcs.Common.UI.ModalConfirm>());
+            AssertEndedWith("Ok", Told());
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void WhenTimeRunsOutForagingEndsWithTheStoryOfWhatWasGathered()
+        {
+            OpenLull(15);
+            LaunchForaging();
+            WaitOutTheTime();
+            List<string> told = Told();
+            Assert.Equal("Foraging/TimeOutVeryIncomplete", told[told.IndexOf("Foraging.TimeUp") + 1]);
+            AssertEndedWith("TimeOutVeryIncomplete", told);
+
+            LaunchForaging();
+            Gather(10);
+            WaitOutTheTime();
+            AssertEndedWith("TimeOutIncomplete", Told());
+
+            LaunchForaging();
+            Gather(20);
+            WaitOutTheTime();
+            AssertEndedWith("TimeOut", Told());
             Assert.Empty(Host.Errors);
         }
     }
