@@ -178,6 +178,9 @@ namespace Rlcs.Tests
                 Assert.StartsWith("Lull/", conversationOfTurn[turn]);
             }
             Assert.Contains(alertsOfTurn.Values.SelectMany(a => a), a => a.StartsWith("Lull.Incident.CommanderPraise"));
+            // The trait-based brawl, once a lull: Lua scores the player's strength (55) against 60, a bad outcome.
+            Assert.Single(conversationOfTurn.Values, "Lull/BrawlLost");
+            Assert.Equal(new[] { "Brawl" }, TurnState.PickedTraitBased);
             Assert.Equal(player.Stats.MaxHealth, player.Stats.Health);
             Assert.Equal("Lull.OutOfTurns", alertsOfTurn[total].Last());
             Assert.True(Turns.IsTimeOver);
