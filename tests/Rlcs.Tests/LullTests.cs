@@ -124,7 +124,9 @@ namespace Rlcs.Tests
             Assert.InRange(turns.RandomHappeningAllocatedTurns.Length, 2, 3);
             Assert.All(turns.RandomHappeningAllocatedTurns, t => Assert.InRange(t, 2, turns.TotalTurns - 1));
             int foraging = Assert.Single(turns.ForagingAllocatedTurns);
-            Assert.InRange(foraging, 2, 5);
+            // Not on the forbidden first turn, the last one or in the cold season (turns 6 and 7).
+            Assert.InRange(foraging, 2, turns.TotalTurns - 1);
+            Assert.DoesNotContain(foraging, new[] { 6, 7 });
             Assert.DoesNotContain(foraging, turns.RandomHappeningAllocatedTurns);
             Assert.Equal(turns.TotalTurns, Find<Slider>(lull, "TurnSlider").value);
             Assert.False(Find<Button>(lull, "BtnMoveOn").gameObject.activeSelf);
