@@ -33,6 +33,8 @@ namespace RlcsHost
         /// </summary>
         public static GameObject StartGame()
         {
+            // The project's settings: the layer of the foraging map's tiles (Unity's tag manager).
+            LayerMask.DefineLayer(8, "Map");
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", BootAsset + ".json");
             GameObject boot = UnityEngine.Host.CreateObject(File.ReadAllText(file));
             UnityEngine.Host.RunUntil(() => SceneManager.GetActiveScene().name == MainMenuScene

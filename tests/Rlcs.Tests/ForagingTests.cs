@@ -20,23 +20,6 @@ namespace Rlcs.Tests
         private ForagingData data;
         private Transform forager;
 
-        public ForagingTests()
-        {
-            // The project's layer of the map tiles (Unity's tag manager).
-            LayerMask.DefineLayer(8, "Map");
-        }
-
-        // The scene closes: an open map goes, and with it its handlers of the static events.
-        public override void Dispose()
-        {
-            foreach (MainForaging open in Live<MainForaging>().ToList())
-            {
-                UnityEngine.Object.Destroy(open.gameObject);
-            }
-            Host.Step();
-            base.Dispose();
-        }
-
         // The foraging map, as the alert of a foraging turn opens it.
         private void LaunchForaging()
         {
