@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Characters.Relationships;
 using Vellezo.Rlcs.Combat;
 using Vellezo.Rlcs.Combat.CustomEvents;
 using Vellezo.Rlcs.Combat.Messages;
@@ -259,7 +260,7 @@ namespace Rlcs.Tests
             Assert.True(Fight(() => Round == 1, 300, CloseIn));
             Assert.Equal(2, Player.Inventory.Javelin.Javelins);
             acted.Clear();
-            Assert.True(Fight(() => Round == 4, 6000, Attack, Torso));
+            Assert.True(Fight(() => Round == 5, 9000, Attack, Torso));
 
             // Round 1: everyone once, by Quickness, then Coordination.
             ICharacter[] first = acted.Where(a => a.Round == 1).Select(a => a.Fighter).ToArray();
@@ -268,12 +269,12 @@ namespace Rlcs.Tests
             Assert.Equal(4, first.Distinct().Count());
             Assert.DoesNotContain(missed.Concat(extra), a => a.Round == 1);
 
-            // Rounds 2 and 3: one action each, none for who missed it, a second one for who got an extra.
+            // Rounds 2 to 4: one action each, none for who missed it, a second one for who got an extra.
             Assert.NotEmpty(missed);
             Assert.NotEmpty(extra);
-            foreach (int round in new[] { 2, 3 })
+            foreach (int round in new[] { 2, 3, 4 })
             {
-                foreach (ICharacter fighter in fighters)
+                foreach (ICharacter fighter in fighters.Where(f => f.Stats.Health > 0))
                 {
                     int expected = 1 - missed.Count(m => m == (round, fighter)) + extra.Count(m => m == (round, fighter));
                     Assert.Equal(expected, acted.Count(a => a == (round, fighter)));
@@ -307,37 +308,43 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>What one of the player's actions did: its outcome message and the values before and after.</summary>
+        /// <summary>What one action did: its outcome message and the values of performer and target before and after.</summary>
         private sealed class Resolution
         {
             public string Outcome;
             public float PlayerStance, PlayerStanceAfter, TargetStance, TargetStanceAfter;
-            public int PlayerFatigue, PlayerFatigueAfter, TargetHealth, TargetHealthAfter;
+            public int PlayerFatigue, PlayerFatigueAfter, TargetHealth, TargetHealthAfter, PerformerHealth, PerformerHealthAfter;
         }
 
-        private List<Resolution> RecordPlayerActions()
+        private List<Resolution> RecordActions(ICharacter performer, Func<ICharacter> target)
         {
             var resolutions = new List<Resolution>();
             Resolution current = null;
-            ICharacter target = null;
+            ICharacter aimed = null;
             int from = 0;
-            Player.Fighter.ActionStarted += (sender, e) =>
+            performer.Fighter.ActionStarted += (sender, e) =>
             {
-                target = Find<Vellezo.Rlcs.Combat.UI.Targeting.TargetSelectionGroup>(boot, "CombatTargets").CurrentTarget ?? Player;
+                aimed = target() ?? performer;
                 from = log.Count;
-                current = new Resolution { PlayerStance = Player.Stats.Stance, PlayerFatigue = Player.Stats.Fatigue,
-                    TargetStance = target.Stats.Stance, TargetHealth = target.Stats.Health };
+                current = new Resolution { PlayerStance = performer.Stats.Stance, PlayerFatigue = performer.Stats.Fatigue,
+                    TargetStance = aimed.Stats.Stance, TargetHealth = aimed.Stats.Health, PerformerHealth = performer.Stats.Health };
             };
-            Player.Fighter.EndOfAction += (sender, e) =>
+            performer.Fighter.EndOfAction += (sender, e) =>
             {
-                current.Outcome = log.Skip(from + 1).FirstOrDefault();
-                current.PlayerStanceAfter = Player.Stats.Stance;
-                current.PlayerFatigueAfter = Player.Stats.Fatigue;
-                current.TargetStanceAfter = target.Stats.Stance;
-                current.TargetHealthAfter = target.Stats.Health;
+                current.Outcome = log.Skip(from + 1).FirstOrDefault() ?? "";
+                current.PlayerStanceAfter = performer.Stats.Stance;
+                current.PlayerFatigueAfter = performer.Stats.Fatigue;
+                current.TargetStanceAfter = aimed.Stats.Stance;
+                current.TargetHealthAfter = aimed.Stats.Health;
+                current.PerformerHealthAfter = performer.Stats.Health;
                 resolutions.Add(current);
             };
             return resolutions;
+        }
+
+        private ICharacter PlayerTarget()
+        {
+            return Find<Vellezo.Rlcs.Combat.UI.Targeting.TargetSelectionGroup>(boot, "CombatTargets").CurrentTarget;
         }
 
         /// <summary>A stance loss within [min, max] (less if the stance hit zero).</summary>
@@ -351,7 +358,7 @@ namespace Rlcs.Tests
         {
             Launch("LineOfMen", 21);
             SkipFirstThrow();
-            List<Resolution> resolutions = RecordPlayerActions();
+            List<Resolution> resolutions = RecordActions(Player, PlayerTarget);
             string[][] plan =
             {
                 new[] { Attack, Torso }, new[] { "Combat.Action.Respite" }, new[] { "Combat.Action.Feint", "Combat.SubAction.Feint" },
@@ -420,6 +427,216 @@ namespace Rlcs.Tests
                         break;
                 }
             }
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void PhalanxActionsWearTheWallWhichPushesBackRegeneratesAndBreaksWhenDefeated()
+        {
+            Launch("VsPhalanx", 35);
+            SkipFirstThrow();
+            ICharacter phalanx = FighterAt(Enemy);
+            phalanx.Stats.Health = phalanx.Stats.MaxHealth - 12;
+            List<Resolution> player = RecordActions(Player, PlayerTarget), wall = RecordActions(phalanx, () => Player);
+            var commands = new List<string>();
+            phalanx.ActionHandler.Command += (sender, e) => commands.Add(e.ActionCommand.GetType().Name);
+            string[][] plan =
+            {
+                new[] { "Combat.Action.VsPhalanxAttack" }, new[] { "Combat.Action.VsPhalanxPush" }, new[] { "Combat.Action.VsPhalanxDecoy" }
+            };
+            string[] kinds = { "Attack", "Knockdown", "Feint" };
+            Func<Resolution, string> kind = r => (r.Outcome + "..").Split('.')[1];
+            Fight(() => Round == 7 || kinds.All(k => player.Any(r => kind(r) == k)) && commands.Contains("PhalanxRegenerateActionCommand")
+                && commands.Contains("PhalanxSpearwallPushActionCommand"), 12000,
+                () => plan[player.Count(r => r.Outcome != "") % plan.Length].Append(CloseIn).ToArray());
+            Assert.All(kinds, k => Assert.Contains(player, r => kind(r) == k));
+            Assert.Contains("PhalanxRegenerateActionCommand", commands);
+            Assert.Contains("PhalanxSpearwallPushActionCommand", commands);
+
+            foreach (Resolution r in player.Where(r => r.Outcome != ""))
+            {
+                int fatigue = r.PlayerFatigueAfter - r.PlayerFatigue;
+                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
+                {
+                    case "Attack.Success":
+                        Assert.True(r.TargetHealth > r.TargetHealthAfter);
+                        Assert.Equal(2, fatigue);
+                        break;
+                    case "Attack.Failure":
+                        Assert.Equal((r.TargetHealth, 2), (r.TargetHealthAfter, fatigue));
+                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.075f, 0.225f);
+                        break;
+                    case "Knockdown.Success":
+                        Assert.Equal(4, fatigue);
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.24f, 0.4f);
+                        break;
+                    case "Knockdown.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.072f, 0.12f);
+                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.05f, 0.1f);
+                        break;
+                    case "Knockdown.Failure":
+                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.1f, 0.2f);
+                        break;
+                    case "Feint.Success":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.16f, 0.28f);
+                        break;
+                    case "Feint.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.048f, 0.084f);
+                        break;
+                    case "Feint.Failure":
+                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
+                        break;
+                    default:
+                        Assert.Fail("Unexpected outcome " + r.Outcome);
+                        break;
+                }
+            }
+            foreach (Resolution r in wall)
+            {
+                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
+                {
+                    case "Regenerate.Success":
+                        Assert.InRange(r.PerformerHealthAfter - r.PerformerHealth, 4, 8);
+                        break;
+                    case "SpearwallPush.Success":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.18f, 0.3f);
+                        break;
+                    case "SpearwallPush.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.054f, 0.09f);
+                        break;
+                    case "SpearwallPush.Failure":
+                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
+                        break;
+                }
+            }
+
+            // The wall falls: the combat ends at once, the phalanx broken.
+            phalanx.Stats.Health = 1;
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 6000, "Combat.Action.VsPhalanxAttack"));
+            Assert.True(Player.DefeatedEnemies.LastPhalanxBroken);
+            Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
+            Assert.Equal("Campaign1/Phalanx/End", DialogueManager.lastConversationStarted);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void KillingAWarriorGivesThePlayerItsGainsAKillRecordAndItsPlunder()
+        {
+            Launch("LineOfMen", 45);
+            SkipFirstThrow();
+            ICharacter warrior = FighterAt(Enemy);
+            Opinions opinions = Player.PlayerOpinions;
+            (int Mood, int Comrades, int Superior, int Commander, int Money) before = (Player.Stats.Mood,
+                opinions.Comrades.Score, opinions.Superior.Score, opinions.Commander.Score, Player.Money.Wealth);
+            int finished = 0;
+            EventHandler onFinish = (sender, e) => finished++;
+            Combat.Finished += onFinish;
+            try
+            {
+                warrior.Stats.Health = 1;
+                Assert.True(Fight(() => warrior.Stats.Health <= 0, 6000, CloseIn, Attack, Torso));
+                int fallen = Round;
+                Assert.Equal(new[] { ("Character.GallicWarrior", 1) },
+                    Player.DefeatedEnemies.VanquishedRecords.Select(r => (r.NameLocKey, r.Quantity)));
+                Assert.Equal(10, Player.DefeatedEnemies.Score);
+                Assert.Equal((before.Mood + 2, before.Comrades + 1, before.Superior + 1, before.Commander),
+                    (Player.Stats.Mood, opinions.Comrades.Score, opinions.Superior.Score, opinions.Commander.Score));
+
+                // The fallen lies two rounds on the field, then leaves the game.
+                Assert.True(Fight(() => (UnityEngine.Object)warrior == null, 3000, Attack, Torso));
+                Assert.Equal(fallen + 2, Round);
+
+                // At the end of the last rotation the kill is recorded and the plunder (sword and shield, scrapped) is paid;
+                // the looting screen then keeps the combat open.
+                Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, Attack, Torso));
+                Assert.True(Player.DefeatedEnemies.LastCombatKillCount >= 1);
+                Assert.True(Player.Money.Wealth > before.Money);
+                Host.Run(60);
+                Assert.Equal(0, finished);
+                Assert.Empty(Host.Errors);
+            }
+            finally
+            {
+                Combat.Finished -= onFinish;
+            }
+        }
+
+        [Fact]
+        public void AKnockedOutPlayerLosesTheCombatAndDies()
+        {
+            Launch("LineOfMen", 42);
+            SkipFirstThrow();
+            int died = 0;
+            ((PlayerCharacter)Player).Died += (sender, e) => died++;
+
+            Player.Stats.Health = 1;
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 6000, CloseIn, Attack, Torso));
+            Assert.True(Player.Stats.Health <= 0);
+            Assert.Equal(1, died);
+            Assert.False(Find<CombatUI>(boot, "CombatUI").gameObject.activeSelf);
+            Assert.False(DialogueManager.isConversationActive);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void StayingDefensiveMakesThePlayerLoseMood()
+        {
+            Launch("LineOfMen", 43);
+            SkipFirstThrow();
+            int mood = Player.Stats.Mood;
+
+            // The attitude slider, at its most defensive.
+            Slider slider = Find<Slider>(boot, "CombatAttitude");
+            slider.value = -0.5f;
+            Find<Vellezo.Rlcs.Combat.UI.Sliders.AttitudeSlider>(boot, "CombatAttitude").AttitudeChange();
+            Assert.Equal(-0.5f, Player.Stats.Attitude);
+
+            Assert.True(Fight(() => log.Contains("Combat.Wimpy"), 9000, CloseIn, "Combat.Action.Respite", "Combat.Action.Recover", Attack, Torso));
+            Assert.Equal(mood - 3 * log.Count(m => m == "Combat.Wimpy"), Player.Stats.Mood);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheLineRotatesAfterItsRoundsWithAFreshWornEnemyLine()
+        {
+            Launch("LineOfMen", 51);
+            SkipFirstThrow();
+            ICharacter[] firstLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
+            ICharacter ally = FighterAt("CombatLeftAllyPlace");
+            int lastRound = 0;
+
+            Assert.True(Fight(() => alerts.Contains("Rotation.End"), 20000, () =>
+            {
+                lastRound = Math.Max(lastRound, Round);
+                return new[] { CloseIn, Attack, Torso };
+            }));
+            Assert.InRange(lastRound, 5, 7);
+            Assert.True(Find<CanvasGroup>(boot, "CombatEndNearText").alpha > 0f);
+            int fatigue = Player.Stats.Fatigue;
+
+            // The next rotation: the player falls back and rests, the ally stays, the new line comes worn.
+            Assert.True(Fight(() => alerts.Contains("Rotation.Next") && FighterAt(Enemy) != null, 3000));
+            Assert.Equal(Mathf.Max(0, fatigue - Player.Attributes.Endurance), Player.Stats.Fatigue);
+            Assert.Same(ally, FighterAt("CombatLeftAllyPlace"));
+            ICharacter[] newLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
+            Assert.All(newLine, enemy => Assert.DoesNotContain(enemy, firstLine));
+            Assert.All(firstLine, enemy => Assert.True((UnityEngine.Object)enemy == null));
+            Assert.Equal(2, Player.Inventory.Javelin.Javelins);
+            Assert.True(Fight(() => boot.GetComponentsInChildren<ActionButton>().Any(b => b.GetComponentInChildren<Text>().text == CloseIn), 300));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ThePhalanxCombatEndsOnItsTimedRoundWithItsOwnNarration()
+        {
+            Launch("VsPhalanx", 52);
+            SkipFirstThrow();
+
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, "Combat.Action.VsPhalanxAttack"));
+            Assert.InRange(Player.DefeatedEnemies.LastCombatLength, 10, 12);
+            Assert.False(Player.DefeatedEnemies.LastPhalanxBroken);
+            Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
+            Assert.Equal("Campaign1/Phalanx/Held", DialogueManager.lastConversationStarted);
             Assert.Empty(Host.Errors);
         }
     }
