@@ -45,10 +45,11 @@ namespace Rlcs.Tests
         }
 
         /// <summary>A new game, then the dialogue's LaunchCombat(campaign, combat) command.</summary>
-        private void Launch(string combat, int seed)
+        private void Launch(string combat, int seed, Action beforeLaunch = null)
         {
             boot = StartGame();
             GameManagementLocator.GamePersistence.Reset();
+            beforeLaunch?.Invoke();
             UnityEngine.Random.InitState(seed);
             CombatMessageStream.LogMessage += OnLog;
             DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
@@ -637,6 +638,32 @@ namespace Rlcs.Tests
             Assert.False(Player.DefeatedEnemies.LastPhalanxBroken);
             Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
             Assert.Equal("Campaign1/Phalanx/Held", DialogueManager.lastConversationStarted);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ACenturioWhoKeepsFightingAtTheRotationGainsOpinionAndRestsLess()
+        {
+            Launch("LineOfMen", 53, () =>
+            {
+                ((PlayerCharacter)Player).Rank.Promote();
+                ((PlayerCharacter)Player).Rank.Promote();
+            });
+            SkipFirstThrow();
+            Opinions opinions = Player.PlayerOpinions;
+            (int Comrades, int Commander) before = (opinions.Comrades.Score, opinions.Commander.Score);
+            Func<GameObject> modal = () => GameObject.FindGameObjectsWithTag("Untagged")
+                .FirstOrDefault(go => go.GetComponent<Vellezo.Rlcs.Common.UI.ModalConfirm>() != null);
+
+            Assert.True(Fight(() => modal() != null, 20000, CloseIn, Attack, Torso));
+            Assert.Equal("Rotation.FallBackQuestion", Find<Text>(modal(), "Question").text);
+            int fatigue = Player.Stats.Fatigue;
+            Assert.True(Click(Find<Button>(modal(), "No")));
+
+            Assert.Equal((before.Comrades + 3, before.Commander + 2), (opinions.Comrades.Score, opinions.Commander.Score));
+            Assert.StartsWith("Rotation.KeptFighting", Alert);
+            Assert.True(Fight(() => alerts.Contains("Rotation.Next"), 3000));
+            Assert.Equal(Mathf.Max(0, fatigue - Player.Attributes.Endurance / 10), Player.Stats.Fatigue);
             Assert.Empty(Host.Errors);
         }
     }

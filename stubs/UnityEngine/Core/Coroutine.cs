@@ -8,6 +8,9 @@ namespace UnityEngine
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
         internal bool done;
+        // Stopped (StopCoroutine, StopAllCoroutines, its owner gone) rather than run to its end: as in Unity, a
+        // coroutine that waits for it never resumes.
+        internal bool stopped;
         internal object waitingFor;
         internal int yieldFrame;
         internal double resumeAt;

@@ -25,6 +25,7 @@ namespace UnityEngine
             if (coroutine != null)
             {
                 coroutine.done = true;
+                coroutine.stopped = true;
             }
         }
 
@@ -33,6 +34,7 @@ namespace UnityEngine
             foreach (Coroutine coroutine in coroutines.Where(c => c.owner == (object)owner))
             {
                 coroutine.done = true;
+                coroutine.stopped = true;
             }
         }
 
@@ -84,12 +86,13 @@ namespace UnityEngine
             if (Object.IsDead(c.owner))
             {
                 c.done = true;
+                c.stopped = true;
                 return false;
             }
             switch (c.waitingFor)
             {
                 case Coroutine child:
-                    return child.done;
+                    return child.done && !child.stopped;
                 case AsyncOperation operation:
                     return operation.isDone;
             }
