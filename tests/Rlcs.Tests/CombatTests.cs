@@ -224,20 +224,51 @@ namespace Rlcs.Tests
         }
 
         [Fact]
-        public void ThrowingAJavelinBeforeTheMeleeSpendsItOnTheTarget()
+        public void EachRotationOpensWithThrowOrCloseInAndAThrowSpendsAJavelinOnTheTarget()
         {
-            Launch("LineOfMen", 3);
+            Launch("LineOfMen", 4);
             SkipFirstThrow();
-            ICharacter target = FighterAt(Enemy);
+            List<Resolution> actions = RecordActions(Player, PlayerTarget);
+            var shieldHeld = new List<bool>();
+            Player.Fighter.EndOfAction += (sender, e) => shieldHeld.Add(PlayerTarget()?.Inventory.Shield.HeldShield != null);
 
             Assert.True(Fight(() => Find<Transform>(boot, "CombatChoices").childCount > 0, 60));
             string[] offered = boot.GetComponentsInChildren<ActionButton>().Select(b => b.GetComponentInChildren<Text>().text).ToArray();
             Assert.Equal(new[] { "Combat.Action.Throw", CloseIn }, offered);
-            Assert.True(Fight(() => log.Contains("Combat.Throw.Success.Log"), 300, "Combat.Action.Throw"));
-            Assert.Equal(1, Player.Inventory.Javelin.Javelins);
-            Assert.Equal(2, Player.Stats.Fatigue);
-            Assert.True(Fight(() => Round == 1, 300));
-            Assert.InRange(target.Stats.Health, 1, target.Stats.MaxHealth - 1);
+            Func<Resolution, bool> isThrow = r => r.Outcome.StartsWith("Combat.Throw.");
+            Assert.True(Fight(() => actions.Count(isThrow) == 2, 20000, "Combat.Action.Throw", Attack, Torso));
+            Assert.Equal(0, Player.Inventory.Javelin.Javelins);
+            for (int i = 0; i < actions.Count; i++)
+            {
+                Resolution r = actions[i];
+                if (!isThrow(r))
+                {
+                    continue;
+                }
+                Assert.Equal(2, r.PlayerFatigueAfter - r.PlayerFatigue);
+                switch (r.Outcome.Replace("Combat.Throw.", "").Replace(".Log", ""))
+                {
+                    case "Success":
+                    case "Critical":
+                    case "Grazed":
+                        Assert.True(r.TargetHealthAfter < r.TargetHealth);
+                        break;
+                    case "ShieldBroken":
+                        Assert.Equal((r.TargetHealth, false), (r.TargetHealthAfter, shieldHeld[i]));
+                        break;
+                    case "Failure":
+                        // A missed throw; if an enemy closed in meanwhile, the thrower is caught unprepared.
+                        Assert.Equal(r.TargetHealth, r.TargetHealthAfter);
+                        if (r.PlayerStanceAfter != r.PlayerStance)
+                        {
+                            AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.1f, 0.2f);
+                        }
+                        break;
+                    default:
+                        Assert.Fail("Unexpected outcome " + r.Outcome);
+                        break;
+                }
+            }
             Assert.Empty(Host.Errors);
         }
 
