@@ -636,6 +636,7 @@ namespace Rlcs.Tests
             ICharacter[] firstLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
             ICharacter ally = FighterAt("CombatLeftAllyPlace");
             int lastRound = 0;
+            firstLine[1].Stats.Health = 15;
 
             Assert.True(Fight(() => alerts.Contains("Rotation.End"), 20000, () =>
             {
@@ -644,6 +645,11 @@ namespace Rlcs.Tests
             }));
             Assert.InRange(lastRound, 5, 7);
             Assert.True(Find<CanvasGroup>(boot, "CombatEndNearText").alpha > 0f);
+
+            // The seriously wounded enemy left behind counts, divided, for the player.
+            Assert.Equal(new[] { ("Character.GallicWarrior", 1) },
+                Player.DefeatedEnemies.WoundedVanquishedRecords.Select(r => (r.NameLocKey, r.Quantity)));
+            Assert.Equal(4, Player.DefeatedEnemies.Score);
             int fatigue = Player.Stats.Fatigue;
 
             // The next rotation: the player falls back and rests, the ally stays, the new line comes worn.
