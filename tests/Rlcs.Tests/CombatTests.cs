@@ -90,13 +90,13 @@ namespace Rlcs.Tests
         /// <summary>The alerts on screen, each read and continued.</summary>
         private List<string> ReadAlerts()
         {
-            var alerts = new List<string>();
-            while (Alert != null && alerts.Count < 10)
+            var read = new List<string>();
+            while (Alert != null && read.Count < 10)
             {
-                alerts.Add(Alert);
+                read.Add(Alert);
                 Click(Find<Button>(boot, "AlertContinue"));
             }
-            return alerts;
+            return read;
         }
 
         /// <summary>
@@ -137,6 +137,51 @@ namespace Rlcs.Tests
                 Host.Step();
             }
             return done();
+        }
+
+        /// <summary>What one action did: its outcome message and the values of performer and target before and after.</summary>
+        private sealed class Resolution
+        {
+            public string Outcome;
+            public float PerformerStance, PerformerStanceAfter, TargetStance, TargetStanceAfter;
+            public int PerformerFatigue, PerformerFatigueAfter, TargetHealth, TargetHealthAfter, PerformerHealth, PerformerHealthAfter;
+        }
+
+        private List<Resolution> RecordActions(ICharacter performer, Func<ICharacter> target)
+        {
+            var resolutions = new List<Resolution>();
+            Resolution current = null;
+            ICharacter aimed = null;
+            int from = 0;
+            performer.Fighter.ActionStarted += (sender, e) =>
+            {
+                aimed = target() ?? performer;
+                from = log.Count;
+                current = new Resolution { PerformerStance = performer.Stats.Stance, PerformerFatigue = performer.Stats.Fatigue,
+                    TargetStance = aimed.Stats.Stance, TargetHealth = aimed.Stats.Health, PerformerHealth = performer.Stats.Health };
+            };
+            performer.Fighter.EndOfAction += (sender, e) =>
+            {
+                current.Outcome = log.Skip(from + 1).FirstOrDefault() ?? "";
+                current.PerformerStanceAfter = performer.Stats.Stance;
+                current.PerformerFatigueAfter = performer.Stats.Fatigue;
+                current.TargetStanceAfter = aimed.Stats.Stance;
+                current.TargetHealthAfter = aimed.Stats.Health;
+                current.PerformerHealthAfter = performer.Stats.Health;
+                resolutions.Add(current);
+            };
+            return resolutions;
+        }
+
+        private ICharacter PlayerTarget()
+        {
+            return Find<Vellezo.Rlcs.Combat.UI.Targeting.TargetSelectionGroup>(boot, "CombatTargets").CurrentTarget;
+        }
+
+        /// <summary>A stance loss within [min, max] (less if the stance hit zero).</summary>
+        private static void AssertStanceLoss(float before, float after, float min, float max)
+        {
+            Assert.InRange(before - after, after <= 0f ? 0f : min - 0.002f, max + 0.002f);
         }
 
         [Fact]
@@ -245,7 +290,7 @@ namespace Rlcs.Tests
                 {
                     continue;
                 }
-                Assert.Equal(2, r.PlayerFatigueAfter - r.PlayerFatigue);
+                Assert.Equal(2, r.PerformerFatigueAfter - r.PerformerFatigue);
                 switch (r.Outcome.Replace("Combat.Throw.", "").Replace(".Log", ""))
                 {
                     case "Success":
@@ -259,9 +304,9 @@ namespace Rlcs.Tests
                     case "Failure":
                         // A missed throw; if an enemy closed in meanwhile, the thrower is caught unprepared.
                         Assert.Equal(r.TargetHealth, r.TargetHealthAfter);
-                        if (r.PlayerStanceAfter != r.PlayerStance)
+                        if (r.PerformerStanceAfter != r.PerformerStance)
                         {
-                            AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.1f, 0.2f);
+                            AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
                         }
                         break;
                     default:
@@ -340,51 +385,6 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
 
-        /// <summary>What one action did: its outcome message and the values of performer and target before and after.</summary>
-        private sealed class Resolution
-        {
-            public string Outcome;
-            public float PlayerStance, PlayerStanceAfter, TargetStance, TargetStanceAfter;
-            public int PlayerFatigue, PlayerFatigueAfter, TargetHealth, TargetHealthAfter, PerformerHealth, PerformerHealthAfter;
-        }
-
-        private List<Resolution> RecordActions(ICharacter performer, Func<ICharacter> target)
-        {
-            var resolutions = new List<Resolution>();
-            Resolution current = null;
-            ICharacter aimed = null;
-            int from = 0;
-            performer.Fighter.ActionStarted += (sender, e) =>
-            {
-                aimed = target() ?? performer;
-                from = log.Count;
-                current = new Resolution { PlayerStance = performer.Stats.Stance, PlayerFatigue = performer.Stats.Fatigue,
-                    TargetStance = aimed.Stats.Stance, TargetHealth = aimed.Stats.Health, PerformerHealth = performer.Stats.Health };
-            };
-            performer.Fighter.EndOfAction += (sender, e) =>
-            {
-                current.Outcome = log.Skip(from + 1).FirstOrDefault() ?? "";
-                current.PlayerStanceAfter = performer.Stats.Stance;
-                current.PlayerFatigueAfter = performer.Stats.Fatigue;
-                current.TargetStanceAfter = aimed.Stats.Stance;
-                current.TargetHealthAfter = aimed.Stats.Health;
-                current.PerformerHealthAfter = performer.Stats.Health;
-                resolutions.Add(current);
-            };
-            return resolutions;
-        }
-
-        private ICharacter PlayerTarget()
-        {
-            return Find<Vellezo.Rlcs.Combat.UI.Targeting.TargetSelectionGroup>(boot, "CombatTargets").CurrentTarget;
-        }
-
-        /// <summary>A stance loss within [min, max] (less if the stance hit zero).</summary>
-        private static void AssertStanceLoss(float before, float after, float min, float max)
-        {
-            Assert.InRange(before - after, after <= 0f ? 0f : min - 0.002f, max + 0.002f);
-        }
-
         [Fact]
         public void MeleeActionsChangeHealthStanceAndFatigueAsTheirRulesSay()
         {
@@ -400,23 +400,22 @@ namespace Rlcs.Tests
             string[] kinds = { "Attack", "Feint", "Knockdown", "Recover", "Respite" };
             Func<Resolution, string> kind = r => (r.Outcome + "..").Split('.')[1];
             Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000,
-                () => plan[resolutions.Count(r => r.Outcome != "") % plan.Length].Concat(new[] { CloseIn, Attack, Torso }).ToArray()),
-                string.Join(",", resolutions.Select(r => r.Outcome)) + " H" + Player.Stats.Health + " " + DialogueManager.lastConversationStarted);
+                () => plan[resolutions.Count(r => r.Outcome != "") % plan.Length].Concat(new[] { CloseIn, Attack, Torso }).ToArray()));
             Assert.All(kinds, k => Assert.Contains(resolutions, r => kind(r) == k));
 
             foreach (Resolution r in resolutions.Where(r => !string.IsNullOrEmpty(r.Outcome)))
             {
-                int fatigue = r.PlayerFatigueAfter - r.PlayerFatigue, wound = r.TargetHealth - r.TargetHealthAfter;
+                int fatigue = r.PerformerFatigueAfter - r.PerformerFatigue, wound = r.TargetHealth - r.TargetHealthAfter;
                 switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
                 {
                     case "Attack.Success":
                     case "Attack.Grazed":
                         Assert.True(wound > 0);
-                        Assert.Equal((2, r.PlayerStance), (fatigue, r.PlayerStanceAfter));
+                        Assert.Equal((2, r.PerformerStance), (fatigue, r.PerformerStanceAfter));
                         break;
                     case "Attack.Failure":
                         Assert.Equal((0, 2), (wound, fatigue));
-                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.05f, 0.15f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.15f);
                         break;
                     case "Feint.Success":
                         Assert.Equal(2, fatigue);
@@ -434,19 +433,19 @@ namespace Rlcs.Tests
                         break;
                     case "Knockdown.Resisted":
                         AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.09f, 0.15f);
-                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.05f, 0.1f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.1f);
                         break;
                     case "Knockdown.Failure":
                         Assert.Equal(r.TargetStance, r.TargetStanceAfter);
-                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.1f, 0.2f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
                         break;
                     case "Recover.Success":
                     case "Recover.Undisturbed":
                         Assert.Equal(1, fatigue);
-                        Assert.Equal(Mathf.Min(1f, r.PlayerStance + 0.35f), r.PlayerStanceAfter, 3);
+                        Assert.Equal(Mathf.Min(1f, r.PerformerStance + 0.35f), r.PerformerStanceAfter, 3);
                         break;
                     case "Recover.Failure":
-                        Assert.Equal((1, r.PlayerStance), (fatigue, r.PlayerStanceAfter));
+                        Assert.Equal((1, r.PerformerStance), (fatigue, r.PerformerStanceAfter));
                         break;
                     case "Respite.Success":
                         Assert.Equal(-1, fatigue);
@@ -487,7 +486,7 @@ namespace Rlcs.Tests
 
             foreach (Resolution r in player.Where(r => r.Outcome != ""))
             {
-                int fatigue = r.PlayerFatigueAfter - r.PlayerFatigue;
+                int fatigue = r.PerformerFatigueAfter - r.PerformerFatigue;
                 switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
                 {
                     case "Attack.Success":
@@ -496,7 +495,7 @@ namespace Rlcs.Tests
                         break;
                     case "Attack.Failure":
                         Assert.Equal((r.TargetHealth, 2), (r.TargetHealthAfter, fatigue));
-                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.075f, 0.225f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.075f, 0.225f);
                         break;
                     case "Knockdown.Success":
                         Assert.Equal(4, fatigue);
@@ -504,10 +503,10 @@ namespace Rlcs.Tests
                         break;
                     case "Knockdown.Resisted":
                         AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.072f, 0.12f);
-                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.05f, 0.1f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.1f);
                         break;
                     case "Knockdown.Failure":
-                        AssertStanceLoss(r.PlayerStance, r.PlayerStanceAfter, 0.1f, 0.2f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
                         break;
                     case "Feint.Success":
                         AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.16f, 0.28f);
@@ -581,6 +580,7 @@ namespace Rlcs.Tests
                 // At the end of the last rotation the kill is recorded and the plunder (sword and shield, scrapped) is paid;
                 // the looting screen then keeps the combat open.
                 Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, Attack, Torso));
+                Assert.Equal("Combat.LineOfMen.LastRotation", alerts.Last());
                 Assert.True(Player.DefeatedEnemies.LastCombatKillCount >= 1);
                 Assert.True(Player.Money.Wealth > before.Money);
                 Host.Run(60);
@@ -658,6 +658,9 @@ namespace Rlcs.Tests
             Assert.Same(ally, FighterAt("CombatLeftAllyPlace"));
             ICharacter[] newLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
             Assert.All(newLine, enemy => Assert.DoesNotContain(enemy, firstLine));
+            Assert.All(newLine, enemy => Assert.InRange(enemy.Stats.MaxHealth - enemy.Stats.Health, 0, 10));
+            Assert.All(newLine, enemy => Assert.InRange(enemy.Stats.Fatigue, 0, 20));
+            Assert.Contains(newLine, enemy => enemy.Stats.Health < enemy.Stats.MaxHealth || enemy.Stats.Fatigue > 0);
             Assert.All(firstLine, enemy => Assert.True((UnityEngine.Object)enemy == null));
             Assert.Equal(2, Player.Inventory.Javelin.Javelins);
             Assert.True(Fight(() => boot.GetComponentsInChildren<ActionButton>().Any(b => b.GetComponentInChildren<Text>().text == CloseIn), 300));
