@@ -1,0 +1,710 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Characters.Relationships;
+using Vellezo.Rlcs.Combat;
+using Vellezo.Rlcs.Combat.CustomEvents;
+using Vellezo.Rlcs.Combat.Messages;
+using Vellezo.Rlcs.Combat.UI;
+using Vellezo.Rlcs.Combat.UI.Buttons;
+using Vellezo.Rlcs.Management;
+using Xunit;
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// C1-C5, C7, C8, C10, C11: a combat launched from the dialogue (LaunchCombat), fought on frames through the
+    /// combat screen of the boot object, with the two combats of the Campaign1 bundle (StreamingAssets/Combats).
+    /// </summary>
+    public class CombatTests : GameTest
+    {
+        private const string Enemy = "CombatEnemyPlace", LeftEnemy = "CombatLeftEnemyPlace", RightEnemy = "CombatRightEnemyPlace";
+        private const string Attack = "Combat.Action.Attack", Torso = "BodyPart.Torso", CloseIn = "Combat.Action.CloseIn";
+
+        private readonly List<string> log = new List<string>();
+        private readonly List<string> alerts = new List<string>();
+        private GameObject boot;
+
+        private IPlayer Player => PlayerLocator.GetPlayer();
+
+        public override void Dispose()
+        {
+            CombatMessageStream.LogMessage -= OnLog;
+            if (boot != null)
+            {
+                // Unity would disable and destroy the objects on leaving: the combat screen lets the static streams go.
+                UnityEngine.Object.Destroy(boot);
+                Host.Step();
+            }
+            base.Dispose();
+        }
+
+        /// <summary>A new game, then the dialogue's LaunchCombat(campaign, combat) command.</summary>
+        private void Launch(string combat, int seed, Action beforeLaunch = null)
+        {
+            boot = StartGame();
+            GameManagementLocator.GamePersistence.Reset();
+            beforeLaunch?.Invoke();
+            UnityEngine.Random.InitState(seed);
+            CombatMessageStream.LogMessage += OnLog;
+            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
+            Host.Run(2);
+        }
+
+        private void OnLog(object sender, ActionMessageEventArgs e)
+        {
+            log.Add(e.Message);
+        }
+
+        /// <summary>The opening throw's conversation ends (the player did not throw): the melee is set up.</summary>
+        private void SkipFirstThrow()
+        {
+            DialogueManager.StopConversation();
+            Host.Run(30);
+        }
+
+        private ICharacter FighterAt(string placement)
+        {
+            return Find<FighterPlacement>(boot, placement).GetComponentInChildren<FighterUI>(true).CurrentCharacter;
+        }
+
+        private static bool Click(Button button)
+        {
+            if (!button.gameObject.activeInHierarchy || !button.IsInteractable())
+            {
+                return false;
+            }
+            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            return true;
+        }
+
+        private int Round => int.TryParse(Find<Text>(boot, "CombatRoundNumber").text, out int round) ? round : 0;
+
+        private string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeSelf ? Find<Text>(boot, "AlertText").text : null;
+
+        /// <summary>The alerts on screen, each read and continued.</summary>
+        private List<string> ReadAlerts()
+        {
+            var read = new List<string>();
+            while (Alert != null && read.Count < 10)
+            {
+                read.Add(Alert);
+                Click(Find<Button>(boot, "AlertContinue"));
+            }
+            return read;
+        }
+
+        /// <summary>
+        /// Plays frames until done: alerts are read and continued, and on the player's turn the first of the choices
+        /// the screen offers is clicked (an action, then its detail).
+        /// </summary>
+        private bool Fight(Func<bool> done, int maxFrames, params string[] choices)
+        {
+            return Fight(done, maxFrames, () => choices);
+        }
+
+        private bool Fight(Func<bool> done, int maxFrames, Func<string[]> choosing)
+        {
+            for (int i = 0; i < maxFrames; i++)
+            {
+                if (done())
+                {
+                    return true;
+                }
+                if (Alert != null)
+                {
+                    alerts.Add(Alert);
+                    Click(Find<Button>(boot, "AlertContinue"));
+                }
+                else
+                {
+                    ActionButton[] buttons = boot.GetComponentsInChildren<ActionButton>();
+                    foreach (string choice in choosing())
+                    {
+                        ActionButton button = buttons.FirstOrDefault(b => b.GetComponentInChildren<Text>().text == choice
+                            && b.GetComponent<Button>().IsInteractable());
+                        if (button != null && Click(button.GetComponent<Button>()))
+                        {
+                            break;
+                        }
+                    }
+                }
+                Host.Step();
+            }
+            return done();
+        }
+
+        /// <summary>What one action did: its outcome message and the values of performer and target before and after.</summary>
+        private sealed class Resolution
+        {
+            public string Outcome;
+            public float PerformerStance, PerformerStanceAfter, TargetStance, TargetStanceAfter;
+            public int PerformerFatigue, PerformerFatigueAfter, TargetHealth, TargetHealthAfter, PerformerHealth, PerformerHealthAfter;
+        }
+
+        private List<Resolution> RecordActions(ICharacter performer, Func<ICharacter> target)
+        {
+            var resolutions = new List<Resolution>();
+            Resolution current = null;
+            ICharacter aimed = null;
+            int from = 0;
+            performer.Fighter.ActionStarted += (sender, e) =>
+            {
+                aimed = target() ?? performer;
+                from = log.Count;
+                current = new Resolution { PerformerStance = performer.Stats.Stance, PerformerFatigue = performer.Stats.Fatigue,
+                    TargetStance = aimed.Stats.Stance, TargetHealth = aimed.Stats.Health, PerformerHealth = performer.Stats.Health };
+            };
+            performer.Fighter.EndOfAction += (sender, e) =>
+            {
+                current.Outcome = log.Skip(from + 1).FirstOrDefault() ?? "";
+                current.PerformerStanceAfter = performer.Stats.Stance;
+                current.PerformerFatigueAfter = performer.Stats.Fatigue;
+                current.TargetStanceAfter = aimed.Stats.Stance;
+                current.TargetHealthAfter = aimed.Stats.Health;
+                current.PerformerHealthAfter = performer.Stats.Health;
+                resolutions.Add(current);
+            };
+            return resolutions;
+        }
+
+        private ICharacter PlayerTarget()
+        {
+            return Find<Vellezo.Rlcs.Combat.UI.Targeting.TargetSelectionGroup>(boot, "CombatTargets").CurrentTarget;
+        }
+
+        /// <summary>A stance loss within [min, max] (less if the stance hit zero).</summary>
+        private static void AssertStanceLoss(float before, float after, float min, float max)
+        {
+            Assert.InRange(before - after, after <= 0f ? 0f : min - 0.002f, max + 0.002f);
+        }
+
+        [Fact]
+        public void LaunchCombatStartsTheCampaignCombatWithItsMusicAndOpeningThrow()
+        {
+            int started = 0;
+            EventHandler onStart = (sender, e) => started++;
+            Combat.Started += onStart;
+            try
+            {
+                Launch("LineOfMen", 1);
+
+                Assert.Equal(1, started);
+                AudioSource music = Find<AudioSource>(boot, "Music");
+                Assert.True(music.isPlaying);
+                Assert.Equal("Music/Combat", music.clip.name);
+                Assert.True(DialogueManager.isConversationActive);
+                Assert.Equal("Combat/FirstThrow", DialogueManager.lastConversationStarted);
+
+                // A second combat is refused while this one runs.
+                DialogueManager.PlaySequence("LaunchCombat(Campaign1, VsPhalanx)");
+                Host.Run(2);
+                Assert.Equal(1, started);
+                Assert.Empty(Host.Errors);
+            }
+            finally
+            {
+                Combat.Started -= onStart;
+                DialogueManager.StopConversation();
+            }
+        }
+
+        [Fact]
+        public void OpeningThrowKillsItsTargetForThePlayerAndWoundsThePhalanx()
+        {
+            Launch("VsPhalanx", 2);
+            Assert.Equal("Campaign1/Phalanx/FirstThrow", DialogueManager.lastConversationStarted);
+            int mood = Player.Stats.Mood;
+
+            // The conversation's throw: on target, then the kill attempt (3: killed).
+            Assert.True(Lua.Run("return FirstThrowOnTarget()").asBool);
+            Assert.Equal(1, Player.Inventory.Javelin.Javelins);
+            Assert.Equal(3, Lua.Run("return FirstThrowKillAttempt(false)").asInt);
+            Assert.Contains(Player.DefeatedEnemies.VanquishedRecords, record => record.NameLocKey == "Character.Phalangite");
+            Assert.Equal(mood + 2, Player.Stats.Mood);
+
+            SkipFirstThrow();
+            ICharacter phalanx = FighterAt(Enemy);
+            Assert.Equal("Character.Phalanx", phalanx.CharName);
+            Assert.InRange(phalanx.Stats.Health, 1, phalanx.Stats.MaxHealth - 1);
+            Assert.Contains(ReadAlerts(), alert => alert.Contains("Combat.Gain.Increased"));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void SidesSpawnThenTheChiefArrivesOnRoundTwoAndOneFallenWarriorIsReplaced()
+        {
+            Launch("LineOfMen", 4);
+            SkipFirstThrow();
+
+            Assert.Same(Player, FighterAt("CombatPlayerPlace"));
+            Assert.Equal("Character.Legionary", FighterAt("CombatLeftAllyPlace").CharName);
+            ICharacter first = FighterAt(Enemy), second = FighterAt(LeftEnemy);
+            Assert.Equal("Character.GallicWarrior", first.CharName);
+            Assert.Equal("Character.GallicWarrior", second.CharName);
+            Assert.Null(FighterAt(RightEnemy));
+            var entries = new List<(int Round, string Name)>();
+            foreach (string place in new[] { Enemy, LeftEnemy, RightEnemy })
+            {
+                Find<FighterPlacement>(boot, place).CharacterLoaded += (sender, e) => entries.Add((Round, FighterAt(place).CharName));
+            }
+            var falls = new List<int>();
+            first.Fighter.Ko += (sender, e) => falls.Add(Round);
+            second.Fighter.Ko += (sender, e) => falls.Add(Round);
+
+            // Both warriors are wounded and fall; the line has one replacement, which enters two rounds after the first fall.
+            first.Stats.Health = 1;
+            second.Stats.Health = 1;
+            Assert.True(Fight(() => alerts.Contains("Rotation.End"), 20000, CloseIn, Attack, Torso));
+            Assert.Equal(2, falls.Count);
+            Assert.Contains("Combat.Spawn.ChiefArrives", alerts);
+            Assert.Equal((2, "Character.GallicChief"), entries[0]);
+            Assert.Equal((falls[0] + 2, "Character.GallicWarrior"), Assert.Single(entries.Skip(1)));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void EachRotationOpensWithThrowOrCloseInAndAThrowSpendsAJavelinOnTheTarget()
+        {
+            Launch("LineOfMen", 4);
+            SkipFirstThrow();
+            List<Resolution> actions = RecordActions(Player, PlayerTarget);
+            var shieldHeld = new List<bool>();
+            Player.Fighter.EndOfAction += (sender, e) => shieldHeld.Add(PlayerTarget()?.Inventory.Shield.HeldShield != null);
+
+            Assert.True(Fight(() => Find<Transform>(boot, "CombatChoices").childCount > 0, 60));
+            string[] offered = boot.GetComponentsInChildren<ActionButton>().Select(b => b.GetComponentInChildren<Text>().text).ToArray();
+            Assert.Equal(new[] { "Combat.Action.Throw", CloseIn }, offered);
+            Func<Resolution, bool> isThrow = r => r.Outcome.StartsWith("Combat.Throw.");
+            Assert.True(Fight(() => actions.Count(isThrow) == 2, 20000, "Combat.Action.Throw", Attack, Torso));
+            Assert.Equal(0, Player.Inventory.Javelin.Javelins);
+            for (int i = 0; i < actions.Count; i++)
+            {
+                Resolution r = actions[i];
+                if (!isThrow(r))
+                {
+                    continue;
+                }
+                Assert.Equal(2, r.PerformerFatigueAfter - r.PerformerFatigue);
+                switch (r.Outcome.Replace("Combat.Throw.", "").Replace(".Log", ""))
+                {
+                    case "Success":
+                    case "Critical":
+                    case "Grazed":
+                        Assert.True(r.TargetHealthAfter < r.TargetHealth);
+                        break;
+                    case "ShieldBroken":
+                        Assert.Equal((r.TargetHealth, false), (r.TargetHealthAfter, shieldHeld[i]));
+                        break;
+                    case "Failure":
+                        // A missed throw; if an enemy closed in meanwhile, the thrower is caught unprepared.
+                        Assert.Equal(r.TargetHealth, r.TargetHealthAfter);
+                        if (r.PerformerStanceAfter != r.PerformerStance)
+                        {
+                            AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
+                        }
+                        break;
+                    default:
+                        Assert.Fail("Unexpected outcome " + r.Outcome);
+                        break;
+                }
+            }
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void RoundsRunByInitiativeWithMissedAndExtraActionsOnlyFromRoundTwo()
+        {
+            Launch("LineOfMen", 11);
+            SkipFirstThrow();
+            ICharacter[] fighters = { Player, FighterAt("CombatLeftAllyPlace"), FighterAt(Enemy), FighterAt(LeftEnemy) };
+            var acted = new List<(int Round, ICharacter Fighter)>();
+            var missed = new List<(int Round, ICharacter Fighter)>();
+            var extra = new List<(int Round, ICharacter Fighter)>();
+            foreach (ICharacter fighter in fighters)
+            {
+                fighter.Fighter.ActionStarted += (sender, e) => acted.Add((Round, fighter));
+                fighter.Fighter.MissedAction += (sender, e) => missed.Add((Round, fighter));
+                fighter.Fighter.MultiAction += (sender, e) => extra.Add((Round, fighter));
+            }
+
+            // Closing in spends no javelin; the player's close-in is the only action of the throwing phase.
+            Assert.True(Fight(() => Round == 1, 300, CloseIn));
+            Assert.Equal(2, Player.Inventory.Javelin.Javelins);
+            acted.Clear();
+            Assert.True(Fight(() => Round == 5, 9000, Attack, Torso));
+
+            // Round 1: everyone once, by Quickness, then Coordination.
+            ICharacter[] first = acted.Where(a => a.Round == 1).Select(a => a.Fighter).ToArray();
+            Assert.Equal(fighters.OrderByDescending(f => f.Attributes.Quickness).ThenByDescending(f => f.Attributes.Coordination)
+                .Select(f => f.Attributes.Quickness), first.Select(f => f.Attributes.Quickness));
+            Assert.Equal(4, first.Distinct().Count());
+            Assert.DoesNotContain(missed.Concat(extra), a => a.Round == 1);
+
+            // Rounds 2 to 4: one action each, none for who missed it, a second one for who got an extra.
+            Assert.NotEmpty(missed);
+            Assert.NotEmpty(extra);
+            foreach (int round in new[] { 2, 3, 4 })
+            {
+                foreach (ICharacter fighter in fighters.Where(f => f.Stats.Health > 0))
+                {
+                    int expected = 1 - missed.Count(m => m == (round, fighter)) + extra.Count(m => m == (round, fighter));
+                    Assert.Equal(expected, acted.Count(a => a == (round, fighter)));
+                }
+            }
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AnEnemyWithoutStanceRecoversAndTheAiUsesNoPlayerAction()
+        {
+            Launch("LineOfMen", 6);
+            SkipFirstThrow();
+            ICharacter warrior = FighterAt(LeftEnemy);
+            var commands = new List<(ICharacter Fighter, string Command)>();
+            foreach (ICharacter fighter in new[] { FighterAt("CombatLeftAllyPlace"), FighterAt(Enemy), warrior })
+            {
+                fighter.ActionHandler.Command += (sender, e) => commands.Add((fighter, e.ActionCommand.GetType().Name));
+            }
+            Assert.True(Fight(() => Round == 1, 300, CloseIn));
+
+            warrior.Stats.Stance = 0.05f;
+            Assert.True(Fight(() => commands.Any(c => c.Fighter == warrior), 3000, Attack, Torso));
+            Assert.Equal("RecoverActionCommand", commands.First(c => c.Fighter == warrior).Command);
+
+            Assert.True(Fight(() => Round == 4, 6000, Attack, Torso));
+            string[] aiCommands = { "AttackActionCommand", "FeintActionCommand", "KnockdownActionCommand", "RecoverActionCommand",
+                "RespiteActionCommand", "NullActionCommand" };
+            Assert.All(commands, c => Assert.Contains(c.Command, aiCommands));
+            Assert.Contains(commands, c => c.Command == "AttackActionCommand");
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void MeleeActionsChangeHealthStanceAndFatigueAsTheirRulesSay()
+        {
+            Launch("LineOfMen", 21);
+            SkipFirstThrow();
+            List<Resolution> resolutions = RecordActions(Player, PlayerTarget);
+            string[][] plan =
+            {
+                new[] { Attack, Torso }, new[] { "Combat.Action.Respite" }, new[] { "Combat.Action.Feint", "Combat.SubAction.Feint" },
+                new[] { "Combat.Action.Knockdown", "Combat.SubAction.ShieldBash" }, new[] { "Combat.Action.Recover" },
+                new[] { "Combat.Action.SoftSpotAttack", "BodyPart.Head" }
+            };
+            string[] kinds = { "Attack", "Feint", "Knockdown", "Recover", "Respite" };
+            Func<Resolution, string> kind = r => (r.Outcome + "..").Split('.')[1];
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000,
+                () => plan[resolutions.Count(r => r.Outcome != "") % plan.Length].Concat(new[] { CloseIn, Attack, Torso }).ToArray()));
+            Assert.All(kinds, k => Assert.Contains(resolutions, r => kind(r) == k));
+
+            foreach (Resolution r in resolutions.Where(r => !string.IsNullOrEmpty(r.Outcome)))
+            {
+                int fatigue = r.PerformerFatigueAfter - r.PerformerFatigue, wound = r.TargetHealth - r.TargetHealthAfter;
+                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
+                {
+                    case "Attack.Success":
+                    case "Attack.Grazed":
+                        Assert.True(wound > 0);
+                        Assert.Equal((2, r.PerformerStance), (fatigue, r.PerformerStanceAfter));
+                        break;
+                    case "Attack.Failure":
+                        Assert.Equal((0, 2), (wound, fatigue));
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.15f);
+                        break;
+                    case "Feint.Success":
+                        Assert.Equal(2, fatigue);
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.2f, 0.35f);
+                        break;
+                    case "Feint.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.06f, 0.105f);
+                        break;
+                    case "Feint.Failure":
+                        Assert.Equal((2, r.TargetStance), (fatigue, r.TargetStanceAfter));
+                        break;
+                    case "Knockdown.Success":
+                        Assert.Equal(4, fatigue);
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.3f, 0.5f);
+                        break;
+                    case "Knockdown.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.09f, 0.15f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.1f);
+                        break;
+                    case "Knockdown.Failure":
+                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
+                        break;
+                    case "Recover.Success":
+                    case "Recover.Undisturbed":
+                        Assert.Equal(1, fatigue);
+                        Assert.Equal(Mathf.Min(1f, r.PerformerStance + 0.35f), r.PerformerStanceAfter, 3);
+                        break;
+                    case "Recover.Failure":
+                        Assert.Equal((1, r.PerformerStance), (fatigue, r.PerformerStanceAfter));
+                        break;
+                    case "Respite.Success":
+                        Assert.Equal(-1, fatigue);
+                        break;
+                    case "Respite.Failure":
+                        Assert.Equal(0, fatigue);
+                        break;
+                    default:
+                        Assert.Fail("Unexpected outcome " + r.Outcome);
+                        break;
+                }
+            }
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void PhalanxActionsWearTheWallWhichPushesBackRegeneratesAndBreaksWhenDefeated()
+        {
+            Launch("VsPhalanx", 35);
+            SkipFirstThrow();
+            ICharacter phalanx = FighterAt(Enemy);
+            phalanx.Stats.Health = phalanx.Stats.MaxHealth - 12;
+            List<Resolution> player = RecordActions(Player, PlayerTarget), wall = RecordActions(phalanx, () => Player);
+            var commands = new List<string>();
+            phalanx.ActionHandler.Command += (sender, e) => commands.Add(e.ActionCommand.GetType().Name);
+            string[][] plan =
+            {
+                new[] { "Combat.Action.VsPhalanxAttack" }, new[] { "Combat.Action.VsPhalanxPush" }, new[] { "Combat.Action.VsPhalanxDecoy" }
+            };
+            string[] kinds = { "Attack", "Knockdown", "Feint" };
+            Func<Resolution, string> kind = r => (r.Outcome + "..").Split('.')[1];
+            Fight(() => Round == 7 || kinds.All(k => player.Any(r => kind(r) == k)) && commands.Contains("PhalanxRegenerateActionCommand")
+                && commands.Contains("PhalanxSpearwallPushActionCommand"), 12000,
+                () => plan[player.Count(r => r.Outcome != "") % plan.Length].Append(CloseIn).ToArray());
+            Assert.All(kinds, k => Assert.Contains(player, r => kind(r) == k));
+            Assert.Contains("PhalanxRegenerateActionCommand", commands);
+            Assert.Contains("PhalanxSpearwallPushActionCommand", commands);
+
+            foreach (Resolution r in player.Where(r => r.Outcome != ""))
+            {
+                int fatigue = r.PerformerFatigueAfter - r.PerformerFatigue;
+                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
+                {
+                    case "Attack.Success":
+                        Assert.True(r.TargetHealth > r.TargetHealthAfter);
+                        Assert.Equal(2, fatigue);
+                        break;
+                    case "Attack.Failure":
+                        Assert.Equal((r.TargetHealth, 2), (r.TargetHealthAfter, fatigue));
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.075f, 0.225f);
+                        break;
+                    case "Knockdown.Success":
+                        Assert.Equal(4, fatigue);
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.24f, 0.4f);
+                        break;
+                    case "Knockdown.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.072f, 0.12f);
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.1f);
+                        break;
+                    case "Knockdown.Failure":
+                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
+                        break;
+                    case "Feint.Success":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.16f, 0.28f);
+                        break;
+                    case "Feint.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.048f, 0.084f);
+                        break;
+                    case "Feint.Failure":
+                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
+                        break;
+                    default:
+                        Assert.Fail("Unexpected outcome " + r.Outcome);
+                        break;
+                }
+            }
+            foreach (Resolution r in wall)
+            {
+                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
+                {
+                    case "Regenerate.Success":
+                        Assert.InRange(r.PerformerHealthAfter - r.PerformerHealth, 4, 8);
+                        break;
+                    case "SpearwallPush.Success":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.18f, 0.3f);
+                        break;
+                    case "SpearwallPush.Resisted":
+                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.054f, 0.09f);
+                        break;
+                    case "SpearwallPush.Failure":
+                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
+                        break;
+                }
+            }
+
+            // The wall falls: the combat ends at once, the phalanx broken.
+            phalanx.Stats.Health = 1;
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 6000, "Combat.Action.VsPhalanxAttack"));
+            Assert.True(Player.DefeatedEnemies.LastPhalanxBroken);
+            Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
+            Assert.Equal("Campaign1/Phalanx/End", DialogueManager.lastConversationStarted);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void KillingAWarriorGivesThePlayerItsGainsAKillRecordAndItsPlunder()
+        {
+            Launch("LineOfMen", 45);
+            SkipFirstThrow();
+            ICharacter warrior = FighterAt(Enemy);
+            Opinions opinions = Player.PlayerOpinions;
+            (int Mood, int Comrades, int Superior, int Commander, int Money) before = (Player.Stats.Mood,
+                opinions.Comrades.Score, opinions.Superior.Score, opinions.Commander.Score, Player.Money.Wealth);
+            int finished = 0;
+            EventHandler onFinish = (sender, e) => finished++;
+            Combat.Finished += onFinish;
+            try
+            {
+                warrior.Stats.Health = 1;
+                Assert.True(Fight(() => warrior.Stats.Health <= 0, 6000, CloseIn, Attack, Torso));
+                int fallen = Round;
+                Assert.Equal(new[] { ("Character.GallicWarrior", 1) },
+                    Player.DefeatedEnemies.VanquishedRecords.Select(r => (r.NameLocKey, r.Quantity)));
+                Assert.Equal(10, Player.DefeatedEnemies.Score);
+                Assert.Equal((before.Mood + 2, before.Comrades + 1, before.Superior + 1, before.Commander),
+                    (Player.Stats.Mood, opinions.Comrades.Score, opinions.Superior.Score, opinions.Commander.Score));
+
+                // The fallen lies two rounds on the field, then leaves the game.
+                Assert.True(Fight(() => (UnityEngine.Object)warrior == null, 3000, Attack, Torso));
+                Assert.Equal(fallen + 2, Round);
+
+                // At the end of the last rotation the kill is recorded and the plunder (sword and shield, scrapped) is paid;
+                // the looting screen then keeps the combat open.
+                Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, Attack, Torso));
+                Assert.Equal("Combat.LineOfMen.LastRotation", alerts.Last());
+                Assert.True(Player.DefeatedEnemies.LastCombatKillCount >= 1);
+                Assert.True(Player.Money.Wealth > before.Money);
+                Host.Run(60);
+                Assert.Equal(0, finished);
+                Assert.Empty(Host.Errors);
+            }
+            finally
+            {
+                Combat.Finished -= onFinish;
+            }
+        }
+
+        [Fact]
+        public void AKnockedOutPlayerLosesTheCombatAndDies()
+        {
+            Launch("LineOfMen", 42);
+            SkipFirstThrow();
+            int died = 0;
+            ((PlayerCharacter)Player).Died += (sender, e) => died++;
+
+            Player.Stats.Health = 1;
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 6000, CloseIn, Attack, Torso));
+            Assert.True(Player.Stats.Health <= 0);
+            Assert.Equal(1, died);
+            Assert.False(Find<CombatUI>(boot, "CombatUI").gameObject.activeSelf);
+            Assert.False(DialogueManager.isConversationActive);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void StayingDefensiveMakesThePlayerLoseMood()
+        {
+            Launch("LineOfMen", 43);
+            SkipFirstThrow();
+            int mood = Player.Stats.Mood;
+
+            // The attitude slider, at its most defensive.
+            Slider slider = Find<Slider>(boot, "CombatAttitude");
+            slider.value = -0.5f;
+            Find<Vellezo.Rlcs.Combat.UI.Sliders.AttitudeSlider>(boot, "CombatAttitude").AttitudeChange();
+            Assert.Equal(-0.5f, Player.Stats.Attitude);
+
+            Assert.True(Fight(() => log.Contains("Combat.Wimpy"), 9000, CloseIn, "Combat.Action.Respite", "Combat.Action.Recover", Attack, Torso));
+            Assert.Equal(mood - 3 * log.Count(m => m == "Combat.Wimpy"), Player.Stats.Mood);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheLineRotatesAfterItsRoundsWithAFreshWornEnemyLine()
+        {
+            Launch("LineOfMen", 51);
+            SkipFirstThrow();
+            ICharacter[] firstLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
+            ICharacter ally = FighterAt("CombatLeftAllyPlace");
+            int lastRound = 0;
+            firstLine[1].Stats.Health = 15;
+
+            Assert.True(Fight(() => alerts.Contains("Rotation.End"), 20000, () =>
+            {
+                lastRound = Math.Max(lastRound, Round);
+                return new[] { CloseIn, Attack, Torso };
+            }));
+            Assert.InRange(lastRound, 5, 7);
+            Assert.True(Find<CanvasGroup>(boot, "CombatEndNearText").alpha > 0f);
+
+            // The seriously wounded enemy left behind counts, divided, for the player.
+            Assert.Equal(new[] { ("Character.GallicWarrior", 1) },
+                Player.DefeatedEnemies.WoundedVanquishedRecords.Select(r => (r.NameLocKey, r.Quantity)));
+            Assert.Equal(4, Player.DefeatedEnemies.Score);
+            int fatigue = Player.Stats.Fatigue;
+
+            // The next rotation: the player falls back and rests, the ally stays, the new line comes worn.
+            Assert.True(Fight(() => alerts.Contains("Rotation.Next") && FighterAt(Enemy) != null, 3000));
+            Assert.Equal(Mathf.Max(0, fatigue - Player.Attributes.Endurance), Player.Stats.Fatigue);
+            Assert.Same(ally, FighterAt("CombatLeftAllyPlace"));
+            ICharacter[] newLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
+            Assert.All(newLine, enemy => Assert.DoesNotContain(enemy, firstLine));
+            Assert.All(newLine, enemy => Assert.InRange(enemy.Stats.MaxHealth - enemy.Stats.Health, 0, 10));
+            Assert.All(newLine, enemy => Assert.InRange(enemy.Stats.Fatigue, 0, 20));
+            Assert.Contains(newLine, enemy => enemy.Stats.Health < enemy.Stats.MaxHealth || enemy.Stats.Fatigue > 0);
+            Assert.All(firstLine, enemy => Assert.True((UnityEngine.Object)enemy == null));
+            Assert.Equal(2, Player.Inventory.Javelin.Javelins);
+            Assert.True(Fight(() => boot.GetComponentsInChildren<ActionButton>().Any(b => b.GetComponentInChildren<Text>().text == CloseIn), 300));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ThePhalanxCombatEndsOnItsTimedRoundWithItsOwnNarration()
+        {
+            Launch("VsPhalanx", 52);
+            SkipFirstThrow();
+
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, "Combat.Action.VsPhalanxAttack"));
+            Assert.InRange(Player.DefeatedEnemies.LastCombatLength, 10, 12);
+            Assert.False(Player.DefeatedEnemies.LastPhalanxBroken);
+            Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
+            Assert.Equal("Campaign1/Phalanx/Held", DialogueManager.lastConversationStarted);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void ACenturioWhoKeepsFightingAtTheRotationGainsOpinionAndRestsLess()
+        {
+            Launch("LineOfMen", 53, () =>
+            {
+                ((PlayerCharacter)Player).Rank.Promote();
+                ((PlayerCharacter)Player).Rank.Promote();
+            });
+            SkipFirstThrow();
+            Opinions opinions = Player.PlayerOpinions;
+            (int Comrades, int Commander) before = (opinions.Comrades.Score, opinions.Commander.Score);
+            Func<GameObject> modal = () => GameObject.FindGameObjectsWithTag("Untagged")
+                .FirstOrDefault(go => go.GetComponent<Vellezo.Rlcs.Common.UI.ModalConfirm>() != null);
+
+            Assert.True(Fight(() => modal() != null, 20000, CloseIn, Attack, Torso));
+            Assert.Equal("Rotation.FallBackQuestion", Find<Text>(modal(), "Question").text);
+            int fatigue = Player.Stats.Fatigue;
+            Assert.True(Click(Find<Button>(modal(), "No")));
+
+            Assert.Equal((before.Comrades + 3, before.Commander + 2), (opinions.Comrades.Score, opinions.Commander.Score));
+            Assert.StartsWith("Rotation.KeptFighting", Alert);
+            Assert.True(Fight(() => alerts.Contains("Rotation.Next"), 3000));
+            Assert.Equal(Mathf.Max(0, fatigue - Player.Attributes.Endurance / 10), Player.Stats.Fatigue);
+            Assert.Empty(Host.Errors);
+        }
+    }
+}
