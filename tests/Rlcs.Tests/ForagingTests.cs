@@ -26,7 +26,7 @@ namespace Rlcs.Tests
             var selector = Resources.Load<ForagingHappeningSelector>("Lull/Happenings/ForagingHappeningSelector");
             new ForagingHappeningLauncher(selector.ForagingPrefab, selector.PossibleAmbushes, selector.SpecificSettlementHappenings).Launch();
             Host.Step();
-            foraging = Live<MainForaging>().Single().gameObject;
+            foraging = LiveAll<MainForaging>().Single().gameObject;
             data = Resources.Load<ForagingData>("Foraging/ForagingData");
             forager = Find<Transform>(foraging, "Forager");
         }
@@ -94,14 +94,14 @@ namespace Rlcs.Tests
                 ReadAlerts();
                 DialogueManager.StopConversation();
             }
-            Assert.Empty(Live<MainForaging>());
+            Assert.Empty(LiveAll<MainForaging>());
 
             Turns.SpendTurns();
             Assert.Equal("Lull.Happening", Alert);
             Click(Find<Button>(boot, "AlertContinue"));
             Host.Step();
 
-            foraging = Live<MainForaging>().Single().gameObject;
+            foraging = LiveAll<MainForaging>().Single().gameObject;
             Assert.Equal("Foraging.Start", Alert);
             Assert.Equal(100f, Find<Slider>(foraging, "Timer").value);
             Assert.Equal(0f, Find<Slider>(foraging, "Supplies").value);
@@ -296,7 +296,7 @@ namespace Rlcs.Tests
         private void AssertEndedWith(string narration, List<string> told)
         {
             Assert.Contains("Foraging/" + narration, told);
-            Assert.Empty(Live<MainForaging>());
+            Assert.Empty(LiveAll<MainForaging>());
         }
 
         [Fact]
@@ -308,7 +308,7 @@ namespace Rlcs.Tests
             Move(0, 1);
             Move(0, -1);
             Confirm(false);
-            Assert.Single(Live<MainForaging>());
+            Assert.Single(LiveAll<MainForaging>());
             Move(0, 1);
             Move(0, -1);
             Confirm(true);
@@ -317,7 +317,7 @@ namespace Rlcs.Tests
             LaunchForaging();
             Gather(10);
             BackToCamp();
-            Assert.Single(Live<MainForaging>());
+            Assert.Single(LiveAll<MainForaging>());
             Confirm(true);
             AssertEndedWith("LeftTooSoon", Told());
 
@@ -326,7 +326,7 @@ namespace Rlcs.Tests
             Assert.Equal(data.SuppliesGoal, Find<Slider>(foraging, "Supplies").value);
             Assert.Contains("Foraging.SuppliesFull", Told());
             BackToCamp();
-            Assert.Empty(Live<Vellezo.Rlcs.Common.UI.ModalConfirm>());
+            Assert.Empty(LiveAll<Vellezo.Rlcs.Common.UI.ModalConfirm>());
             AssertEndedWith("Ok", Told());
             Assert.Empty(Host.Errors);
         }

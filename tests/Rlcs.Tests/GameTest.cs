@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,5 +49,14 @@ namespace Rlcs.Tests
             }
             throw new InvalidOperationException("No " + typeof(T).Name + " named " + name);
         }
+
+        // The live components of type T, as Unity's FindObjectsOfType finds them (none of the game's objects is tagged).
+        protected static IEnumerable<T> LiveAll<T>() where T : Component
+        {
+            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).Where(c => c != null);
+        }
+
+        // The first live component of type T, or null (Unity's FindObjectOfType).
+        protected static T Live<T>() where T : Component => LiveAll<T>().FirstOrDefault();
     }
 }

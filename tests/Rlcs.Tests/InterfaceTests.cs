@@ -40,7 +40,7 @@ namespace Rlcs.Tests
 
             Assert.False(factory.IsConfirmStopped(equipBought));
             factory.MakeModalConfirm(new ConfirmInitializer(equipBought) { OkAction = () => equipped++ });
-            GameObject modal = OptionsTests.Live<ModalConfirm>().gameObject;
+            GameObject modal = Live<ModalConfirm>().gameObject;
             Assert.Equal("Shop.EquipBought.Question", Find<Text>(modal, "Question").text);
             Find<Toggle>(modal, "StopToggle").isOn = true;
             Find<Button>(modal, "Yes").onClick.Invoke();
@@ -51,7 +51,7 @@ namespace Rlcs.Tests
             Assert.True(factory.IsConfirmStopped(equipBought));
 
             factory.MakeModalConfirm(new ConfirmInitializer(new PlainConfirmData("Rotation.End")) { OkAction = () => equipped++, CancelAction = () => kept++ });
-            modal = OptionsTests.Live<ModalConfirm>().gameObject;
+            modal = Live<ModalConfirm>().gameObject;
             Assert.False(Find<ModalToggleStopContainer>(modal, "StopContainer").gameObject.activeSelf);
             Find<Button>(modal, "No").onClick.Invoke();
             Host.Run(1);
@@ -78,7 +78,7 @@ namespace Rlcs.Tests
             Press(KeyCode.Return);
             Assert.Equal(1, next);
             Press(KeyCode.O);
-            GameObject options = OptionsTests.Live<OptionsMain>().gameObject;
+            GameObject options = Live<OptionsMain>().gameObject;
             Press(KeyCode.Return);
             Assert.Equal(1, next);
             Press(KeyCode.Escape);

@@ -82,16 +82,10 @@ namespace Rlcs.Tests
             return alerts;
         }
 
-        // The live components of that type (none of the game's objects is tagged).
-        protected static IEnumerable<T> Live<T>() where T : Component
-        {
-            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).Where(c => c != null);
-        }
-
         // The modal confirm on screen: its answer.
         protected static void Confirm(bool yes)
         {
-            GameObject modal = Live<Vellezo.Rlcs.Common.UI.ModalConfirm>().Single().gameObject;
+            GameObject modal = LiveAll<Vellezo.Rlcs.Common.UI.ModalConfirm>().Single().gameObject;
             Click(Find<Button>(modal, yes ? "Yes" : "No"));
             Host.Step();
         }
@@ -99,6 +93,13 @@ namespace Rlcs.Tests
         protected void Click(string button)
         {
             Click(Find<Button>(lull, button));
+        }
+
+        // The player opens a sub-board from the main board (a frame goes by).
+        protected void Open(string board)
+        {
+            Click("Btn" + board);
+            Host.Step();
         }
 
         protected void SetWealth(int wealth)
@@ -190,13 +191,6 @@ namespace Rlcs.Tests
         }
 
         private bool IsOpen(string board) => Find<Transform>(lull, board).gameObject.activeSelf;
-
-        // The player opens a sub-board from the main board (a frame goes by).
-        protected void Open(string board)
-        {
-            Click("Btn" + board);
-            Host.Step();
-        }
 
         [Fact]
         public void DecisionBoardsOpenOneAtATimeAndBackAsksBeforeLeavingTheShopStock()

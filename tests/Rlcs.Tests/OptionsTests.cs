@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -25,12 +24,6 @@ namespace Rlcs.Tests
             { ""name"": ""Hall"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
             { ""name"": ""BtnOptions"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
             { ""name"": ""BtnCredits"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
-
-        // The live object holding a T (none of the game's objects is tagged).
-        internal static T Live<T>() where T : Component
-        {
-            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
 
         // The main menu's Options button: the options screen opens over the menu.
         private static GameObject OpenOptions()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
@@ -23,9 +22,6 @@ using Vellezo.Rlcs.Interface.Localization;
 using Vellezo.Rlcs.Inventory;
 using Vellezo.Rlcs.Inventory.UI;
 using Vellezo.Rlcs.Inventory.UI.Stash;
-using Vellezo.Rlcs.Lull.Happenings;
-using Vellezo.Rlcs.Lull.Happenings.OpinionBased;
-using Vellezo.Rlcs.Lull.Turns;
 using Vellezo.Rlcs.Management;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Vellezo.Rlcs.Management.Persistence.Data.Items;
@@ -37,7 +33,7 @@ namespace Rlcs.Tests
     /// <summary>
     /// P1-P8, L4, L5: the player, its equipment and its progression.
     /// </summary>
-    public class PlayerTests : GameTest
+    public class PlayerTests : LullGameTest
     {
         [Fact]
         public void NewGameGivesBackTheStartingPlayer()
@@ -164,7 +160,7 @@ namespace Rlcs.Tests
 
             Click(Find<Button>(buttons, "ToSheet"));
             Host.Step();
-            GameObject sheet = FindLive<PlayerCharacterScreen>().gameObject;
+            GameObject sheet = Live<PlayerCharacterScreen>().gameObject;
             Assert.Equal("Marcus", Find<Text>(sheet, "PlayerName").text);
             Assert.Equal("55", Find<Text>(sheet, "Strength").text);
             Text awareness = Find<Text>(sheet, "Awareness");
@@ -181,7 +177,7 @@ namespace Rlcs.Tests
 
             Click(Find<Button>(buttons, "ToAccomplishments"));
             Host.Step();
-            GameObject accomplishments = FindLive<AccomplishmentsScreen>().gameObject;
+            GameObject accomplishments = Live<AccomplishmentsScreen>().gameObject;
             DecorationListItem[] rows = accomplishments.GetComponentsInChildren<DecorationListItem>();
             Assert.Equal(new[] { "Decoration.torques", "Decoration.armilla" }, rows.Select(r => Find<Text>(r.gameObject, "Title").text));
             Assert.Equal(new[] { "1", "2" }, rows.Select(r => Find<Text>(r.gameObject, "Quantity").text));
@@ -211,7 +207,7 @@ namespace Rlcs.Tests
 
             Click(Find<Button>(buttons, "ToEquipment"));
             Host.Step();
-            GameObject screen = FindLive<EquipmentScreen>().gameObject;
+            GameObject screen = Live<EquipmentScreen>().gameObject;
             Assert.Equal("icon_montefortino", Find<Image>(screen, "HelmetPictureImage").sprite.name);
             Assert.Equal("2", Find<Text>(screen, "JavelinCount").text);
             Text[] cover = Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>();
@@ -221,7 +217,7 @@ namespace Rlcs.Tests
             Assert.NotEqual("", Find<Text>(screen, "MeleeSecondActChance").text);
 
             // The helmet's stash: the coolus replaces the montefortino, which goes to the stash; then it comes off.
-            RightClick(Find<Button>(screen, "Helmet").gameObject);
+            RightClick(Find<Button>(screen, "Helmet"));
             GameObject stash = Find<StashDisplay>(screen, "Stash").gameObject;
             Assert.True(stash.activeSelf);
             Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
@@ -241,7 +237,7 @@ namespace Rlcs.Tests
             Assert.False(stash.activeSelf);
 
             // The weapon's stash: the spatha is wielded, the damage summary follows.
-            RightClick(Find<Button>(screen, "Weapon").gameObject);
+            RightClick(Find<Button>(screen, "Weapon"));
             Host.Step();
             Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
             Click(Find<Button>(stash, "Equip"));
@@ -250,7 +246,7 @@ namespace Rlcs.Tests
             Assert.NotEqual(meleeDamage, Find<Text>(screen, "MeleeDamage").text);
             Click(Find<Button>(screen, "Close"));
             Host.Step();
-            Assert.Null(FindLive<EquipmentScreen>());
+            Assert.Null(Live<EquipmentScreen>());
 
             // In the battle phase, a phase not in the white list locks the equipment: a slot only tells so.
             GameObject battleButtons = Host.CreateObject(BattleEquipmentButtons);
@@ -259,8 +255,8 @@ namespace Rlcs.Tests
             Assert.True(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
             Click(Find<Button>(battleButtons, "ToEquipment"));
             Host.Step();
-            screen = FindLive<EquipmentScreen>().gameObject;
-            RightClick(Find<Button>(screen, "Weapon").gameObject);
+            screen = Live<EquipmentScreen>().gameObject;
+            RightClick(Find<Button>(screen, "Weapon"));
             Assert.False(Find<StashDisplay>(screen, "Stash").gameObject.activeSelf);
             Assert.Equal("Equipment.Locked", Find<Text>(boot, "AlertText").text);
             Click(Find<Button>(screen, "Close"));
@@ -377,7 +373,7 @@ namespace Rlcs.Tests
             Random.InitState(2);
             processor.Process(() => finished++);
             Host.Step();
-            GameObject confirm = FindLive<ModalConfirm>().gameObject;
+            GameObject confirm = Live<ModalConfirm>().gameObject;
             Click(Find<Button>(confirm, "Yes"));
             Assert.Equal("Conspiracy.Success", alert.text);
             Click(Find<Button>(boot, "AlertContinue"));
@@ -394,7 +390,7 @@ namespace Rlcs.Tests
             Random.InitState(2);
             processor.Process(() => finished++);
             Host.Step();
-            Click(Find<Button>(FindLive<ModalConfirm>().gameObject, "Yes"));
+            Click(Find<Button>(Live<ModalConfirm>().gameObject, "Yes"));
             Assert.Equal("Conspiracy.Exposed", alert.text);
             Assert.True(Host.RunUntil(() => Find<Button>(boot, "AlertContinue").interactable, 60));
             Click(Find<Button>(boot, "AlertContinue"));
@@ -434,7 +430,7 @@ namespace Rlcs.Tests
             Click(Find<Button>(boot, "AlertContinue"));
             Assert.Equal(40 + 1 + 2, player.Skills.ShortSword);
             Assert.Equal(35 + 1 + 2, player.Skills.Javelin);
-            GameObject display = FindLive<DecorationAwardedDisplay>().gameObject;
+            GameObject display = Live<DecorationAwardedDisplay>().gameObject;
             Assert.Equal("Decoration.phalerae", Find<Text>(display, "Title").text);
             Assert.Equal("Decoration.phalerae.Reason", Find<Text>(display, "Intro").text);
             Assert.Equal("1", Find<Text>(display, "Quantity").text);
@@ -452,7 +448,7 @@ namespace Rlcs.Tests
             meter.AddScore(30, false);
             meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
             Assert.Equal(43, player.Skills.ShortSword);
-            display = FindLive<DecorationAwardedDisplay>().gameObject;
+            display = Live<DecorationAwardedDisplay>().gameObject;
             Assert.Equal("Decoration.torques", Find<Text>(display, "Title").text);
             Click(Find<Button>(display, "Close"));
             Assert.Equal(1, player.DecorationsCase.DecorationQuantity("torques"));
@@ -505,103 +501,33 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
 
-        private static readonly string QuietLullFolder = Path.Combine(System.AppContext.BaseDirectory, "Resources", "Tests", "QuietLull");
-
-        public override void Dispose()
-        {
-            base.Dispose();
-            if (Directory.Exists(QuietLullFolder))
-            {
-                Directory.Delete(QuietLullFolder, true);
-            }
-        }
-
-        // A lull of the given turns with no happenings, set up as the lull's gateway does (the lull's own data is another
-        // area's): its data is written as assets of the test, under Resources/Tests.
-        private static TurnRunner StartQuietLull(int turns)
-        {
-            var assets = new Dictionary<string, string>
-            {
-                ["Turns"] = "Turns.TurnInitLengthData\", \"fields\": { \"minTurns\": " + turns + ", \"maxTurns\": " + turns
-                    + ", \"coldSeasonStart\": 99, \"coldSeasonEnd\": 99 }",
-                ["None"] = "Happenings.TurnSelector\", \"fields\": { \"extraHappeningRarity\": 1 }",
-                ["Random"] = "Happenings.RandomHappeningSelector\", \"fields\": { \"turnSelector\": \"Tests/QuietLull/None\" }",
-                ["Foraging"] = "Happenings.ForagingHappeningSelector\", \"fields\": { \"turnSelector\": \"Tests/QuietLull/None\" }",
-                ["Traits"] = "Happenings.TraitBasedHappeningSelector\"",
-                ["Incidents"] = "Happenings.OpinionBased.OpinionIncidentSelector\"",
-                ["Recovery"] = "Recovery.HealthRecoverySettings\"",
-                ["Infection"] = "Recovery.InfectionRiskSettings\""
-            };
-            Directory.CreateDirectory(QuietLullFolder);
-            foreach (var asset in assets)
-            {
-                File.WriteAllText(Path.Combine(QuietLullFolder, asset.Key + ".json"), "{ \"type\": \"Vellezo.Rlcs.Lull." + asset.Value + " }");
-            }
-            GameObject lull = Host.CreateObject(@"{ ""name"": ""Turns"", ""components"": [
-                { ""type"": ""Vellezo.Rlcs.Lull.Turns.ColdSeasonTracker"" },
-                { ""type"": ""Vellezo.Rlcs.Lull.Turns.PayHandler"", ""fields"": { ""messageTpl"": ""Messages/MoneyMessageTemplate"" } },
-                { ""type"": ""Vellezo.Rlcs.Lull.Turns.TurnRunner"", ""fields"": { ""outOfTurnsText"": ""Lull.OutOfTurns"", ""coldSeasonTracker"": ""Turns"",
-                  ""turnSlider"": ""TurnSlider"", ""payHandler"": ""Turns"", ""healthRecoverySettings"": ""Tests/QuietLull/Recovery"",
-                  ""infectionRiskSettings"": ""Tests/QuietLull/Infection"" } } ],
-              ""children"": [ { ""name"": ""TurnSlider"", ""components"": [ { ""type"": ""UnityEngine.UI.Slider"" },
-                { ""type"": ""UnityEngine.CanvasGroup"" }, { ""type"": ""Vellezo.Rlcs.Common.UI.FadingPerformer"", ""fields"": { ""fader"": ""TurnSlider"" } },
-                { ""type"": ""Vellezo.Rlcs.Common.UI.PlainFader"", ""fields"": { ""performer"": ""TurnSlider"" } },
-                { ""type"": ""Vellezo.Rlcs.Common.UI.SliderChangeHighlighter"", ""fields"": { ""slider"": ""TurnSlider"", ""fader"": ""TurnSlider"" } },
-                { ""type"": ""Vellezo.Rlcs.Lull.UI.TurnSlider"", ""fields"": { ""slider"": ""TurnSlider"", ""sliderHighlighter"": ""TurnSlider"" } } ] } ] }");
-            TurnRunner runner = lull.GetComponent<TurnRunner>();
-            runner.InitTurnRunner(Resources.Load<TurnInitLengthData>("Tests/QuietLull/Turns"),
-                Resources.Load<RandomHappeningSelector>("Tests/QuietLull/Random"), Resources.Load<ForagingHappeningSelector>("Tests/QuietLull/Foraging"),
-                Resources.Load<TraitBasedHappeningSelector>("Tests/QuietLull/Traits"), Resources.Load<OpinionIncidentSelector>("Tests/QuietLull/Incidents"));
-            return runner;
-        }
-
-        // The lull's exercise buttons (its workout and training boards).
-        private const string ExerciseButtons = @"{ ""name"": ""Boards"", ""children"": [
-            { ""name"": ""Workout"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
-              { ""type"": ""Vellezo.Rlcs.Characters.Workout.GymWorkout"", ""fields"": { ""trainingMessages"": ""Characters/Workout/WorkoutMessages"",
-                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""workoutDifficulty"": ""Characters/Workout/WorkoutDifficulty"" } },
-              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""Workout"" } } ] },
-            { ""name"": ""SwordSparring"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
-              { ""type"": ""Vellezo.Rlcs.Characters.Training.Sparring"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
-                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""trainingDifficulty"": ""Characters/Training/TrainingDifficulty"",
-                ""enhancementCoefficient"": ""Characters/Training/EnhancementCoefficient"", ""swordFocusCoefficient"": 1, ""shieldFocusCoefficient"": 0.25 } },
-              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""MeleeTraining"" } } ] },
-            { ""name"": ""ShieldSparring"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
-              { ""type"": ""Vellezo.Rlcs.Characters.Training.Sparring"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
-                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""trainingDifficulty"": ""Characters/Training/TrainingDifficulty"",
-                ""enhancementCoefficient"": ""Characters/Training/EnhancementCoefficient"", ""swordFocusCoefficient"": 0.25, ""shieldFocusCoefficient"": 1 } },
-              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""MeleeTraining"" } } ] },
-            { ""name"": ""Javelin"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
-              { ""type"": ""Vellezo.Rlcs.Characters.Training.JavelinPractice"", ""fields"": { ""trainingMessages"": ""Characters/Training/TrainingMessages"",
-                ""feedbackMaker"": ""Characters/Training/ExerciseFeedback"", ""javelinTraining"": ""Characters/Training/JavelinTraining"" } },
-              { ""type"": ""Vellezo.Rlcs.Lull.Exercise.UI.ExerciseButton"", ""fields"": { ""turnRunner"": ""Turns"", ""exerciseType"": ""JavelinTraining"" } } ] } ] }";
-
         [Fact]
         public void WorkoutMayRaiseStrengthAndConstitutionAndSpendsATurn()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
-            TurnRunner turns = StartQuietLull(3);
-            GameObject boards = Host.CreateObject(ExerciseButtons);
-            Button workout = Find<Button>(boards, "Workout");
+            OpenLull(3);
+            Open("Workout");
+            Button workout = Find<Button>(lull, "Workout");
+            int total = TurnState.TotalTurns;
             Random.InitState(3);
 
             Click(workout);
-            string[] lines = Find<Text>(boot, "AlertText").text.Split(System.Environment.NewLine);
+            string[] lines = Alert.Split(System.Environment.NewLine);
             Assert.Equal(new[] { "Workout.Main", "Workout.Success" }, lines.Take(2));
             Assert.Equal(55 + 1, player.Attributes.Strength);
             Assert.Equal(50, player.Attributes.Constitution);
             Assert.Equal(55, player.ExercisableAttributesStartingValues.Strength);
             Assert.Contains("Attribute.Increased", lines[2]);
             Assert.Contains("Exercise.Chance.High", lines[3]);
-            Assert.Equal(2, turns.GetSaveData().RemainingTurns);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal(total - 1, TurnState.RemainingTurns);
+            Continue();
 
-            // Two more workouts use the lull's time: the button then refuses.
-            Click(workout);
-            Click(workout);
-            Assert.Equal(0, turns.GetSaveData().RemainingTurns);
+            // More workouts use the lull's time: the button then refuses.
+            for (int left = total - 1; left > 0; left--)
+            {
+                Click(workout);
+                Continue();
+            }
+            Assert.Equal(0, TurnState.RemainingTurns);
             Assert.False(workout.interactable);
             int strength = player.Attributes.Strength;
             Click(workout);
@@ -612,59 +538,45 @@ namespace Rlcs.Tests
         [Fact]
         public void SparringAndJavelinPracticeMayRaiseTheFocusedSkill()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
+            OpenLull(3);
             player.PlayerEnhancement.NaturalSwordsman = true;
-            TurnRunner turns = StartQuietLull(6);
-            GameObject boards = Host.CreateObject(ExerciseButtons);
-            Text alert = Find<Text>(boot, "AlertText");
+            Open("Training");
+            int total = TurnState.TotalTurns;
             // Chances: sword sparring 0.6 by 1.5 (natural swordsman) for the sword, 0.6 by 0.25 for the shield; shield sparring
             // 0.225 and 0.6; javelin 0.65 (a Coordination check).
-            Random.InitState(3);
+            Random.InitState(5);
 
-            Click(Find<Button>(boards, "SwordSparring"));
-            Assert.StartsWith("Training.Main" + System.Environment.NewLine + "Training.Success", alert.text);
+            Click("SwordSparring");
+            Assert.StartsWith("Training.Main" + System.Environment.NewLine + "Training.Success", Alert);
             Assert.Equal(41, player.Skills.ShortSword);
             Assert.Equal(40, player.Skills.Shield);
-            Click(Find<Button>(boot, "AlertContinue"));
-            Click(Find<Button>(boards, "ShieldSparring"));
+            Continue();
+            Click("ShieldSparring");
             Assert.Equal(41, player.Skills.ShortSword);
             Assert.Equal(41, player.Skills.Shield);
-            Click(Find<Button>(boot, "AlertContinue"));
-            Click(Find<Button>(boards, "Javelin"));
+            Continue();
+            Click("Javelin");
             Assert.Equal(36, player.Skills.Javelin);
-            Assert.Contains("Skill.Increased", alert.text);
-            Assert.Equal(3, turns.GetSaveData().RemainingTurns);
+            Assert.Contains("Skill.Increased", Alert);
+            Assert.Equal(total - 3, TurnState.RemainingTurns);
 
             // A skill at the most it can be trained gives no chance at all.
-            Click(Find<Button>(boot, "AlertContinue"));
+            Continue();
             player.Skills.Shield = 90;
             player.Skills.ShortSword = 90;
-            Click(Find<Button>(boards, "ShieldSparring"));
-            Assert.EndsWith("Exercise.Chance.None", alert.text);
+            Click("ShieldSparring");
+            Assert.EndsWith("Exercise.Chance.None", Alert);
             Assert.Equal(90, player.Skills.Shield);
             Assert.Empty(Host.Errors);
         }
 
+        // The player reads the alerts of the turn and leaves any story it opened.
+        private void Continue()
+        {
+            ReadAlerts();
+            DialogueManager.StopConversation();
+        }
+
         private static readonly PointerEventData LeftClick = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
-
-        /// <summary>
-        /// The live component of type T (objects the game instantiated, found as Unity's FindObjectOfType would).
-        /// </summary>
-        private static T FindLive<T>() where T : Component
-        {
-            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
-
-        private static void RightClick(GameObject target)
-        {
-            target.GetComponent<RightClickButton>().OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
-        }
-
-        private static void Click(Button button)
-        {
-            button.OnPointerClick(LeftClick);
-        }
     }
 }
