@@ -38,7 +38,7 @@ namespace Rlcs.Tests
 
         // The components that give a scene's conversations the game's Lua functions.
         private const string LuaFunctionsScene = @"{ ""name"": ""LuaFunctions"", ""components"": [
-            { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAttributes"", ""fields"": { ""attrNameRetriever"": ""Dialogue/AttributeByName"" } },
+            { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAttributes"", ""fields"": { ""attrNameRetriever"": ""Lull/AttributeRetriever"" } },
             { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAnagraphics"" },
             { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAttributesImprovements"",
               ""fields"": { ""learningMessages"": ""Dialogue/LearningMessages"", ""learnDifficulty"": ""Dialogue/LearnDifficulty"" } },
