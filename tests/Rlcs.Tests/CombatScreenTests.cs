@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Combat.CustomEvents;
+using Vellezo.Rlcs.Combat.Messages;
+using Vellezo.Rlcs.Combat.UI;
+using Vellezo.Rlcs.Combat.UI.Buttons;
+using Vellezo.Rlcs.Combat.UI.Targeting;
+using Vellezo.Rlcs.Management;
+using Xunit;
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// C6, C9, C12-C15: the combat screen of the boot object as the player uses it: choosing actions and targets, the
+    /// depiction of outcomes, the loot, the fighter details, the combat log, the tutorial, hints and manual.
+    /// </summary>
+    public class CombatScreenTests : GameTest
+    {
+        private const string Attack = "Combat.Action.Attack", CloseIn = "Combat.Action.CloseIn";
+
+        private readonly List<string> log = new List<string>();
+        private GameObject boot;
+
+        private IPlayer Player => PlayerLocator.GetPlayer();
+
+        public override void Dispose()
+        {
+            CombatMessageStream.LogMessage -= OnLog;
+            if (boot != null)
+            {
+                UnityEngine.Object.Destroy(boot);
+                Host.Step();
+            }
+            base.Dispose();
+        }
+
+        private void OnLog(object sender, ActionMessageEventArgs e)
+        {
+            log.Add(e.Message);
+        }
+
+        /// <summary>A new game, the dialogue's LaunchCombat, and the opening throw's conversation over.</summary>
+        private void Launch(string combat, int seed)
+        {
+            boot = StartGame();
+            GameManagementLocator.GamePersistence.Reset();
+            UnityEngine.Random.InitState(seed);
+            CombatMessageStream.LogMessage += OnLog;
+            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
+            Host.Run(2);
+            DialogueManager.StopConversation();
+            Host.Run(30);
+        }
+
+        private ICharacter FighterAt(string placement)
+        {
+            return Find<FighterPlacement>(boot, placement).GetComponentInChildren<FighterUI>(true).CurrentCharacter;
+        }
+
+        private static bool Click(Button button)
+        {
+            if (!button.gameObject.activeInHierarchy || !button.IsInteractable())
+            {
+                return false;
+            }
+            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            return true;
+        }
+
+        private string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeSelf ? Find<Text>(boot, "AlertText").text : null;
+
+        private Button Choice(string label)
+        {
+            return boot.GetComponentsInChildren<ActionButton>().Where(b => b.GetComponentInChildren<Text>().text == label)
+                .Select(b => b.GetComponent<Button>()).FirstOrDefault(b => b.IsInteractable());
+        }
+
+        /// <summary>Frames, alerts read and continued, until the screen offers the choice.</summary>
+        private Button AwaitChoice(string label, int maxFrames = 600)
+        {
+            for (int i = 0; i < maxFrames && Choice(label) == null; i++)
+            {
+                if (Alert != null)
+                {
+                    Click(Find<Button>(boot, "AlertContinue"));
+                }
+                Host.Step();
+            }
+            return Choice(label);
+        }
+
+        [Fact]
+        public void ThePlayerAimsAtTheChosenEnemyWithTheChosenActionAndPart()
+        {
+            Launch("LineOfMen", 7);
+            ICharacter front = FighterAt("CombatEnemyPlace"), left = FighterAt("CombatLeftEnemyPlace");
+            TargetSelectionGroup targets = Find<TargetSelectionGroup>(boot, "CombatTargets");
+            Assert.True(Click(AwaitChoice(CloseIn)));
+
+            // The melee turn: the first enemy is the target until the player picks the other one.
+            Button attack = AwaitChoice(Attack);
+            Assert.Same(front, targets.CurrentTarget);
+            Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget").isOn = true;
+            Assert.Same(left, targets.CurrentTarget);
+
+            // The attack opens its choice of body parts, the cancel goes back, its hotkey opens it again.
+            Assert.True(Click(attack));
+            Host.Run(10);
+            Assert.NotNull(Choice("BodyPart.Torso"));
+            Assert.Null(Choice(Attack));
+            Assert.True(Click(Find<Button>(boot, "CombatDetailedCancel")));
+            Host.Run(10);
+            Assert.Null(Choice("BodyPart.Torso"));
+            Input.PressKey(KeyCode.A);
+            Host.Step();
+            Input.ReleaseKey(KeyCode.A);
+            Host.Run(10);
+
+            (int Front, int Left) health = (front.Stats.Health, left.Stats.Health);
+            float stance = Player.Stats.Stance;
+            int logged = log.Count;
+            Assert.True(Click(Choice("BodyPart.Head")));
+            Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
+            Assert.Equal("Combat.Attack.Opening.Log", log[logged]);
+            Assert.Equal(health.Front, front.Stats.Health);
+            Assert.True(left.Stats.Health < health.Left || Player.Stats.Stance < stance);
+            Assert.Empty(Host.Errors);
+        }
+            [Fact]
+        public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLines()
+        {
+            Launch("LineOfMen", 4);
+            ICharacter front = FighterAt("CombatEnemyPlace");
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.True(Click(AwaitChoice(Attack)));
+            Host.Run(10);
+            int health = front.Stats.Health, logged = log.Count;
+            Assert.True(Click(Choice("BodyPart.Torso")));
+            Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
+
+            int damage = health - front.Stats.Health;
+            Assert.InRange(damage, 1, health);
+            Assert.Equal(new[] { "Combat.Attack.Opening.Log", "Combat.Attack.Success.Log" }, log.Skip(logged));
+            Text[] shown = Find<Transform>(boot, "CombatMessages").GetComponentsInChildren<Text>();
+            Assert.Equal(new[] { "Combat.Attack.Opening", "Combat.Attack.Success" }, shown.Skip(shown.Length - 2).Select(t => t.text));
+            Assert.Equal("Sounds/Hit", Find<AudioSource>(boot, "Sfx").lastOneShotClip.name);
+            GameObject frontUI = Find<FighterPlacement>(boot, "CombatEnemyPlace").GetComponentInChildren<FighterUI>().gameObject;
+            Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
+            Assert.Equal(front.Stats.Health.ToString(), Find<Text>(frontUI, "FighterHealth").text);
+            Assert.Empty(Host.Errors);
+        }
+    }
+}
