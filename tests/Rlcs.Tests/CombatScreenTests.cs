@@ -7,10 +7,12 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Combat.CustomEvents;
+using Vellezo.Rlcs.Combat.Looting.Display;
 using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
 using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Combat.UI.Targeting;
+using Vellezo.Rlcs.Inventory.UI;
 using Vellezo.Rlcs.Management;
 using Xunit;
 
@@ -81,18 +83,30 @@ namespace Rlcs.Tests
                 .Select(b => b.GetComponent<Button>()).FirstOrDefault(b => b.IsInteractable());
         }
 
-        /// <summary>Frames, alerts read and continued, until the screen offers the choice.</summary>
-        private Button AwaitChoice(string label, int maxFrames = 600)
+        /// <summary>Frames until done: alerts are continued, and the first of the choices offered is clicked.</summary>
+        private bool Fight(Func<bool> done, int maxFrames, params string[] choices)
         {
-            for (int i = 0; i < maxFrames && Choice(label) == null; i++)
+            for (int i = 0; i < maxFrames && !done(); i++)
             {
-                if (Alert != null)
+                if (!(Alert != null && Click(Find<Button>(boot, "AlertContinue"))))
                 {
-                    Click(Find<Button>(boot, "AlertContinue"));
+                    choices.Select(Choice).FirstOrDefault(b => b != null && Click(b));
                 }
                 Host.Step();
             }
+            return done();
+        }
+
+        /// <summary>Frames, alerts read and continued, until the screen offers the choice.</summary>
+        private Button AwaitChoice(string label)
+        {
+            Fight(() => Choice(label) != null, 600);
             return Choice(label);
+        }
+
+        private static T Live<T>() where T : Component
+        {
+            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
         }
 
         [Fact]
@@ -153,6 +167,51 @@ namespace Rlcs.Tests
             GameObject frontUI = Find<FighterPlacement>(boot, "CombatEnemyPlace").GetComponentInChildren<FighterUI>().gameObject;
             Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
             Assert.Equal(front.Stats.Health.ToString(), Find<Text>(frontUI, "FighterHealth").text);
+            Assert.Empty(Host.Errors);
+        }
+            [Fact]
+        public void TheSpoilsOfAWonCombatCanBeWornOrWieldedAndUndoneBeforeTheEndNarration()
+        {
+            Launch("Skirmish", 1);
+            FighterAt("CombatEnemyPlace").Stats.Health = 1;
+            int money = Player.Money.Wealth;
+            Vellezo.Rlcs.Equipment.Armors.Armor helmet = Player.Inventory.Helmet.WornItem;
+            Vellezo.Rlcs.Equipment.Weapons.IWeapon sword = Player.Inventory.Weapon.HeldWeapon;
+
+            Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, "BodyPart.Torso"));
+            GameObject loot = Live<LootingDisplay>().gameObject;
+            Assert.Equal("Loot.Spoils", Find<Text>(loot, "LootTitle").text);
+            Assert.Equal(money + 15, Player.Money.Wealth);
+            ItemRow[] rows = loot.GetComponentsInChildren<ItemRow>();
+            Assert.Equal(new[] { "Spatha", "Coolus helmet" }, rows.Select(r => r.GetComponentInChildren<Text>().text));
+            Button undo = Find<Button>(loot, "LootUndo"), wear = Find<Button>(loot, "LootWear");
+            Assert.False(undo.interactable);
+
+            // The coolus, compared with the helmet worn, then worn, sends the montefortino to the stash; undone, it goes back.
+            Assert.True(Click(rows[1].GetComponent<Button>()));
+            Assert.Equal("Coolus helmet", Find<Text>(loot, "LootItemDetailsName").text);
+            Assert.True(Click(Find<Button>(loot, "LootCompare")));
+            Assert.Equal((helmet.DisplayName(), "Coolus helmet"), (Find<Text>(loot, "LootEquippedItemName").text, Find<Text>(loot, "LootComparingName").text));
+            Assert.True(Click(wear));
+            Vellezo.Rlcs.Equipment.Armors.Armor coolus = Player.Inventory.Helmet.WornItem;
+            Assert.Equal("coolus", coolus.ItemId);
+            Assert.Contains(helmet, Player.Inventory.Helmet.Stash.GetItems());
+            Assert.False(wear.interactable);
+            Assert.True(Find<Text>(loot, "LootEquipped").gameObject.activeSelf);
+            Assert.True(Click(undo));
+            Assert.Same(helmet, Player.Inventory.Helmet.WornItem);
+            Assert.Contains(coolus, Player.Inventory.Helmet.Stash.GetItems());
+            Assert.DoesNotContain(helmet, Player.Inventory.Helmet.Stash.GetItems());
+
+            // The spatha, wielded, stays in hand; closing the spoils ends the combat with its narration.
+            Assert.True(Click(rows[0].GetComponent<Button>()));
+            Assert.True(Click(wear));
+            Assert.Equal("spatha", Player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Contains(sword, Player.Inventory.Weapon.Stash.GetItems());
+            Assert.True(Click(Find<Button>(loot, "LootClose")));
+            Host.Step();
+            Assert.True(loot == null);
+            Assert.Equal("Campaign1/Skirmish/End", DialogueManager.lastConversationStarted);
             Assert.Empty(Host.Errors);
         }
     }
