@@ -214,5 +214,39 @@ namespace Rlcs.Tests
             Assert.Equal("Campaign1/Skirmish/End", DialogueManager.lastConversationStarted);
             Assert.Empty(Host.Errors);
         }
+            [Fact]
+        public void AFightersDetailsShowItsTitleAttributesEquipmentEffectsAndReachAgainstItsOpponents()
+        {
+            Launch("LineOfMen", 3);
+            Assert.NotNull(AwaitChoice(CloseIn));
+            ICharacter warrior = FighterAt("CombatLeftEnemyPlace");
+            warrior.Stats.Fatigue = warrior.Attributes.Endurance;
+
+            Assert.True(Click(Find<Button>(boot, "CombatLeftEnemyPlaceDetails")));
+            GameObject details = Live<Vellezo.Rlcs.Combat.Fighters.Details.MainFighterDetails>().gameObject;
+            Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
+            Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
+            Assert.Equal(warrior.Stats.Mood, Find<Slider>(details, "DetailsMood").value);
+            Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.DisplayName(), Find<Text>(details, "Weapon").text);
+            Assert.Equal(warrior.Inventory.Shield.HeldShield.DisplayName(), Find<Text>(details, "Shield").text);
+            Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.Reach.ToString(), Find<Text>(details, "OwnReach").text);
+
+            // Its opponents in their places' order, with their reach; the icons explain the comparison.
+            Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach.OpponentReachRow[] rows =
+                details.GetComponentsInChildren<Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach.OpponentReachRow>();
+            Assert.Equal(new[] { (Player.CharName, Player.Inventory.Weapon.HeldWeapon.Reach.ToString()), ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
+                rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
+            Assert.True(Click(Find<Button>(rows[0].gameObject, "ReachIcon")));
+            Assert.Equal("Combat.Reach.Disadvantage", Alert);
+            Click(Find<Button>(boot, "AlertContinue"));
+
+            // The fatigue it bears, explained on a click.
+            Assert.True(Click(Assert.Single(details.GetComponentsInChildren<Vellezo.Rlcs.Combat.Fighters.Details.UI.EffectButton>()).GetComponent<Button>()));
+            Assert.Equal("Combat.Effect.Fatigued", Alert);
+            Assert.True(Click(Find<Button>(details, "DetailsClose")));
+            Host.Step();
+            Assert.True(details == null);
+            Assert.Empty(Host.Errors);
+        }
     }
 }
