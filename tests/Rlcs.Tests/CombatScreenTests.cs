@@ -26,7 +26,7 @@ namespace Rlcs.Tests
     {
         private const string Attack = "Combat.Action.Attack", CloseIn = "Combat.Action.CloseIn";
 
-        private readonly List<string> log = new List<string>();
+        private readonly List<string> log = new List<string>(), alerts = new List<string>();
         private GameObject boot;
 
         private IPlayer Player => PlayerLocator.GetPlayer();
@@ -88,7 +88,12 @@ namespace Rlcs.Tests
         {
             for (int i = 0; i < maxFrames && !done(); i++)
             {
-                if (!(Alert != null && Click(Find<Button>(boot, "AlertContinue"))))
+                string alert = Alert;
+                if (alert != null && Click(Find<Button>(boot, "AlertContinue")))
+                {
+                    alerts.Add(alert);
+                }
+                else
                 {
                     choices.Select(Choice).FirstOrDefault(b => b != null && Click(b));
                 }
@@ -102,6 +107,18 @@ namespace Rlcs.Tests
         {
             Fight(() => Choice(label) != null, 600);
             return Choice(label);
+        }
+
+        /// <summary>The alerts on screen, each read and continued.</summary>
+        private List<string> ReadAlerts()
+        {
+            var read = new List<string>();
+            while (Alert != null && read.Count < 10)
+            {
+                read.Add(Alert);
+                Assert.True(Host.RunUntil(() => Click(Find<Button>(boot, "AlertContinue")), 100));
+            }
+            return read;
         }
 
         private static T Live<T>() where T : Component
@@ -246,6 +263,94 @@ namespace Rlcs.Tests
             Assert.True(Click(Find<Button>(details, "DetailsClose")));
             Host.Step();
             Assert.True(details == null);
+            Assert.Empty(Host.Errors);
+        }
+            [Fact]
+        public void TheCombatLogShowsTheLinesOfTheRotationOnThePlayersTurn()
+        {
+            Launch("LineOfMen", 9);
+            GameObject utils = Find<Transform>(boot, "CombatUtils").gameObject;
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.False(utils.activeSelf);
+            Func<GameObject> openLog = () =>
+            {
+                Assert.True(Click(Find<Button>(boot, "CombatLogButton")));
+                GameObject display = Live<Vellezo.Rlcs.Common.UI.MessagesLogDisplay>().gameObject;
+                Host.Run(15);
+                Assert.Equal(1f, display.GetComponent<CanvasGroup>().alpha);
+                Assert.Equal("Combat.Log.Title", Find<Text>(display, "CombatLogTitle").text);
+                Assert.Equal(0f, Find<Scrollbar>(display, "CombatLogScrollbar").value);
+                return display;
+            };
+            Func<GameObject, IEnumerable<string>> lines = display => Find<Transform>(display, "CombatLogLines").GetComponentsInChildren<Text>().Select(t => t.text);
+
+            Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, "BodyPart.Torso"));
+            GameObject shown = openLog();
+            Assert.Equal(log, lines(shown));
+            Assert.True(Click(Find<Button>(shown, "CombatLogClose")));
+            Host.Run(15);
+            Assert.True(shown == null);
+
+            // The next rotation starts a new log.
+            int rotation = 0;
+            Assert.True(Fight(() => (rotation = rotation > 0 ? rotation : Alert == "Rotation.End" ? log.Count : 0) > 0
+                && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, "BodyPart.Torso"));
+            Assert.Equal(log.Skip(rotation), lines(openLog()));
+            Assert.Empty(Host.Errors);
+        }
+            [Fact]
+        public void TheTutorialAndPhalanxHintsShowOnceThenTheClickForDetailsTipAndTheManualExplainsTheActions()
+        {
+            Launch("VsPhalanx", 5);
+            GameObject tutorial = Find<Transform>(boot, "CombatTutorial").gameObject;
+            CanvasGroup tip = Find<CanvasGroup>(boot, "FighterClickTipText");
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.False(tutorial.activeSelf);
+
+            // The first prompt to fight: the hints on the phalanx, and the tutorial's pages.
+            Assert.True(Fight(() => tutorial.activeSelf, 600));
+            Assert.Equal(new[] { "Combat.Hint.Phalanx.Wall", "Combat.Hint.Phalanx.Actions" }, ReadAlerts());
+            Assert.True(Host.RunUntil(() => tutorial.GetComponent<CanvasGroup>().alpha == 1f, 60));
+            Text counter = Find<Text>(tutorial, "CombatTutorialCounter");
+            Button previous = Find<Button>(tutorial, "CombatTutorialPrev"), next = Find<Button>(tutorial, "CombatTutorialNext");
+            Func<string> page = () => Find<Transform>(tutorial, "CombatTutorialPage").GetComponentInChildren<Text>().text;
+            Host.Step();
+            Assert.Equal(("1/2", "Tutorial.Combat.Page1", false), (counter.text, page(), previous.interactable));
+            Assert.True(Click(next));
+            Host.Step();
+            Assert.Equal(("2/2", "Tutorial.Combat.Page2", false), (counter.text, page(), next.interactable));
+            Assert.True(Click(Find<Button>(tutorial, "CombatTutorialClose")));
+            Assert.False(tutorial.activeSelf);
+            Assert.Equal((0, 0), (PlayerPrefs.GetInt("combat.tutorial"), PlayerPrefs.GetInt("combat.phalanxhints")));
+            Assert.Equal(0f, tip.alpha);
+
+            // The manual, from the combat screen: its index, the attack's section and back.
+            Assert.True(Click(Find<Button>(boot, "CombatManualButton")));
+            GameObject index = Find<Transform>(boot, "CombatHelpIndex").gameObject, attack = Find<Transform>(boot, "CombatHelpAttack").gameObject;
+            Host.Step();
+            Assert.True(index.activeInHierarchy);
+            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackButton")));
+            Assert.Equal((true, false), (attack.activeInHierarchy, index.activeInHierarchy));
+            string entry = Find<Text>(boot, "CombatHelpAttackEntry").text;
+            Assert.Contains("Manual.Attack.Success", entry);
+            Assert.Contains("Tooltip.Fatigue</color> 2", entry);
+            Assert.Contains("Tooltip.AttackScore</color> vs ", entry);
+            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackBack")));
+            Assert.Equal((false, true), (attack.activeInHierarchy, index.activeInHierarchy));
+            Assert.True(Click(Find<Button>(boot, "CombatHelpClose")));
+            Assert.False(index.activeInHierarchy);
+
+            // The next time the game runs, no tutorial nor hints: the tip to click a fighter for its details blinks instead.
+            UnityEngine.Object.Destroy(boot);
+            Host.Step();
+            Host.Reset();
+            Launch("VsPhalanx", 5);
+            tip = Find<CanvasGroup>(boot, "FighterClickTipText");
+            Assert.True(Host.RunUntil(() => tip.alpha == 1f, 120));
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.NotNull(AwaitChoice("Combat.Action.VsPhalanxAttack"));
+            Assert.False(Find<Transform>(boot, "CombatTutorial").gameObject.activeSelf);
+            Assert.DoesNotContain(alerts, a => a.StartsWith("Combat.Hint."));
             Assert.Empty(Host.Errors);
         }
     }
