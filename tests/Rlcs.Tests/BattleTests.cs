@@ -85,7 +85,7 @@ namespace Rlcs.Tests
             Lua.Run("BattleIsOver()");
             DialogueManager.StopConversation();
             Assert.False(Find<Button>(battle, "BattleContinue").gameObject.activeSelf);
-            Player.ScoreMeter.AddScore(25, false);
+            Player.ScoreMeter.AddScore(45, false);
             Player.PlayerOpinions.Comrades.Score = 10;
             Player.PlayerOpinions.Superior.Score = 10;
             Player.Stats.Health = 10;
@@ -93,9 +93,12 @@ namespace Rlcs.Tests
 
             Assert.True(Click(Find<Button>(battle, "BattleEnd")));
             Text alert = Find<Text>(boot, "AlertText");
+            // The prize, the bonus of a score over its goal, the decoration its credits earn, the promotion the opinions allow.
             Assert.StartsWith("Battle.SkillIncrease", alert.text);
             Assert.True(Click(Find<Button>(boot, "AlertContinue")));
-            Assert.Equal(sword + 1, Player.Skills.ShortSword);
+            Assert.StartsWith("Battle.SkillBonus", alert.text);
+            Assert.True(Click(Find<Button>(boot, "AlertContinue")));
+            Assert.Equal(sword + 1 + 2, Player.Skills.ShortSword);
             GameObject award = GameObject.FindGameObjectsWithTag("Untagged").Single(go => go.GetComponent<DecorationAwardedDisplay>() != null);
             Assert.Equal("Decoration.armilla", Find<Text>(award, "Title").text);
             Assert.True(Click(Find<Button>(award, "Close")));

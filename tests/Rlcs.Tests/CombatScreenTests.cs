@@ -164,7 +164,7 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
             [Fact]
-        public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLines()
+        public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLinesAndAKillAsThePlayersGains()
         {
             Launch("LineOfMen", 4);
             ICharacter front = FighterAt("CombatEnemyPlace");
@@ -184,6 +184,15 @@ namespace Rlcs.Tests
             GameObject frontUI = Find<FighterPlacement>(boot, "CombatEnemyPlace").GetComponentInChildren<FighterUI>().gameObject;
             Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
             Assert.Equal(front.Stats.Health.ToString(), Find<Text>(frontUI, "FighterHealth").text);
+
+            // A killing blow: the player's gains pop up one after the other.
+            front.Stats.Health = 1;
+            Assert.True(Fight(() => front.Stats.Health <= 0, 3000, Attack, "BodyPart.Torso"));
+            Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
+            Assert.Equal(1, variations.childCount);
+            Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
+            Assert.Equal(new[] { "<color=#33CC33>Opinion.Comrades +1</color>", "<color=#33CC33>Opinion.Centurion +1</color>",
+                "<color=#33CC33>Stat.Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
             Assert.Empty(Host.Errors);
         }
             [Fact]
@@ -237,7 +246,10 @@ namespace Rlcs.Tests
             Launch("LineOfMen", 3);
             Assert.NotNull(AwaitChoice(CloseIn));
             ICharacter warrior = FighterAt("CombatLeftEnemyPlace");
+            Transform icons = Find<Transform>(Find<FighterPlacement>(boot, "CombatLeftEnemyPlace").gameObject, "FighterEffects");
+            Assert.Equal(0, icons.childCount);
             warrior.Stats.Fatigue = warrior.Attributes.Endurance;
+            Assert.Equal("Icons/EffectFatigued", Assert.Single(icons.GetComponentsInChildren<Image>()).sprite.name);
 
             Assert.True(Click(Find<Button>(boot, "CombatLeftEnemyPlaceDetails")));
             GameObject details = Live<Vellezo.Rlcs.Combat.Fighters.Details.MainFighterDetails>().gameObject;
