@@ -137,8 +137,16 @@ namespace Rlcs.Tests
             // The melee turn: the first enemy is the target until the player picks the other one.
             Button attack = AwaitChoice(Attack);
             Assert.Same(front, targets.CurrentTarget);
-            Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget").isOn = true;
+            Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget").OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
             Assert.Same(left, targets.CurrentTarget);
+
+            // Hovering the attack explains it.
+            var hover = attack.GetComponent<Vellezo.Rlcs.Manual.Tooltips.HoverTooltipTrigger>();
+            hover.OnPointerEnter(new PointerEventData(null));
+            Host.Run(20);
+            Assert.Equal(("Combat.Action.Attack", "Tooltip.Attack"), (Find<Text>(boot, "CombatTooltipTitle").text, Find<Text>(boot, "CombatTooltipText").text));
+            hover.OnPointerExit(new PointerEventData(null));
+            Assert.False(Find<Transform>(boot, "CombatTooltip").gameObject.activeSelf);
 
             // The attack opens its choice of body parts, the cancel goes back, its hotkey opens it again.
             Assert.True(Click(attack));
@@ -313,13 +321,14 @@ namespace Rlcs.Tests
             [Fact]
         public void TheTutorialAndPhalanxHintsShowOnceThenTheClickForDetailsTipAndTheManualExplainsTheActions()
         {
+            Input.touchSupported = true;
             Launch("VsPhalanx", 5);
             GameObject tutorial = Find<Transform>(boot, "CombatTutorial").gameObject;
             CanvasGroup tip = Find<CanvasGroup>(boot, "FighterClickTipText");
             Assert.True(Click(AwaitChoice(CloseIn)));
             Assert.False(tutorial.activeSelf);
 
-            // The first prompt to fight: the hints on the phalanx, and the tutorial's pages.
+            // The first prompt to fight, on a touch screen: the hints on the phalanx, and the tutorial in its touch version.
             Assert.True(Fight(() => tutorial.activeSelf, 600));
             Assert.Equal(new[] { "Combat.Hint.Phalanx.Wall", "Combat.Hint.Phalanx.Actions" }, ReadAlerts());
             Assert.True(Host.RunUntil(() => tutorial.GetComponent<CanvasGroup>().alpha == 1f, 60));
@@ -327,10 +336,10 @@ namespace Rlcs.Tests
             Button previous = Find<Button>(tutorial, "CombatTutorialPrev"), next = Find<Button>(tutorial, "CombatTutorialNext");
             Func<string> page = () => Find<Transform>(tutorial, "CombatTutorialPage").GetComponentInChildren<Text>().text;
             Host.Step();
-            Assert.Equal(("1/2", "Tutorial.Combat.Page1", false), (counter.text, page(), previous.interactable));
+            Assert.Equal(("1/2", "Tutorial.Combat.Page1.Touch", false), (counter.text, page(), previous.interactable));
             Assert.True(Click(next));
             Host.Step();
-            Assert.Equal(("2/2", "Tutorial.Combat.Page2", false), (counter.text, page(), next.interactable));
+            Assert.Equal(("2/2", "Tutorial.Combat.Page2.Touch", false), (counter.text, page(), next.interactable));
             Assert.True(Click(Find<Button>(tutorial, "CombatTutorialClose")));
             Assert.False(tutorial.activeSelf);
             Assert.Equal((0, 0), (PlayerPrefs.GetInt("combat.tutorial"), PlayerPrefs.GetInt("combat.phalanxhints")));
@@ -351,6 +360,7 @@ namespace Rlcs.Tests
             Assert.Equal((false, true), (attack.activeInHierarchy, index.activeInHierarchy));
             Assert.True(Click(Find<Button>(boot, "CombatHelpClose")));
             Assert.False(index.activeInHierarchy);
+            Assert.Empty(Host.Errors);
 
             // The next time the game runs, no tutorial nor hints: the tip to click a fighter for its details blinks instead.
             UnityEngine.Object.Destroy(boot);
