@@ -148,10 +148,13 @@ namespace Rlcs.Tests
             hover.OnPointerExit(new PointerEventData(null));
             Assert.False(Find<Transform>(boot, "CombatTooltip").gameObject.activeSelf);
 
-            // The attack opens its choice of body parts, the cancel goes back, its hotkey opens it again.
+            // The attack opens its choice of body parts, each with its chances (the warrior wears no armour to stop a blow);
+            // the cancel goes back, the attack's hotkey opens it again.
             Assert.True(Click(attack));
             Host.Run(10);
-            Assert.NotNull(Choice("BodyPart.Torso"));
+            string[] torso = Choice("BodyPart.Torso").GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+            Assert.Matches(@"^Combat\.Estimate\.Hit:\d+(\.\d)?%$", torso[1]);
+            Assert.Equal("Combat.Estimate.Armor:100%", torso[2]);
             Assert.Null(Choice(Attack));
             Assert.True(Click(Find<Button>(boot, "CombatDetailedCancel")));
             Host.Run(10);
@@ -161,6 +164,7 @@ namespace Rlcs.Tests
             Input.ReleaseKey(KeyCode.A);
             Host.Run(10);
 
+            // The blow at the head goes to the chosen warrior: a hit wounds him, a miss costs the player stance.
             (int Front, int Left) health = (front.Stats.Health, left.Stats.Health);
             float stance = Player.Stats.Stance;
             int logged = log.Count;
@@ -168,7 +172,7 @@ namespace Rlcs.Tests
             Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
             Assert.Equal("Combat.Attack.Opening.Log", log[logged]);
             Assert.Equal(health.Front, front.Stats.Health);
-            Assert.True(left.Stats.Health < health.Left || Player.Stats.Stance < stance);
+            Assert.True(log[logged + 1] == "Combat.Attack.Failure.Log" ? Player.Stats.Stance < stance : left.Stats.Health < health.Left);
             Assert.Empty(Host.Errors);
         }
             [Fact]
