@@ -31,6 +31,17 @@ namespace Rlcs.Tests
 
         private IPlayer Player => PlayerLocator.GetPlayer();
 
+        public override void Dispose()
+        {
+            if (boot != null)
+            {
+                // Unity would destroy the objects on leaving: the combat screen lets the static streams go.
+                Object.Destroy(boot);
+                Host.Step();
+            }
+            base.Dispose();
+        }
+
         /// <summary>A new game enters the battle scene at the given phase of its story.</summary>
         private GameObject EnterBattle(int phase)
         {
@@ -72,7 +83,8 @@ namespace Rlcs.Tests
             Assert.True(Find<Image>(battle, "BattleEquipmentLock").gameObject.activeSelf);
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void ContinueResumesTheBattleAndEndingItGivesSkillsADecorationAPromotionAndTheNextLull()
         {
             GameObject battle = EnterBattle(2);
@@ -91,9 +103,10 @@ namespace Rlcs.Tests
             Player.Stats.Health = 10;
             int sword = Player.Skills.ShortSword;
 
+            // The prize, the bonus of a score over its goal, the decoration its credits earn, the promotion the opinions allow,
+            // then the health recovered and the next lull.
             Assert.True(Click(Find<Button>(battle, "BattleEnd")));
             Text alert = Find<Text>(boot, "AlertText");
-            // The prize, the bonus of a score over its goal, the decoration its credits earn, the promotion the opinions allow.
             Assert.StartsWith("Battle.SkillIncrease", alert.text);
             Assert.True(Click(Find<Button>(boot, "AlertContinue")));
             Assert.StartsWith("Battle.SkillBonus", alert.text);
@@ -111,7 +124,8 @@ namespace Rlcs.Tests
             Assert.True(Reached("Lull"));
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void KillsAndWoundsInTheBattlesCombatsRaiseItsScoreWhichQuittingSaves()
         {
             EnterBattle(1);

@@ -7,6 +7,9 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Combat.CustomEvents;
+using Vellezo.Rlcs.Combat.Fighters.Details;
+using Vellezo.Rlcs.Combat.Fighters.Details.UI;
+using Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach;
 using Vellezo.Rlcs.Combat.Looting.Display;
 using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
@@ -175,7 +178,8 @@ namespace Rlcs.Tests
             Assert.True(log[logged + 1] == "Combat.Attack.Failure.Log" ? Player.Stats.Stance < stance : left.Stats.Health < health.Left);
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLinesAndAKillAsThePlayersGains()
         {
             Launch("LineOfMen", 4);
@@ -207,7 +211,8 @@ namespace Rlcs.Tests
                 "<color=#33CC33>Stat.Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void TheSpoilsOfAWonCombatCanBeWornOrWieldedAndUndoneBeforeTheEndNarration()
         {
             Launch("Skirmish", 1);
@@ -252,7 +257,8 @@ namespace Rlcs.Tests
             Assert.Equal("Campaign1/Skirmish/End", DialogueManager.lastConversationStarted);
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void AFightersDetailsShowItsTitleAttributesEquipmentEffectsAndReachAgainstItsOpponents()
         {
             Launch("LineOfMen", 3);
@@ -264,7 +270,7 @@ namespace Rlcs.Tests
             Assert.Equal("Icons/EffectFatigued", Assert.Single(icons.GetComponentsInChildren<Image>()).sprite.name);
 
             Assert.True(Click(Find<Button>(boot, "CombatLeftEnemyPlaceDetails")));
-            GameObject details = Live<Vellezo.Rlcs.Combat.Fighters.Details.MainFighterDetails>().gameObject;
+            GameObject details = Live<MainFighterDetails>().gameObject;
             Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
             Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
             Assert.Equal(warrior.Stats.Mood, Find<Slider>(details, "DetailsMood").value);
@@ -273,23 +279,25 @@ namespace Rlcs.Tests
             Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.Reach.ToString(), Find<Text>(details, "OwnReach").text);
 
             // Its opponents in their places' order, with their reach; the icons explain the comparison.
-            Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach.OpponentReachRow[] rows =
-                details.GetComponentsInChildren<Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach.OpponentReachRow>();
-            Assert.Equal(new[] { (Player.CharName, Player.Inventory.Weapon.HeldWeapon.Reach.ToString()), ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
+            OpponentReachRow[] rows = details.GetComponentsInChildren<OpponentReachRow>();
+            Assert.Equal(new[] { (Player.CharName, Player.Inventory.Weapon.HeldWeapon.Reach.ToString()),
+                ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
                 rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
+            // The player's gladius is shorter than the warrior's sword.
             Assert.True(Click(Find<Button>(rows[0].gameObject, "ReachIcon")));
             Assert.Equal("Combat.Reach.Disadvantage", Alert);
             Click(Find<Button>(boot, "AlertContinue"));
 
             // The fatigue it bears, explained on a click.
-            Assert.True(Click(Assert.Single(details.GetComponentsInChildren<Vellezo.Rlcs.Combat.Fighters.Details.UI.EffectButton>()).GetComponent<Button>()));
+            Assert.True(Click(Assert.Single(details.GetComponentsInChildren<EffectButton>()).GetComponent<Button>()));
             Assert.Equal("Combat.Effect.Fatigued", Alert);
             Assert.True(Click(Find<Button>(details, "DetailsClose")));
             Host.Step();
             Assert.True(details == null);
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void TheCombatLogShowsTheLinesOfTheRotationOnThePlayersTurn()
         {
             Launch("LineOfMen", 9);
@@ -322,7 +330,8 @@ namespace Rlcs.Tests
             Assert.Equal(log.Skip(rotation), lines(openLog()));
             Assert.Empty(Host.Errors);
         }
-            [Fact]
+
+        [Fact]
         public void TheTutorialAndPhalanxHintsShowOnceThenTheClickForDetailsTipAndTheManualExplainsTheActions()
         {
             Input.touchSupported = true;
