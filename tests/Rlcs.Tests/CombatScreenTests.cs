@@ -151,13 +151,20 @@ namespace Rlcs.Tests
             hover.OnPointerExit(new PointerEventData(null));
             Assert.False(Find<Transform>(boot, "CombatTooltip").gameObject.activeSelf);
 
-            // The attack opens its choice of body parts, each with its chances (the warrior wears no armour to stop a blow);
-            // the cancel goes back, the attack's hotkey opens it again.
+            // The attack opens its choice of body parts, each with its chances (the warrior wears no armour to stop a blow).
             Assert.True(Click(attack));
             Host.Run(10);
             string[] torso = Choice("BodyPart.Torso").GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
             Assert.Matches(@"^Combat\.Estimate\.Hit:\d+(\.\d)?%$", torso[1]);
             Assert.Equal("Combat.Estimate.Armor:100%", torso[2]);
+            // The damage toggle shows each part's damage multiplier instead of its name, and back.
+            Button toggleDamage = boot.GetComponentInChildren<ToggleDamageButton>().GetComponent<Button>(), head = Choice("BodyPart.Head");
+            Assert.True(Click(toggleDamage));
+            Assert.Equal("<b><color=#FF4C4C>2.0</color></b>", head.GetComponentInChildren<Text>().text);
+            Assert.True(Click(toggleDamage));
+            Assert.Equal("BodyPart.Head", head.GetComponentInChildren<Text>().text);
+
+            // The cancel goes back, the attack's hotkey opens the choice again.
             Assert.Null(Choice(Attack));
             Assert.True(Click(Find<Button>(boot, "CombatDetailedCancel")));
             Host.Run(10);
