@@ -1,0 +1,399 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Vellezo.Rlcs.Characters;
+using Vellezo.Rlcs.Combat.CustomEvents;
+using Vellezo.Rlcs.Combat.Fighters.Details;
+using Vellezo.Rlcs.Combat.Fighters.Details.UI;
+using Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach;
+using Vellezo.Rlcs.Combat.Looting.Display;
+using Vellezo.Rlcs.Combat.Messages;
+using Vellezo.Rlcs.Combat.UI;
+using Vellezo.Rlcs.Combat.UI.Buttons;
+using Vellezo.Rlcs.Combat.UI.Targeting;
+using Vellezo.Rlcs.Inventory.UI;
+using Vellezo.Rlcs.Management;
+using Xunit;
+
+namespace Rlcs.Tests
+{
+    /// <summary>
+    /// C6, C9, C12-C15: the combat screen of the boot object as the player uses it: choosing actions and targets, the
+    /// depiction of outcomes, the loot, the fighter details, the combat log, the tutorial, hints and manual.
+    /// </summary>
+    public class CombatScreenTests : GameTest
+    {
+        private const string Attack = "Combat.Action.Attack", CloseIn = "Combat.Action.CloseIn";
+
+        private readonly List<string> log = new List<string>(), alerts = new List<string>();
+        private GameObject boot;
+
+        private IPlayer Player => PlayerLocator.GetPlayer();
+
+        public override void Dispose()
+        {
+            CombatMessageStream.LogMessage -= OnLog;
+            if (boot != null)
+            {
+                UnityEngine.Object.Destroy(boot);
+                Host.Step();
+            }
+            base.Dispose();
+        }
+
+        private void OnLog(object sender, ActionMessageEventArgs e)
+        {
+            log.Add(e.Message);
+        }
+
+        /// <summary>A new game, the dialogue's LaunchCombat, and the opening throw's conversation over.</summary>
+        private void Launch(string combat, int seed)
+        {
+            boot = StartGame();
+            GameManagementLocator.GamePersistence.Reset();
+            UnityEngine.Random.InitState(seed);
+            CombatMessageStream.LogMessage += OnLog;
+            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
+            Host.Run(2);
+            DialogueManager.StopConversation();
+            Host.Run(30);
+        }
+
+        private ICharacter FighterAt(string placement)
+        {
+            return Find<FighterPlacement>(boot, placement).GetComponentInChildren<FighterUI>(true).CurrentCharacter;
+        }
+
+        private static bool Click(Button button)
+        {
+            if (!button.gameObject.activeInHierarchy || !button.IsInteractable())
+            {
+                return false;
+            }
+            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            return true;
+        }
+
+        private string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeSelf ? Find<Text>(boot, "AlertText").text : null;
+
+        private Button Choice(string label)
+        {
+            return boot.GetComponentsInChildren<ActionButton>().Where(b => b.GetComponentInChildren<Text>().text == label)
+                .Select(b => b.GetComponent<Button>()).FirstOrDefault(b => b.IsInteractable());
+        }
+
+        /// <summary>Frames until done: alerts are continued, and the first of the choices offered is clicked.</summary>
+        private bool Fight(Func<bool> done, int maxFrames, params string[] choices)
+        {
+            for (int i = 0; i < maxFrames && !done(); i++)
+            {
+                string alert = Alert;
+                if (alert != null && Click(Find<Button>(boot, "AlertContinue")))
+                {
+                    alerts.Add(alert);
+                }
+                else
+                {
+                    choices.Select(Choice).FirstOrDefault(b => b != null && Click(b));
+                }
+                Host.Step();
+            }
+            return done();
+        }
+
+        /// <summary>Frames, alerts read and continued, until the screen offers the choice.</summary>
+        private Button AwaitChoice(string label)
+        {
+            Fight(() => Choice(label) != null, 600);
+            return Choice(label);
+        }
+
+        /// <summary>The alerts on screen, each read and continued.</summary>
+        private List<string> ReadAlerts()
+        {
+            var read = new List<string>();
+            while (Alert != null && read.Count < 10)
+            {
+                read.Add(Alert);
+                Assert.True(Host.RunUntil(() => Click(Find<Button>(boot, "AlertContinue")), 100));
+            }
+            return read;
+        }
+
+        private static T Live<T>() where T : Component
+        {
+            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
+        }
+
+        [Fact]
+        public void ThePlayerAimsAtTheChosenEnemyWithTheChosenActionAndPart()
+        {
+            Launch("LineOfMen", 7);
+            ICharacter front = FighterAt("CombatEnemyPlace"), left = FighterAt("CombatLeftEnemyPlace");
+            TargetSelectionGroup targets = Find<TargetSelectionGroup>(boot, "CombatTargets");
+            Assert.True(Click(AwaitChoice(CloseIn)));
+
+            // The melee turn: the first enemy is the target until the player picks the other one.
+            Button attack = AwaitChoice(Attack);
+            Assert.Same(front, targets.CurrentTarget);
+            Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget").OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            Assert.Same(left, targets.CurrentTarget);
+
+            // Hovering the attack explains it.
+            var hover = attack.GetComponent<Vellezo.Rlcs.Manual.Tooltips.HoverTooltipTrigger>();
+            hover.OnPointerEnter(new PointerEventData(null));
+            Host.Run(20);
+            Assert.Equal(("Combat.Action.Attack", "Tooltip.Attack"), (Find<Text>(boot, "CombatTooltipTitle").text, Find<Text>(boot, "CombatTooltipText").text));
+            hover.OnPointerExit(new PointerEventData(null));
+            Assert.False(Find<Transform>(boot, "CombatTooltip").gameObject.activeSelf);
+
+            // The attack opens its choice of body parts, each with its chances (the warrior wears no armour to stop a blow).
+            Assert.True(Click(attack));
+            Host.Run(10);
+            string[] torso = Choice("BodyPart.Torso").GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+            Assert.Matches(@"^Combat\.Estimate\.Hit:\d+(\.\d)?%$", torso[1]);
+            Assert.Equal("Combat.Estimate.Armor:100%", torso[2]);
+            // The damage toggle shows each part's damage multiplier instead of its name, and back.
+            Button toggleDamage = boot.GetComponentInChildren<ToggleDamageButton>().GetComponent<Button>(), head = Choice("BodyPart.Head");
+            Assert.True(Click(toggleDamage));
+            Assert.Equal("<b><color=#FF4C4C>2.0</color></b>", head.GetComponentInChildren<Text>().text);
+            Assert.True(Click(toggleDamage));
+            Assert.Equal("BodyPart.Head", head.GetComponentInChildren<Text>().text);
+
+            // The cancel goes back, the attack's hotkey opens the choice again.
+            Assert.Null(Choice(Attack));
+            Assert.True(Click(Find<Button>(boot, "CombatDetailedCancel")));
+            Host.Run(10);
+            Assert.Null(Choice("BodyPart.Torso"));
+            Input.PressKey(KeyCode.A);
+            Host.Step();
+            Input.ReleaseKey(KeyCode.A);
+            Host.Run(10);
+
+            // The blow at the head goes to the chosen warrior: a hit wounds him, a miss costs the player stance.
+            (int Front, int Left) health = (front.Stats.Health, left.Stats.Health);
+            float stance = Player.Stats.Stance;
+            int logged = log.Count;
+            Assert.True(Click(Choice("BodyPart.Head")));
+            Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
+            Assert.Equal("Combat.Attack.Opening.Log", log[logged]);
+            Assert.Equal(health.Front, front.Stats.Health);
+            Assert.True(log[logged + 1] == "Combat.Attack.Failure.Log" ? Player.Stats.Stance < stance : left.Stats.Health < health.Left);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLinesAndAKillAsThePlayersGains()
+        {
+            Launch("LineOfMen", 4);
+            ICharacter front = FighterAt("CombatEnemyPlace");
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.True(Click(AwaitChoice(Attack)));
+            Host.Run(10);
+            int health = front.Stats.Health, logged = log.Count;
+            Assert.True(Click(Choice("BodyPart.Torso")));
+            Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
+
+            int damage = health - front.Stats.Health;
+            Assert.InRange(damage, 1, health);
+            Assert.Equal(new[] { "Combat.Attack.Opening.Log", "Combat.Attack.Success.Log" }, log.Skip(logged));
+            Text[] shown = Find<Transform>(boot, "CombatMessages").GetComponentsInChildren<Text>();
+            Assert.Equal(new[] { "Combat.Attack.Opening", "Combat.Attack.Success" }, shown.Skip(shown.Length - 2).Select(t => t.text));
+            Assert.Equal("Sounds/Hit", Find<AudioSource>(boot, "Sfx").lastOneShotClip.name);
+            GameObject frontUI = Find<FighterPlacement>(boot, "CombatEnemyPlace").GetComponentInChildren<FighterUI>().gameObject;
+            Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
+            Assert.Equal(front.Stats.Health.ToString(), Find<Text>(frontUI, "FighterHealth").text);
+
+            // A killing blow: the player's gains pop up one after the other.
+            front.Stats.Health = 1;
+            Assert.True(Fight(() => front.Stats.Health <= 0, 3000, Attack, "BodyPart.Torso"));
+            Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
+            Assert.Equal(1, variations.childCount);
+            Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
+            Assert.Equal(new[] { "<color=#33CC33>Opinion.Comrades +1</color>", "<color=#33CC33>Opinion.Centurion +1</color>",
+                "<color=#33CC33>Stat.Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheSpoilsOfAWonCombatCanBeWornOrWieldedAndUndoneBeforeTheEndNarration()
+        {
+            Launch("Skirmish", 1);
+            FighterAt("CombatEnemyPlace").Stats.Health = 1;
+            int money = Player.Money.Wealth;
+            Vellezo.Rlcs.Equipment.Armors.Armor helmet = Player.Inventory.Helmet.WornItem;
+            Vellezo.Rlcs.Equipment.Weapons.IWeapon sword = Player.Inventory.Weapon.HeldWeapon;
+
+            Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, "BodyPart.Torso"));
+            GameObject loot = Live<LootingDisplay>().gameObject;
+            Assert.Equal("Loot.Spoils", Find<Text>(loot, "LootTitle").text);
+            Assert.Equal(money + 15, Player.Money.Wealth);
+            ItemRow[] rows = loot.GetComponentsInChildren<ItemRow>();
+            Assert.Equal(new[] { "Spatha", "Coolus helmet" }, rows.Select(r => r.GetComponentInChildren<Text>().text));
+            Button undo = Find<Button>(loot, "LootUndo"), wear = Find<Button>(loot, "LootWear");
+            Assert.False(undo.interactable);
+
+            // The coolus, compared with the helmet worn, then worn, sends the montefortino to the stash; undone, it goes back.
+            Assert.True(Click(rows[1].GetComponent<Button>()));
+            Assert.Equal("Coolus helmet", Find<Text>(loot, "LootItemDetailsName").text);
+            Assert.True(Click(Find<Button>(loot, "LootCompare")));
+            Assert.Equal((helmet.DisplayName(), "Coolus helmet"), (Find<Text>(loot, "LootEquippedItemName").text, Find<Text>(loot, "LootComparingName").text));
+            Assert.True(Click(wear));
+            Vellezo.Rlcs.Equipment.Armors.Armor coolus = Player.Inventory.Helmet.WornItem;
+            Assert.Equal("coolus", coolus.ItemId);
+            Assert.Contains(helmet, Player.Inventory.Helmet.Stash.GetItems());
+            Assert.False(wear.interactable);
+            Assert.True(Find<Text>(loot, "LootEquipped").gameObject.activeSelf);
+            Assert.True(Click(undo));
+            Assert.Same(helmet, Player.Inventory.Helmet.WornItem);
+            Assert.Contains(coolus, Player.Inventory.Helmet.Stash.GetItems());
+            Assert.DoesNotContain(helmet, Player.Inventory.Helmet.Stash.GetItems());
+
+            // The spatha, wielded, stays in hand; closing the spoils ends the combat with its narration.
+            Assert.True(Click(rows[0].GetComponent<Button>()));
+            Assert.True(Click(wear));
+            Assert.Equal("spatha", Player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Contains(sword, Player.Inventory.Weapon.Stash.GetItems());
+            Assert.True(Click(Find<Button>(loot, "LootClose")));
+            Host.Step();
+            Assert.True(loot == null);
+            Assert.Equal("Campaign1/Skirmish/End", DialogueManager.lastConversationStarted);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AFightersDetailsShowItsTitleAttributesEquipmentEffectsAndReachAgainstItsOpponents()
+        {
+            Launch("LineOfMen", 3);
+            Assert.NotNull(AwaitChoice(CloseIn));
+            ICharacter warrior = FighterAt("CombatLeftEnemyPlace");
+            Transform icons = Find<Transform>(Find<FighterPlacement>(boot, "CombatLeftEnemyPlace").gameObject, "FighterEffects");
+            Assert.Equal(0, icons.childCount);
+            warrior.Stats.Fatigue = warrior.Attributes.Endurance;
+            Assert.Equal("Icons/EffectFatigued", Assert.Single(icons.GetComponentsInChildren<Image>()).sprite.name);
+
+            Assert.True(Click(Find<Button>(boot, "CombatLeftEnemyPlaceDetails")));
+            GameObject details = Live<MainFighterDetails>().gameObject;
+            Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
+            Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
+            Assert.Equal(warrior.Stats.Mood, Find<Slider>(details, "DetailsMood").value);
+            Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.DisplayName(), Find<Text>(details, "Weapon").text);
+            Assert.Equal(warrior.Inventory.Shield.HeldShield.DisplayName(), Find<Text>(details, "Shield").text);
+            Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.Reach.ToString(), Find<Text>(details, "OwnReach").text);
+
+            // Its opponents in their places' order, with their reach; the icons explain the comparison.
+            OpponentReachRow[] rows = details.GetComponentsInChildren<OpponentReachRow>();
+            Assert.Equal(new[] { (Player.CharName, Player.Inventory.Weapon.HeldWeapon.Reach.ToString()),
+                ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
+                rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
+            // The player's gladius is shorter than the warrior's sword.
+            Assert.True(Click(Find<Button>(rows[0].gameObject, "ReachIcon")));
+            Assert.Equal("Combat.Reach.Disadvantage", Alert);
+            Click(Find<Button>(boot, "AlertContinue"));
+
+            // The fatigue it bears, explained on a click.
+            Assert.True(Click(Assert.Single(details.GetComponentsInChildren<EffectButton>()).GetComponent<Button>()));
+            Assert.Equal("Combat.Effect.Fatigued", Alert);
+            Assert.True(Click(Find<Button>(details, "DetailsClose")));
+            Host.Step();
+            Assert.True(details == null);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheCombatLogShowsTheLinesOfTheRotationOnThePlayersTurn()
+        {
+            Launch("LineOfMen", 9);
+            GameObject utils = Find<Transform>(boot, "CombatUtils").gameObject;
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.False(utils.activeSelf);
+            Func<GameObject> openLog = () =>
+            {
+                Assert.True(Click(Find<Button>(boot, "CombatLogButton")));
+                GameObject display = Live<Vellezo.Rlcs.Common.UI.MessagesLogDisplay>().gameObject;
+                Host.Run(15);
+                Assert.Equal(1f, display.GetComponent<CanvasGroup>().alpha);
+                Assert.Equal("Combat.Log.Title", Find<Text>(display, "CombatLogTitle").text);
+                Assert.Equal(0f, Find<Scrollbar>(display, "CombatLogScrollbar").value);
+                return display;
+            };
+            Func<GameObject, IEnumerable<string>> lines = display => Find<Transform>(display, "CombatLogLines").GetComponentsInChildren<Text>().Select(t => t.text);
+
+            Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, "BodyPart.Torso"));
+            GameObject shown = openLog();
+            Assert.Equal(log, lines(shown));
+            Assert.True(Click(Find<Button>(shown, "CombatLogClose")));
+            Host.Run(15);
+            Assert.True(shown == null);
+
+            // The next rotation starts a new log.
+            int rotation = 0;
+            Assert.True(Fight(() => (rotation = rotation > 0 ? rotation : Alert == "Rotation.End" ? log.Count : 0) > 0
+                && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, "BodyPart.Torso"));
+            Assert.Equal(log.Skip(rotation), lines(openLog()));
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void TheTutorialAndPhalanxHintsShowOnceThenTheClickForDetailsTipAndTheManualExplainsTheActions()
+        {
+            Input.touchSupported = true;
+            Launch("VsPhalanx", 5);
+            GameObject tutorial = Find<Transform>(boot, "CombatTutorial").gameObject;
+            CanvasGroup tip = Find<CanvasGroup>(boot, "FighterClickTipText");
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.False(tutorial.activeSelf);
+
+            // The first prompt to fight, on a touch screen: the hints on the phalanx, and the tutorial in its touch version.
+            Assert.True(Fight(() => tutorial.activeSelf, 600));
+            Assert.Equal(new[] { "Combat.Hint.Phalanx.Wall", "Combat.Hint.Phalanx.Actions" }, ReadAlerts());
+            Assert.True(Host.RunUntil(() => tutorial.GetComponent<CanvasGroup>().alpha == 1f, 60));
+            Text counter = Find<Text>(tutorial, "CombatTutorialCounter");
+            Button previous = Find<Button>(tutorial, "CombatTutorialPrev"), next = Find<Button>(tutorial, "CombatTutorialNext");
+            Func<string> page = () => Find<Transform>(tutorial, "CombatTutorialPage").GetComponentInChildren<Text>().text;
+            Host.Step();
+            Assert.Equal(("1/2", "Tutorial.Combat.Page1.Touch", false), (counter.text, page(), previous.interactable));
+            Assert.True(Click(next));
+            Host.Step();
+            Assert.Equal(("2/2", "Tutorial.Combat.Page2.Touch", false), (counter.text, page(), next.interactable));
+            Assert.True(Click(Find<Button>(tutorial, "CombatTutorialClose")));
+            Assert.False(tutorial.activeSelf);
+            Assert.Equal((0, 0), (PlayerPrefs.GetInt("combat.tutorial"), PlayerPrefs.GetInt("combat.phalanxhints")));
+            Assert.Equal(0f, tip.alpha);
+
+            // The manual, from the combat screen: its index, the attack's section and back.
+            Assert.True(Click(Find<Button>(boot, "CombatManualButton")));
+            GameObject index = Find<Transform>(boot, "CombatHelpIndex").gameObject, attack = Find<Transform>(boot, "CombatHelpAttack").gameObject;
+            Host.Step();
+            Assert.True(index.activeInHierarchy);
+            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackButton")));
+            Assert.Equal((true, false), (attack.activeInHierarchy, index.activeInHierarchy));
+            string entry = Find<Text>(boot, "CombatHelpAttackEntry").text;
+            Assert.Contains("Manual.Attack.Success", entry);
+            Assert.Contains("Tooltip.Fatigue</color> 2", entry);
+            Assert.Contains("Tooltip.AttackScore</color> vs ", entry);
+            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackBack")));
+            Assert.Equal((false, true), (attack.activeInHierarchy, index.activeInHierarchy));
+            Assert.True(Click(Find<Button>(boot, "CombatHelpClose")));
+            Assert.False(index.activeInHierarchy);
+            Assert.Empty(Host.Errors);
+
+            // The next time the game runs, no tutorial nor hints: the tip to click a fighter for its details blinks instead.
+            UnityEngine.Object.Destroy(boot);
+            Host.Step();
+            Host.Reset();
+            Launch("VsPhalanx", 5);
+            tip = Find<CanvasGroup>(boot, "FighterClickTipText");
+            Assert.True(Host.RunUntil(() => tip.alpha == 1f, 120));
+            Assert.True(Click(AwaitChoice(CloseIn)));
+            Assert.NotNull(AwaitChoice("Combat.Action.VsPhalanxAttack"));
+            Assert.False(Find<Transform>(boot, "CombatTutorial").gameObject.activeSelf);
+            Assert.DoesNotContain(alerts, a => a.StartsWith("Combat.Hint."));
+            Assert.Empty(Host.Errors);
+        }
+    }
+}
