@@ -89,7 +89,7 @@ namespace Rlcs.Tests
         {
             GameObject battle = EnterBattle(2);
             Assert.False(Find<ButtonToEquipment>(battle, "BattleEquipmentButton").LockEquipment);
-            Assert.True(Click(Find<Button>(battle, "BattleContinue")));
+            Assert.True(Click(battle, "BattleContinue"));
             Assert.Equal("Campaign1/Battle/Hub", DialogueManager.lastConversationStarted);
             Assert.True(DialogueManager.isConversationActive);
 
@@ -105,21 +105,21 @@ namespace Rlcs.Tests
 
             // The prize, the bonus of a score over its goal, the decoration its credits earn, the promotion the opinions allow,
             // then the health recovered and the next lull.
-            Assert.True(Click(Find<Button>(battle, "BattleEnd")));
+            Assert.True(Click(battle, "BattleEnd"));
             Text alert = Find<Text>(boot, "AlertText");
             Assert.StartsWith("Battle.SkillIncrease", alert.text);
-            Assert.True(Click(Find<Button>(boot, "AlertContinue")));
+            Assert.True(Click(boot, "AlertContinue"));
             Assert.StartsWith("Battle.SkillBonus", alert.text);
-            Assert.True(Click(Find<Button>(boot, "AlertContinue")));
+            Assert.True(Click(boot, "AlertContinue"));
             Assert.Equal(sword + 1 + 2, Player.Skills.ShortSword);
             GameObject award = GameObject.FindGameObjectsWithTag("Untagged").Single(go => go.GetComponent<DecorationAwardedDisplay>() != null);
             Assert.Equal("Decoration.armilla", Find<Text>(award, "Title").text);
-            Assert.True(Click(Find<Button>(award, "Close")));
+            Assert.True(Click(award, "Close"));
             Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("armilla"));
             Assert.Equal(1, Player.Rank.CurrentRank);
             Assert.Equal("You are promoted: you are now Optio.", alert.text);
             Assert.Equal("Battle", SceneManager.GetActiveScene().name);
-            Assert.True(Host.RunUntil(() => Click(Find<Button>(boot, "AlertContinue")), 100));
+            Assert.True(Host.RunUntil(() => Click(boot, "AlertContinue"), 100));
             Assert.Equal(10 + Mathf.FloorToInt(Player.Attributes.Constitution * 0.3f), Player.Stats.Health);
             Assert.True(Reached("Lull"));
             Assert.Empty(Host.Errors);
@@ -143,7 +143,7 @@ namespace Rlcs.Tests
             Text alert = Find<Text>(boot, "AlertText");
             for (int i = 0; i < 20000 && !(alert.gameObject.activeInHierarchy && alert.text == "Rotation.End"); i++)
             {
-                if (!Click(Find<Button>(boot, "AlertContinue")))
+                if (!Click(boot, "AlertContinue"))
                 {
                     foreach (string choice in new[] { "Combat.Action.CloseIn", "Combat.Action.Attack", "BodyPart.Torso" })
                     {

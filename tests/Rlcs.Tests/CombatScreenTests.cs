@@ -92,7 +92,7 @@ namespace Rlcs.Tests
             for (int i = 0; i < maxFrames && !done(); i++)
             {
                 string alert = Alert;
-                if (alert != null && Click(Find<Button>(boot, "AlertContinue")))
+                if (alert != null && Click(boot, "AlertContinue"))
                 {
                     alerts.Add(alert);
                 }
@@ -119,7 +119,7 @@ namespace Rlcs.Tests
             while (Alert != null && read.Count < 10)
             {
                 read.Add(Alert);
-                Assert.True(Host.RunUntil(() => Click(Find<Button>(boot, "AlertContinue")), 100));
+                Assert.True(Host.RunUntil(() => Click(boot, "AlertContinue"), 100));
             }
             return read;
         }
@@ -166,7 +166,7 @@ namespace Rlcs.Tests
 
             // The cancel goes back, the attack's hotkey opens the choice again.
             Assert.Null(Choice(Attack));
-            Assert.True(Click(Find<Button>(boot, "CombatDetailedCancel")));
+            Assert.True(Click(boot, "CombatDetailedCancel"));
             Host.Run(10);
             Assert.Null(Choice("BodyPart.Torso"));
             Input.PressKey(KeyCode.A);
@@ -240,7 +240,7 @@ namespace Rlcs.Tests
             // The coolus, compared with the helmet worn, then worn, sends the montefortino to the stash; undone, it goes back.
             Assert.True(Click(rows[1].GetComponent<Button>()));
             Assert.Equal("Coolus helmet", Find<Text>(loot, "LootItemDetailsName").text);
-            Assert.True(Click(Find<Button>(loot, "LootCompare")));
+            Assert.True(Click(loot, "LootCompare"));
             Assert.Equal((helmet.DisplayName(), "Coolus helmet"), (Find<Text>(loot, "LootEquippedItemName").text, Find<Text>(loot, "LootComparingName").text));
             Assert.True(Click(wear));
             Vellezo.Rlcs.Equipment.Armors.Armor coolus = Player.Inventory.Helmet.WornItem;
@@ -258,7 +258,7 @@ namespace Rlcs.Tests
             Assert.True(Click(wear));
             Assert.Equal("spatha", Player.Inventory.Weapon.HeldWeapon.ItemId);
             Assert.Contains(sword, Player.Inventory.Weapon.Stash.GetItems());
-            Assert.True(Click(Find<Button>(loot, "LootClose")));
+            Assert.True(Click(loot, "LootClose"));
             Host.Step();
             Assert.True(loot == null);
             Assert.Equal("Campaign1/Skirmish/End", DialogueManager.lastConversationStarted);
@@ -276,7 +276,7 @@ namespace Rlcs.Tests
             warrior.Stats.Fatigue = warrior.Attributes.Endurance;
             Assert.Equal("Icons/EffectFatigued", Assert.Single(icons.GetComponentsInChildren<Image>()).sprite.name);
 
-            Assert.True(Click(Find<Button>(boot, "CombatLeftEnemyPlaceDetails")));
+            Assert.True(Click(boot, "CombatLeftEnemyPlaceDetails"));
             GameObject details = Live<MainFighterDetails>().gameObject;
             Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
             Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
@@ -291,14 +291,14 @@ namespace Rlcs.Tests
                 ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
                 rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
             // The player's gladius is shorter than the warrior's sword.
-            Assert.True(Click(Find<Button>(rows[0].gameObject, "ReachIcon")));
+            Assert.True(Click(rows[0].gameObject, "ReachIcon"));
             Assert.Equal("Combat.Reach.Disadvantage", Alert);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Click(boot, "AlertContinue");
 
             // The fatigue it bears, explained on a click.
             Assert.True(Click(Assert.Single(details.GetComponentsInChildren<EffectButton>()).GetComponent<Button>()));
             Assert.Equal("Combat.Effect.Fatigued", Alert);
-            Assert.True(Click(Find<Button>(details, "DetailsClose")));
+            Assert.True(Click(details, "DetailsClose"));
             Host.Step();
             Assert.True(details == null);
             Assert.Empty(Host.Errors);
@@ -313,7 +313,7 @@ namespace Rlcs.Tests
             Assert.False(utils.activeSelf);
             Func<GameObject> openLog = () =>
             {
-                Assert.True(Click(Find<Button>(boot, "CombatLogButton")));
+                Assert.True(Click(boot, "CombatLogButton"));
                 GameObject display = Live<Vellezo.Rlcs.Common.UI.MessagesLogDisplay>().gameObject;
                 Host.Run(15);
                 Assert.Equal(1f, display.GetComponent<CanvasGroup>().alpha);
@@ -326,7 +326,7 @@ namespace Rlcs.Tests
             Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, "BodyPart.Torso"));
             GameObject shown = openLog();
             Assert.Equal(log, lines(shown));
-            Assert.True(Click(Find<Button>(shown, "CombatLogClose")));
+            Assert.True(Click(shown, "CombatLogClose"));
             Host.Run(15);
             Assert.True(shown == null);
 
@@ -360,25 +360,25 @@ namespace Rlcs.Tests
             Assert.True(Click(next));
             Host.Step();
             Assert.Equal(("2/2", "Tutorial.Combat.Page2.Touch", false), (counter.text, page(), next.interactable));
-            Assert.True(Click(Find<Button>(tutorial, "CombatTutorialClose")));
+            Assert.True(Click(tutorial, "CombatTutorialClose"));
             Assert.False(tutorial.activeSelf);
             Assert.Equal((0, 0), (PlayerPrefs.GetInt("combat.tutorial"), PlayerPrefs.GetInt("combat.phalanxhints")));
             Assert.Equal(0f, tip.alpha);
 
             // The manual, from the combat screen: its index, the attack's section and back.
-            Assert.True(Click(Find<Button>(boot, "CombatManualButton")));
+            Assert.True(Click(boot, "CombatManualButton"));
             GameObject index = Find<Transform>(boot, "CombatHelpIndex").gameObject, attack = Find<Transform>(boot, "CombatHelpAttack").gameObject;
             Host.Step();
             Assert.True(index.activeInHierarchy);
-            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackButton")));
+            Assert.True(Click(boot, "CombatHelpAttackButton"));
             Assert.Equal((true, false), (attack.activeInHierarchy, index.activeInHierarchy));
             string entry = Find<Text>(boot, "CombatHelpAttackEntry").text;
             Assert.Contains("Manual.Attack.Success", entry);
             Assert.Contains("Tooltip.Fatigue</color> 2", entry);
             Assert.Contains("Tooltip.AttackScore</color> vs ", entry);
-            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackBack")));
+            Assert.True(Click(boot, "CombatHelpAttackBack"));
             Assert.Equal((false, true), (attack.activeInHierarchy, index.activeInHierarchy));
-            Assert.True(Click(Find<Button>(boot, "CombatHelpClose")));
+            Assert.True(Click(boot, "CombatHelpClose"));
             Assert.False(index.activeInHierarchy);
             Assert.Empty(Host.Errors);
 

@@ -94,7 +94,7 @@ namespace Rlcs.Tests
             while (Alert != null && read.Count < 10)
             {
                 read.Add(Alert);
-                Click(Find<Button>(boot, "AlertContinue"));
+                Click(boot, "AlertContinue");
             }
             return read;
         }
@@ -119,7 +119,7 @@ namespace Rlcs.Tests
                 if (Alert != null)
                 {
                     alerts.Add(Alert);
-                    Click(Find<Button>(boot, "AlertContinue"));
+                    Click(boot, "AlertContinue");
                 }
                 else
                 {
@@ -698,7 +698,7 @@ namespace Rlcs.Tests
             Assert.True(Fight(() => modal() != null, 20000, CloseIn, Attack, Torso));
             Assert.Equal("Rotation.FallBackQuestion", Find<Text>(modal(), "Question").text);
             int fatigue = Player.Stats.Fatigue;
-            Assert.True(Click(Find<Button>(modal(), "No")));
+            Assert.True(Click(modal(), "No"));
 
             Assert.Equal((before.Comrades + 3, before.Commander + 2), (opinions.Comrades.Score, opinions.Commander.Score));
             Assert.StartsWith("Rotation.KeptFighting", Alert);

@@ -86,19 +86,18 @@ namespace Rlcs.Tests
         public void AForagingTurnOfAnOptioOpensTheForagingMap()
         {
             OpenLull(1);
-            player.Rank.Promote();
+            Player.Rank.Promote();
             int foragingTurn = TurnState.ForagingAllocatedTurns.Single();
             for (int turn = 1; turn < foragingTurn; turn++)
             {
                 Turns.SpendTurns();
-                ReadAlerts();
-                DialogueManager.StopConversation();
+                Continue();
             }
             Assert.Empty(LiveAll<MainForaging>());
 
             Turns.SpendTurns();
             Assert.Equal("Lull.Happening", Alert);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Click(boot, "AlertContinue");
             Host.Step();
 
             foraging = LiveAll<MainForaging>().Single().gameObject;
@@ -173,22 +172,21 @@ namespace Rlcs.Tests
             float time = data.RemainingTime;
             Assert.True(Active("BtnCollect"));
             Assert.Equal("Foraging.TimeCost", Shown("CollectCost"));
-            Click(Find<Button>(foraging, "BtnCollect"));
+            Click(foraging, "BtnCollect");
             // Awareness above or below the average (50) adds or takes 1% a point; each point of intellect saves 0.05 time.
-            float gathered = supplies * (1 + (player.Attributes.Awareness - 50) * 0.01f);
+            float gathered = supplies * (1 + (Player.Attributes.Awareness - 50) * 0.01f);
             Assert.Equal(gathered, data.GatheredSupplies, 3);
-            Assert.Equal(time - (15f - player.Attributes.Intellect * 0.05f), data.RemainingTime, 3);
+            Assert.Equal(time - (15f - Player.Attributes.Intellect * 0.05f), data.RemainingTime, 3);
             Assert.Equal(gathered, Find<Slider>(foraging, "Supplies").value, 3);
             Assert.Equal(0f, plain.Supplies);
             Assert.False(Active("BtnCollect"));
 
             Tile fishing = Nearest(t => t.Opportunity is CatchingOpportunity && Is(t, "Plain"));
             GoTo(fishing);
-            ReadAlerts();
-            DialogueManager.StopConversation();
+            Continue();
             Assert.True(Active("BtnOpportunity"));
             Assert.Equal("Foraging.Fishing", Shown("OpportunityTitle"));
-            Click(Find<Button>(foraging, "BtnOpportunity"));
+            Click(foraging, "BtnOpportunity");
             Assert.Equal("Foraging/Fishing", DialogueManager.lastConversationStarted);
             Assert.Null(fishing.Opportunity);
             Assert.False(Active("BtnOpportunity"));
@@ -227,18 +225,18 @@ namespace Rlcs.Tests
             Assert.Contains(DialogueManager.lastConversationStarted, new[] { "Foraging/AmbushBandits", "Foraging/AmbushWolves" });
             DialogueManager.StopConversation();
 
-            Click(Find<Button>(foraging, "BtnCollect"));
+            Click(foraging, "BtnCollect");
             Assert.Equal("Foraging/FarmerWelcome", DialogueManager.lastConversationStarted);
             Assert.Equal(0f, data.GatheredSupplies);
             Assert.Equal(1, data.CollectedSettlements);
             DialogueManager.StopConversation();
             Move(0, -1);
             Move(0, 1);
-            Click(Find<Button>(foraging, "BtnCollect"));
+            Click(foraging, "BtnCollect");
             Assert.Equal("Foraging/ElderTribute", DialogueManager.lastConversationStarted);
             Assert.Equal(2, data.CollectedSettlements);
-            Assert.False(player.UsedHappenings.IsEligible("Foraging/ElderTribute"));
-            Assert.True(player.UsedHappenings.IsEligible("Foraging/FarmerWelcome"));
+            Assert.False(Player.UsedHappenings.IsEligible("Foraging/ElderTribute"));
+            Assert.True(Player.UsedHappenings.IsEligible("Foraging/FarmerWelcome"));
             Assert.Empty(ReadAlerts());
             Assert.Empty(Host.Errors);
         }
@@ -249,7 +247,7 @@ namespace Rlcs.Tests
             while (data.GatheredSupplies < atLeast)
             {
                 GoTo(Nearest(t => Is(t, "Plain") && t.Opportunity == null && t.Supplies > 0));
-                Click(Find<Button>(foraging, "BtnCollect"));
+                Click(foraging, "BtnCollect");
             }
         }
 
@@ -283,9 +281,7 @@ namespace Rlcs.Tests
                 if (Alert != null)
                 {
                     told.Add(Alert);
-                    Button next = Find<Button>(boot, "AlertContinue");
-                    Assert.True(Host.RunUntil(() => next.interactable, 60));
-                    Click(next);
+                    Assert.True(Host.RunUntil(() => Click(boot, "AlertContinue"), 60));
                 }
             }
             while (Alert != null || DialogueManager.isConversationActive);

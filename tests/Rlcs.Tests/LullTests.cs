@@ -28,27 +28,15 @@ namespace Rlcs.Tests
             ""opinionIncidentSelector"": ""Lull/Happenings/OpinionIncidentSelector"", ""lullPartNumber"": ""II"",
             ""nextBattleInterludeScene"": { ""m_SceneName"": ""Battle"" }, ""lullPrefab"": ""Lull/LullInitGateway"" } } ] }";
 
-        protected GameObject boot;
-        protected GameObject lull;
-        protected IPlayer player;
+        protected GameObject lull => sceneRoot;
 
         // A new game started, then the lull scene loaded (Unity opens its objects), with randomness seeded.
         protected GameObject OpenLull(int seed)
         {
-            boot = StartGame();
-            GameManagementLocator.GamePersistence.Reset();
-            player = PlayerLocator.GetPlayer();
-            SceneManager.sceneLoaded += (scene, mode) =>
-            {
-                if (scene.name == "Lull")
-                {
-                    lull = Host.CreateObject(LullScene);
-                }
-            };
+            NewGame();
+            OnLoadOf("Lull", LullScene);
             Random.InitState(seed);
-            GameManagementLocator.SceneChanger.LoadScene("Lull");
-            Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "Lull"
-                && !InputListenerTrackerLocator.Tracker.IsListeningDisabled, 200));
+            ChangeScene("Lull");
             return lull;
         }
 
@@ -56,43 +44,22 @@ namespace Rlcs.Tests
 
         protected SavedTurnRunner TurnState => Turns.GetSaveData();
 
-        // A left click of the player: nothing happens on a button that is inactive or not interactable.
-        protected static void Click(Button button)
-        {
-            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
-        }
-
         protected static void RightClick(Component row)
         {
             row.GetComponent<Vellezo.Rlcs.Common.UI.RightClickButton>().OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
         }
 
-        // The alert on screen, or null.
-        protected string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeInHierarchy ? Find<Text>(boot, "AlertText").text : null;
-
-        // Reads every queued alert, clicking continue on each (which runs its action).
-        protected List<string> ReadAlerts()
+        // The player reads the alerts of the turn and leaves any story it opened.
+        protected List<string> Continue()
         {
-            var alerts = new List<string>();
-            while (Alert != null)
-            {
-                alerts.Add(Alert);
-                Click(Find<Button>(boot, "AlertContinue"));
-            }
+            List<string> alerts = ReadAlerts();
+            DialogueManager.StopConversation();
             return alerts;
-        }
-
-        // The modal confirm on screen: its answer.
-        protected static void Confirm(bool yes)
-        {
-            GameObject modal = LiveAll<Vellezo.Rlcs.Common.UI.ModalConfirm>().Single().gameObject;
-            Click(Find<Button>(modal, yes ? "Yes" : "No"));
-            Host.Step();
         }
 
         protected void Click(string button)
         {
-            Click(Find<Button>(lull, button));
+            Click(lull, button);
         }
 
         // The player opens a sub-board from the main board (a frame goes by).
@@ -104,7 +71,7 @@ namespace Rlcs.Tests
 
         protected void SetWealth(int wealth)
         {
-            player.Money.ChangeMoney(wealth - player.Money.Wealth);
+            Player.Money.ChangeMoney(wealth - Player.Money.Wealth);
         }
     }
 
@@ -142,17 +109,17 @@ namespace Rlcs.Tests
         public void SpendingTurnsPaysWagesHealsRunsIncidentsAndHappeningsUntilTimeIsOver()
         {
             OpenLull(11);
-            player.Stats.Health -= 30;
-            player.PlayerOpinions.Commander.Score = Vellezo.Rlcs.Characters.Relationships.Opinion.Max;
-            int wealth = player.Money.Wealth;
-            int wage = player.Money.CalculateWage(player.Rank.PayMultiplier, 0.5f);
+            Player.Stats.Health -= 30;
+            Player.PlayerOpinions.Commander.Score = Vellezo.Rlcs.Characters.Relationships.Opinion.Max;
+            int wealth = Player.Money.Wealth;
+            int wage = Player.Money.CalculateWage(Player.Rank.PayMultiplier, 0.5f);
             int total = TurnState.TotalTurns;
             var alertsOfTurn = new Dictionary<int, List<string>>();
             var conversationOfTurn = new Dictionary<int, string>();
 
             for (int turn = 1; turn <= total; turn++)
             {
-                int health = player.Stats.Health;
+                int health = Player.Stats.Health;
                 Turns.SpendTurns();
                 alertsOfTurn[turn] = ReadAlerts();
                 conversationOfTurn[turn] = DialogueManager.isConversationActive ? DialogueManager.lastConversationStarted : null;
@@ -164,17 +131,17 @@ namespace Rlcs.Tests
                 }
                 if (turn == 1)
                 {
-                    Assert.Equal(health + 10, player.Stats.Health);
+                    Assert.Equal(health + 10, Player.Stats.Health);
                     Assert.Contains(alertsOfTurn[1], a => a.StartsWith("Lull.Recovery"));
                 }
             }
 
-            Assert.Equal(wealth + 2 * wage, player.Money.Wealth);
+            Assert.Equal(wealth + 2 * wage, Player.Money.Wealth);
             Assert.Contains(alertsOfTurn[4], a => a.Contains("Your pay: " + wage + " denarii."));
             Assert.Contains(alertsOfTurn[8], a => a.Contains("Your pay: " + wage + " denarii."));
             Assert.Contains("Lull.Happening", alertsOfTurn[3]);
             Assert.Equal("Lull/Recruits", conversationOfTurn[3]);
-            Assert.False(player.UsedHappenings.IsEligible("Lull/Recruits"));
+            Assert.False(Player.UsedHappenings.IsEligible("Lull/Recruits"));
             foreach (int turn in TurnState.RandomHappeningAllocatedTurns.Where(t => t != 3))
             {
                 Assert.Contains("Lull.Happening", alertsOfTurn[turn]);
@@ -184,7 +151,7 @@ namespace Rlcs.Tests
             // The trait-based brawl, once a lull: Lua scores the player's strength (55) against 60, a bad outcome.
             Assert.Single(conversationOfTurn.Values, "Lull/BrawlLost");
             Assert.Equal(new[] { "Brawl" }, TurnState.PickedTraitBased);
-            Assert.Equal(player.Stats.MaxHealth, player.Stats.Health);
+            Assert.Equal(Player.Stats.MaxHealth, Player.Stats.Health);
             Assert.Equal("Lull.OutOfTurns", alertsOfTurn[total].Last());
             Assert.True(Turns.IsTimeOver);
             Assert.Empty(Host.Errors);
@@ -229,9 +196,7 @@ namespace Rlcs.Tests
         {
             int remaining = TurnState.RemainingTurns;
             Click(activity);
-            List<string> alerts = ReadAlerts();
-            DialogueManager.StopConversation();
-            return (alerts, TurnState.RemainingTurns == remaining - 1);
+            return (Continue(), TurnState.RemainingTurns == remaining - 1);
         }
 
         [Fact]
@@ -240,8 +205,8 @@ namespace Rlcs.Tests
             OpenLull(5);
             Open("Idle");
             SetWealth(20);
-            int mood = player.Stats.Mood;
-            int virtue = player.Stats.Virtue;
+            int mood = Player.Stats.Mood;
+            int virtue = Player.Stats.Virtue;
             List<string> alerts;
             bool tookTurn;
             foreach (int moodGain in new[] { 3, 2, 1 })
@@ -249,26 +214,26 @@ namespace Rlcs.Tests
                 (alerts, tookTurn) = Do("HaveFun");
                 Assert.True(tookTurn);
                 Assert.StartsWith("Lull.HaveFun", alerts[0]);
-                Assert.Equal(mood += moodGain, player.Stats.Mood);
+                Assert.Equal(mood += moodGain, Player.Stats.Mood);
             }
-            Assert.Equal(5, player.Money.Wealth);
-            Assert.Equal(virtue - 1, player.Stats.Virtue);
+            Assert.Equal(5, Player.Money.Wealth);
+            Assert.Equal(virtue - 1, Player.Stats.Virtue);
 
-            mood = player.Stats.Mood;
-            int comrades = player.PlayerOpinions.Comrades.Score;
+            mood = Player.Stats.Mood;
+            int comrades = Player.PlayerOpinions.Comrades.Score;
             (alerts, tookTurn) = Do("HangAround");
             Assert.True(tookTurn);
             Assert.StartsWith("Lull.HangAround", alerts[0]);
-            Assert.InRange(player.Stats.Mood - mood, 0, 1);
-            Assert.InRange(player.PlayerOpinions.Comrades.Score - comrades, 0, 1);
+            Assert.InRange(Player.Stats.Mood - mood, 0, 1);
+            Assert.InRange(Player.PlayerOpinions.Comrades.Score - comrades, 0, 1);
 
-            comrades = player.PlayerOpinions.Comrades.Score;
-            int wealth = player.Money.Wealth;
+            comrades = Player.PlayerOpinions.Comrades.Score;
+            int wealth = Player.Money.Wealth;
             (alerts, tookTurn) = Do("PlayIdleGame");
             Assert.True(tookTurn);
             Assert.StartsWith("Lull.PlayIdleGame", alerts[0]);
-            Assert.InRange(player.Money.Wealth - wealth, -5, 5);
-            Assert.InRange(player.PlayerOpinions.Comrades.Score - comrades, -1, 2);
+            Assert.InRange(Player.Money.Wealth - wealth, -5, 5);
+            Assert.InRange(Player.PlayerOpinions.Comrades.Score - comrades, -1, 2);
 
             SetWealth(4);
             Assert.False(Find<Button>(lull, "HaveFun").interactable);
@@ -277,7 +242,7 @@ namespace Rlcs.Tests
             SetWealth(0);
             Assert.False(Find<Button>(lull, "PlayIdleGame").interactable);
             Assert.False(Do("PlayIdleGame").tookTurn);
-            Assert.Equal(0, player.Money.Wealth);
+            Assert.Equal(0, Player.Money.Wealth);
             Assert.True(Find<Button>(lull, "HangAround").interactable);
             Assert.Empty(Host.Errors);
         }
@@ -287,43 +252,43 @@ namespace Rlcs.Tests
         {
             OpenLull(2);
             Open("Misc");
-            int comrades = player.PlayerOpinions.Comrades.Score;
+            int comrades = Player.PlayerOpinions.Comrades.Score;
             (List<string> alerts, bool tookTurn) = Do("ExtraDuty");
             Assert.False(tookTurn);
             Assert.Equal(new[] { "Lull.ExtraDuty.UnfitRank" }, alerts);
-            Assert.Equal(comrades, player.PlayerOpinions.Comrades.Score);
+            Assert.Equal(comrades, Player.PlayerOpinions.Comrades.Score);
 
-            player.Rank.Promote();
-            int superior = player.PlayerOpinions.Superior.Score;
+            Player.Rank.Promote();
+            int superior = Player.PlayerOpinions.Superior.Score;
             string story = null;
             while (story == null && TurnState.RemainingTurns > 1)
             {
-                int mood = player.Stats.Mood;
+                int mood = Player.Stats.Mood;
                 Click("ExtraDuty");
                 alerts = ReadAlerts();
                 Assert.StartsWith("Lull.ExtraDuty", alerts[0]);
-                Assert.InRange(mood - player.Stats.Mood, 0, 2);
+                Assert.InRange(mood - Player.Stats.Mood, 0, 2);
                 story = alerts.Contains("Lull.ExtraDuty.Encounter") ? DialogueManager.lastConversationStarted : null;
                 DialogueManager.StopConversation();
             }
             Assert.Contains(story, new[] { "Lull/NightWatch", "Lull/Deserter" });
-            Assert.True(player.PlayerOpinions.Comrades.Score > comrades);
-            Assert.True(player.PlayerOpinions.Superior.Score > superior);
+            Assert.True(Player.PlayerOpinions.Comrades.Score > comrades);
+            Assert.True(Player.PlayerOpinions.Superior.Score > superior);
 
             SetWealth(9);
             Assert.False(Find<Button>(lull, "OfferSacrifice").interactable);
             SetWealth(15);
-            int moodBefore = player.Stats.Mood;
+            int moodBefore = Player.Stats.Mood;
             (alerts, tookTurn) = Do("OfferSacrifice");
             Assert.True(tookTurn);
             Assert.StartsWith("Lull.Sacrifice", alerts[0]);
-            Assert.Contains(player.Stats.Mood - moodBefore, new[] { 1, 3 });
-            Assert.Equal(5, player.Money.Wealth);
+            Assert.Contains(Player.Stats.Mood - moodBefore, new[] { 1, 3 });
+            Assert.Equal(5, Player.Money.Wealth);
             SetWealth(15);
             (alerts, tookTurn) = Do("OfferSacrifice");
             Assert.False(tookTurn);
             Assert.Equal(new[] { "Lull.Sacrifice.Limit" }, alerts);
-            Assert.Equal(15, player.Money.Wealth);
+            Assert.Equal(15, Player.Money.Wealth);
             Assert.Empty(Host.Errors);
         }
 
@@ -357,20 +322,20 @@ namespace Rlcs.Tests
             int basePrice = (weapon == "Gladius" ? Resources.Load<Vellezo.Rlcs.Equipment.Weapons.WeaponTypeData>("Player/Kit/Gladius")
                 : Resources.Load<Vellezo.Rlcs.Equipment.Weapons.WeaponTypeData>("Player/Kit/Spatha")).BasePrice;
             Assert.True(price > basePrice);
-            int stashed = player.Inventory.Weapon.Stash.GetItems().Count();
+            int stashed = Player.Inventory.Weapon.Stash.GetItems().Count();
             Click("BtnBuy");
-            Assert.Equal(500 - price, player.Money.Wealth);
-            Assert.Equal(stashed + 1, player.Inventory.Weapon.Stash.GetItems().Count());
+            Assert.Equal(500 - price, Player.Money.Wealth);
+            Assert.Equal(stashed + 1, Player.Inventory.Weapon.Stash.GetItems().Count());
             Confirm(true);
-            Assert.Equal(weapon, player.Inventory.Weapon.HeldWeapon.DisplayName());
-            Assert.Equal(stashed + 1, player.Inventory.Weapon.Stash.GetItems().Count());
+            Assert.Equal(weapon, Player.Inventory.Weapon.HeldWeapon.DisplayName());
+            Assert.Equal(stashed + 1, Player.Inventory.Weapon.Stash.GetItems().Count());
             Assert.Equal(rows.Count - 1, ShopRows().Count);
 
             SetWealth(10);
             Click(ShopRows()[0].GetComponent<Button>());
             Assert.False(Find<Button>(lull, "BtnBuy").interactable);
             Click("BtnBuy");
-            Assert.Equal(10, player.Money.Wealth);
+            Assert.Equal(10, Player.Money.Wealth);
             Assert.Equal(rows.Count - 1, ShopRows().Count);
 
             Click("BtnSearch");
@@ -399,7 +364,7 @@ namespace Rlcs.Tests
             var spatha = Assert.Single(SaleRows("Stashed"));
             Assert.Equal("Spatha", Find<Text>(spatha.gameObject, "Name").text);
             int scrap = int.Parse(Find<Text>(spatha.gameObject, "Price").text);
-            Assert.Equal(player.Inventory.Weapon.Stash.GetItems().Single().Price() / 2, scrap);
+            Assert.Equal(Player.Inventory.Weapon.Stash.GetItems().Single().Price() / 2, scrap);
 
             RightClick(spatha);
             Host.Step();
@@ -417,12 +382,12 @@ namespace Rlcs.Tests
             RightClick(Assert.Single(SaleRows("Stashed")));
             Click("BtnConfirmSale");
             Host.Step();
-            Assert.Equal(scrap, player.Money.Wealth);
-            Assert.Empty(player.Inventory.Weapon.Stash.GetItems());
-            Assert.Equal("Gladius", player.Inventory.Weapon.HeldWeapon.DisplayName());
+            Assert.Equal(scrap, Player.Money.Wealth);
+            Assert.Empty(Player.Inventory.Weapon.Stash.GetItems());
+            Assert.Equal("Gladius", Player.Inventory.Weapon.HeldWeapon.DisplayName());
             Assert.Equal("Spatha", RowName(Assert.Single(ShopRows())));
 
-            Find<Toggle>(lull, "HelmetTab").OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            Click(Find<Toggle>(lull, "HelmetTab"));
             Host.Step();
             Assert.Equal("Montefortino helmet", Find<Text>(Assert.Single(SaleRows("Equipped")).gameObject, "Name").text);
             Assert.Equal("Coolus helmet", Find<Text>(Assert.Single(SaleRows("Stashed")).gameObject, "Name").text);
@@ -430,7 +395,7 @@ namespace Rlcs.Tests
             Click("BtnCloseSales");
             Confirm(true);
             Assert.False(Find<Transform>(lull, "SaleScreen").childCount > 0);
-            Assert.Single(player.Inventory.Helmet.Stash.GetItems());
+            Assert.Single(Player.Inventory.Helmet.Stash.GetItems());
             Assert.Empty(Host.Errors);
         }
 
@@ -443,18 +408,16 @@ namespace Rlcs.Tests
             {
                 Assert.False(Find<Button>(lull, "BtnMoveOn").gameObject.activeSelf);
                 Click("HangAround");
-                ReadAlerts();
-                DialogueManager.StopConversation();
+                Continue();
             }
             Assert.False(Find<Button>(lull, "HangAround").interactable);
             Assert.False(Find<Transform>(lull, "TurnPanel").gameObject.activeSelf);
             Assert.True(Find<Button>(lull, "BtnMoveOn").gameObject.activeSelf);
-            string saveFile = System.IO.Path.Combine(DataFolder, "Saves", "game.sav");
-            Assert.False(System.IO.File.Exists(saveFile));
+            Assert.False(System.IO.File.Exists(SaveFile));
 
             Click("BtnMoveOn");
 
-            string save = System.IO.File.ReadAllText(saveFile);
+            string save = System.IO.File.ReadAllText(SaveFile);
             Assert.Contains("\"sceneName\": \"Lull\"", save);
             Assert.Contains("\"remainingTurns\": 0", save);
             Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "Battle", 200));

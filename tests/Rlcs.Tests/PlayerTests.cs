@@ -38,47 +38,46 @@ namespace Rlcs.Tests
         [Fact]
         public void NewGameGivesBackTheStartingPlayer()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            Assert.Same(Find<PlayerCharacter>(boot, "Player"), player);
-            Assert.Equal(55, player.Attributes.Strength);
-            Assert.Equal(50, player.Stats.MaxHealth);
+            StartGame();
+            Assert.Same(Find<PlayerCharacter>(boot, "Player"), Player);
+            Assert.Equal(55, Player.Attributes.Strength);
+            Assert.Equal(50, Player.Stats.MaxHealth);
             GameManagementLocator.GamePersistence.Reset();
-            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
-            string firstScrt = player.Scrt;
+            Assert.Equal("gladius", Player.Inventory.Weapon.HeldWeapon.ItemId);
+            string firstScrt = Player.Scrt;
 
             // A run changes the player in every part.
-            player.Stats.Health -= 20;
-            player.Stats.Mood = 10;
-            player.Attributes.Strength = 70;
-            player.Skills.ShortSword = 60;
-            player.Money.ChangeMoney(300);
-            player.Rank.Promote();
-            player.PlayerOpinions.Comrades.Score = 80;
+            Player.Stats.Health -= 20;
+            Player.Stats.Mood = 10;
+            Player.Attributes.Strength = 70;
+            Player.Skills.ShortSword = 60;
+            Player.Money.ChangeMoney(300);
+            Player.Rank.Promote();
+            Player.PlayerOpinions.Comrades.Score = 80;
             for (int i = 0; i < 5; i++)
             {
-                player.ActivityTracker.MoreExercise(ActivityType.Workout);
+                Player.ActivityTracker.MoreExercise(ActivityType.Workout);
             }
-            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 1);
-            player.Inventory.WieldWeapon(player.Inventory.Weapon.Stash.GetItems().First());
-            player.PlayerEnhancement.NaturalSwordsman = true;
-            Assert.True(player.ActivityTracker.CurrentStress > 0);
+            Player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 1);
+            Player.Inventory.WieldWeapon(Player.Inventory.Weapon.Stash.GetItems().First());
+            Player.PlayerEnhancement.NaturalSwordsman = true;
+            Assert.True(Player.ActivityTracker.CurrentStress > 0);
 
             GameManagementLocator.GamePersistence.Reset();
 
-            Assert.Equal(55, player.Attributes.Strength);
-            Assert.Equal(40, player.Skills.ShortSword);
-            Assert.Equal(player.Stats.MaxHealth, player.Stats.Health);
-            Assert.Equal(60, player.Stats.Mood);
-            Assert.Equal(-2, player.PlayerOpinions.Comrades.Score);
-            Assert.Equal(50, player.Money.Wealth);
-            Assert.Equal(0, player.Rank.CurrentRank);
-            Assert.Equal(0f, player.ActivityTracker.CurrentStress);
-            Assert.False(player.DecorationsCase.HasDecorations());
-            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
-            Assert.Single(player.Inventory.Weapon.Stash.GetItems());
-            Assert.False(player.PlayerEnhancement.NaturalSwordsman);
-            Assert.NotEqual(firstScrt, player.Scrt);
+            Assert.Equal(55, Player.Attributes.Strength);
+            Assert.Equal(40, Player.Skills.ShortSword);
+            Assert.Equal(Player.Stats.MaxHealth, Player.Stats.Health);
+            Assert.Equal(60, Player.Stats.Mood);
+            Assert.Equal(-2, Player.PlayerOpinions.Comrades.Score);
+            Assert.Equal(50, Player.Money.Wealth);
+            Assert.Equal(0, Player.Rank.CurrentRank);
+            Assert.Equal(0f, Player.ActivityTracker.CurrentStress);
+            Assert.False(Player.DecorationsCase.HasDecorations());
+            Assert.Equal("gladius", Player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Single(Player.Inventory.Weapon.Stash.GetItems());
+            Assert.False(Player.PlayerEnhancement.NaturalSwordsman);
+            Assert.NotEqual(firstScrt, Player.Scrt);
             Assert.Empty(Host.Errors);
         }
 
@@ -87,7 +86,6 @@ namespace Rlcs.Tests
         {
             StartGame();
             Random.InitState(5);
-            IPlayer player = PlayerLocator.GetPlayer();
             GameManagementLocator.GamePersistence.Reset();
             // A past run in the Hall of Fame gives the points: its score 100 by 0.5, plus 100 by 0.25 to 0.75.
             Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").WriteHallOfFame(new HallOfFameList(
@@ -101,42 +99,42 @@ namespace Rlcs.Tests
             int total = int.Parse(points.text);
             Assert.InRange(total, 75, 125);
 
-            Click(Find<Button>(screen, "StrUp"));
-            Click(Find<Button>(screen, "StrUp"));
+            Click(screen, "StrUp");
+            Click(screen, "StrUp");
             Assert.Equal("57", Find<Text>(screen, "StrValue").text);
-            Click(Find<Button>(screen, "StrDown"));
-            Find<Toggle>(screen, "NaturalSwordsmanToggle").OnPointerClick(LeftClick);
-            Click(Find<Button>(screen, "Weapon2Select"));
-            Click(Find<Button>(screen, "Armor1Select"));
+            Click(screen, "StrDown");
+            Click(Find<Toggle>(screen, "NaturalSwordsmanToggle"));
+            Click(screen, "Weapon2Select");
+            Click(screen, "Armor1Select");
             Assert.Equal(total - 2 - 30 - 20 - 10, int.Parse(points.text));
             // The money takes what is left (a point a denarius for the first 20); past the points left nothing more is taken.
             int denarii = 0;
             for (; denarii < 100 && Find<Button>(screen, "DenariiUp").interactable; denarii++)
             {
-                Click(Find<Button>(screen, "DenariiUp"));
+                Click(screen, "DenariiUp");
             }
             int left = int.Parse(points.text);
             Assert.True(left < int.Parse(Find<Text>(screen, "DenariiCost").text));
-            Click(Find<Button>(screen, "DenariiUp"));
-            Click(Find<Button>(screen, "Weapon3Select"));
-            Find<Toggle>(screen, "ShieldMasterToggle").OnPointerClick(LeftClick);
+            Click(screen, "DenariiUp");
+            Click(screen, "Weapon3Select");
+            Click(Find<Toggle>(screen, "ShieldMasterToggle"));
             Assert.Equal(left.ToString(), points.text);
             Assert.False(Find<Toggle>(screen, "ShieldMasterToggle").isOn);
 
-            Click(Find<Button>(screen, "Done"));
+            Click(screen, "Done");
             Host.RunUntil(() => SceneManager.GetActiveScene().name == "Interlude", 100);
 
-            Assert.Equal(56, player.Attributes.Strength);
-            Assert.Equal(56, player.ExercisableAttributesStartingValues.Strength);
-            Assert.Equal(50, player.Skills.ShortSword);
-            Assert.True(player.PlayerEnhancement.NaturalSwordsman);
-            Assert.False(player.PlayerEnhancement.ShieldMaster);
-            Assert.True(player.PlayerEnhancement.HasSpentPoints);
-            Assert.Equal(50 + denarii, player.Money.Wealth);
-            Assert.Equal(8, player.Inventory.Weapon.HeldWeapon.MaterialQuality);
-            Assert.Single(player.Inventory.Weapon.Stash.GetItems());
-            Assert.Equal(7, player.Inventory.Armor.WornItem.MaterialQuality);
-            Assert.Empty(player.Inventory.Armor.Stash.GetItems());
+            Assert.Equal(56, Player.Attributes.Strength);
+            Assert.Equal(56, Player.ExercisableAttributesStartingValues.Strength);
+            Assert.Equal(50, Player.Skills.ShortSword);
+            Assert.True(Player.PlayerEnhancement.NaturalSwordsman);
+            Assert.False(Player.PlayerEnhancement.ShieldMaster);
+            Assert.True(Player.PlayerEnhancement.HasSpentPoints);
+            Assert.Equal(50 + denarii, Player.Money.Wealth);
+            Assert.Equal(8, Player.Inventory.Weapon.HeldWeapon.MaterialQuality);
+            Assert.Single(Player.Inventory.Weapon.Stash.GetItems());
+            Assert.Equal(7, Player.Inventory.Armor.WornItem.MaterialQuality);
+            Assert.Empty(Player.Inventory.Armor.Stash.GetItems());
             Assert.Empty(Host.Errors);
         }
 
@@ -151,31 +149,29 @@ namespace Rlcs.Tests
         [Fact]
         public void CharacterSheetShowsValuesWageAndDecorations()
         {
-            StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
-            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 2);
-            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("torques"), 1);
+            NewGame();
+            Player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("armilla"), 2);
+            Player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("torques"), 1);
             GameObject buttons = Host.CreateObject(SheetButtons);
 
-            Click(Find<Button>(buttons, "ToSheet"));
+            Click(buttons, "ToSheet");
             Host.Step();
             GameObject sheet = Live<PlayerCharacterScreen>().gameObject;
             Assert.Equal("Marcus", Find<Text>(sheet, "PlayerName").text);
             Assert.Equal("55", Find<Text>(sheet, "Strength").text);
             Text awareness = Find<Text>(sheet, "Awareness");
-            Assert.Equal(player.Attributes.Awareness.ToString(), awareness.text);
-            Assert.True(player.Attributes.Awareness < player.Attributes.AwarenessPlain);
+            Assert.Equal(Player.Attributes.Awareness.ToString(), awareness.text);
+            Assert.True(Player.Attributes.Awareness < Player.Attributes.AwarenessPlain);
             Assert.Equal(new Color(0.8f, 0.1f, 0.1f, 1f), awareness.color);
             Assert.Equal("40", Find<Text>(sheet, "ShortSword").text);
-            Assert.Equal(player.Skills.LongSword.ToString(), Find<Text>(sheet, "LongSword").text);
+            Assert.Equal(Player.Skills.LongSword.ToString(), Find<Text>(sheet, "LongSword").text);
             Assert.Equal("Miles", Find<Text>(sheet, "RankName").text);
             Assert.Equal("120", Find<Text>(sheet, "YearlyWage").text);
             Assert.Equal("-40", Find<Text>(sheet, "FixedCosts").text);
             Assert.Equal("80", Find<Text>(sheet, "NetIncome").text);
-            Assert.Equal(player.Rank.Acies, Find<Text>(sheet, "AciesName").text);
+            Assert.Equal(Player.Rank.Acies, Find<Text>(sheet, "AciesName").text);
 
-            Click(Find<Button>(buttons, "ToAccomplishments"));
+            Click(buttons, "ToAccomplishments");
             Host.Step();
             GameObject accomplishments = Live<AccomplishmentsScreen>().gameObject;
             DecorationListItem[] rows = accomplishments.GetComponentsInChildren<DecorationListItem>();
@@ -200,18 +196,16 @@ namespace Rlcs.Tests
         [Fact]
         public void EquipmentScreenSwapsGearFromTheStashUnlessLockedInBattle()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
+            NewGame();
             GameObject buttons = Host.CreateObject(EquipmentButtons);
 
-            Click(Find<Button>(buttons, "ToEquipment"));
+            Click(buttons, "ToEquipment");
             Host.Step();
             GameObject screen = Live<EquipmentScreen>().gameObject;
             Assert.Equal("icon_montefortino", Find<Image>(screen, "HelmetPictureImage").sprite.name);
             Assert.Equal("2", Find<Text>(screen, "JavelinCount").text);
             Text[] cover = Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>();
-            Assert.Equal(player.Body.Parts.Count(), cover.Length);
+            Assert.Equal(Player.Body.Parts.Count(), cover.Length);
             string headCover = cover[0].text;
             string meleeDamage = Find<Text>(screen, "MeleeDamage").text;
             Assert.NotEqual("", Find<Text>(screen, "MeleeSecondActChance").text);
@@ -221,30 +215,30 @@ namespace Rlcs.Tests
             GameObject stash = Find<StashDisplay>(screen, "Stash").gameObject;
             Assert.True(stash.activeSelf);
             Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
-            Click(Find<Button>(stash, "Equip"));
+            Click(stash, "Equip");
             Host.Step();
-            Assert.Equal("coolus", player.Inventory.Helmet.WornItem.ItemId);
-            Assert.Equal("montefortino", player.Inventory.Helmet.Stash.GetItems().Single().ItemId);
+            Assert.Equal("coolus", Player.Inventory.Helmet.WornItem.ItemId);
+            Assert.Equal("montefortino", Player.Inventory.Helmet.Stash.GetItems().Single().ItemId);
             Assert.Equal("icon_coolus", Find<Image>(screen, "HelmetPictureImage").sprite.name);
             Assert.NotEqual(headCover, Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>()[0].text);
-            Click(Find<Button>(stash, "Unequip"));
+            Click(stash, "Unequip");
             Host.Step();
-            Assert.Null(player.Inventory.Helmet.WornItem);
-            Assert.Equal(2, player.Inventory.Helmet.Stash.GetItems().Count());
+            Assert.Null(Player.Inventory.Helmet.WornItem);
+            Assert.Equal(2, Player.Inventory.Helmet.Stash.GetItems().Count());
             Assert.Equal("0", Find<RectTransform>(screen, "CoverValues").GetComponentsInChildren<Text>()[0].text);
-            Assert.Equal(player.Attributes.AwarenessPlain, player.Attributes.Awareness);
-            Click(Find<Button>(stash, "CloseStash"));
+            Assert.Equal(Player.Attributes.AwarenessPlain, Player.Attributes.Awareness);
+            Click(stash, "CloseStash");
             Assert.False(stash.activeSelf);
 
             // The weapon's stash: the spatha is wielded, the damage summary follows.
             RightClick(Find<Button>(screen, "Weapon"));
             Host.Step();
             Click(stash.GetComponentInChildren<ItemRow>().GetComponent<Button>());
-            Click(Find<Button>(stash, "Equip"));
+            Click(stash, "Equip");
             Host.Step();
-            Assert.Equal("spatha", player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal("spatha", Player.Inventory.Weapon.HeldWeapon.ItemId);
             Assert.NotEqual(meleeDamage, Find<Text>(screen, "MeleeDamage").text);
-            Click(Find<Button>(screen, "Close"));
+            Click(screen, "Close");
             Host.Step();
             Assert.Null(Live<EquipmentScreen>());
 
@@ -253,13 +247,13 @@ namespace Rlcs.Tests
             DialogueLua.SetVariable("BattlePhase", 2);
             battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
             Assert.True(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
-            Click(Find<Button>(battleButtons, "ToEquipment"));
+            Click(battleButtons, "ToEquipment");
             Host.Step();
             screen = Live<EquipmentScreen>().gameObject;
             RightClick(Find<Button>(screen, "Weapon"));
             Assert.False(Find<StashDisplay>(screen, "Stash").gameObject.activeSelf);
-            Assert.Equal("Equipment.Locked", Find<Text>(boot, "AlertText").text);
-            Click(Find<Button>(screen, "Close"));
+            Assert.Equal("Equipment.Locked", Alert);
+            Click(screen, "Close");
             DialogueLua.SetVariable("BattlePhase", 1);
             battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
             Assert.False(Find<Image>(battleButtons, "Lock").gameObject.activeSelf);
@@ -270,8 +264,7 @@ namespace Rlcs.Tests
         [Fact]
         public void ContinuedGameGetsItsItemsAndDecorationsBackFromTheBundles()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
+            StartGame();
             GameManager loader = boot.GetComponent<GameManager>();
             PlainWeaponQuality fine = new PlainWeaponQuality(7, 6);
             var saved = new SavedInventory
@@ -292,11 +285,11 @@ namespace Rlcs.Tests
             loader.LoadDecorationData(new SavedDecorationsCase(new List<SavedDecoration> {
                 new SavedDecoration("phalerae", 2), new SavedDecoration("corona_civica", 1), new SavedDecoration("lost", 1) }));
 
-            CharInventory inventory = player.Inventory;
+            CharInventory inventory = Player.Inventory;
             Assert.Equal("coolus", inventory.Helmet.WornItem.ItemId);
             Assert.Equal(8, inventory.Helmet.WornItem.MaterialQuality);
             Assert.Equal(70, inventory.Helmet.WornItem.HeadCover);
-            Assert.Equal(player.Attributes.AwarenessPlain - 2, player.Attributes.Awareness);
+            Assert.Equal(Player.Attributes.AwarenessPlain - 2, Player.Attributes.Awareness);
             Assert.Equal("lorica_hamata", inventory.Armor.WornItem.ItemId);
             Assert.Null(inventory.Leggings.WornItem);
             Assert.Equal("ocrea", inventory.Leggings.Stash.GetItems().Single().ItemId);
@@ -307,9 +300,9 @@ namespace Rlcs.Tests
             Assert.Equal("parma", inventory.Shield.HeldShield.ItemId);
             Assert.Equal("verutum", inventory.Javelin.CarriedJavelin.ItemId);
             Assert.Equal(3, inventory.Javelin.Javelins);
-            Assert.Equal(2, player.DecorationsCase.DecorationQuantity("phalerae"));
-            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("corona_civica"));
-            Assert.Equal(2 * 30 + 60, player.DecorationsCase.GetTotalDecorationsScore());
+            Assert.Equal(2, Player.DecorationsCase.DecorationQuantity("phalerae"));
+            Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("corona_civica"));
+            Assert.Equal(2 * 30 + 60, Player.DecorationsCase.GetTotalDecorationsScore());
             Assert.Null(GameManagementLocator.GamePersistence.GetDecoration("lost"));
             Assert.Empty(Host.Errors);
         }
@@ -321,81 +314,67 @@ namespace Rlcs.Tests
             { ""type"": ""Vellezo.Rlcs.Management.PromotionInterludeEndProcessor"", ""fields"": { ""promotionRegulatorFactory"": ""Interlude"" } } ] }";
 
         [Fact]
-        public void PlayerIsPromotedWhenTheOpinionsAreGoodEnough()
+        public void PromotionNeedsTheOpinionsAndAPostElseAConspiracyMayWinItOrCostTheLife()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
+            NewGame();
             var processor = Host.CreateObject(PromotionInterlude).GetComponent<PromotionInterludeEndProcessor>();
             int finished = 0;
-            player.PlayerOpinions.Comrades.Score = 15;
-            player.PlayerOpinions.Superior.Score = 15;
+            Player.PlayerOpinions.Comrades.Score = 15;
+            Player.PlayerOpinions.Superior.Score = 15;
 
             processor.Process(() => finished++);
 
-            Assert.Equal(1, player.Rank.CurrentRank);
-            Assert.Equal("You are promoted: you are now Optio.", Find<Text>(boot, "AlertText").text);
+            Assert.Equal(1, Player.Rank.CurrentRank);
+            Assert.Equal("You are promoted: you are now Optio.", Alert);
             Assert.Equal(0, finished);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Click(boot, "AlertContinue");
             Assert.Equal(1, finished);
             // The centurion's post asks for more than the optio has.
             processor.Process(() => finished++);
             Assert.Equal(2, finished);
-            Assert.Equal(1, player.Rank.CurrentRank);
-            Assert.Empty(Host.Errors);
-        }
+            Assert.Equal(1, Player.Rank.CurrentRank);
 
-        [Fact]
-        public void WithoutVacancyOnlyAConspiracyPromotesAndItMayCostTheLife()
-        {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
-            var processor = Host.CreateObject(PromotionInterlude).GetComponent<PromotionInterludeEndProcessor>();
-            Text alert = Find<Text>(boot, "AlertText");
-            int finished = 0;
-            player.Rank.OverrideRank(1);
-            player.PlayerOpinions.Comrades.Score = 40;
-            player.PlayerOpinions.Superior.Score = 30;
-            player.PlayerOpinions.Commander.Score = 10;
+            // Without a vacancy, only a conspiracy promotes, and it may cost the life.
+            finished = 0;
+            Player.PlayerOpinions.Comrades.Score = 40;
+            Player.PlayerOpinions.Superior.Score = 30;
+            Player.PlayerOpinions.Commander.Score = 10;
 
             // A virtuous player only hears that there is no post (the 30% vacancy roll fails).
             Random.InitState(2);
             processor.Process(() => finished++);
-            Assert.Equal("Promotion.NoVacancy", alert.text);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Assert.Equal("Promotion.NoVacancy", Alert);
+            Click(boot, "AlertContinue");
             Assert.Equal(1, finished);
 
             // A wicked and clever one is offered a conspiracy, and takes the post: the tribunes now judge him.
-            player.Stats.Virtue = -50;
-            player.Attributes.Intellect = 100;
-            player.Stats.Mood = 100;
+            Player.Stats.Virtue = -50;
+            Player.Attributes.Intellect = 100;
+            Player.Stats.Mood = 100;
             Random.InitState(2);
             processor.Process(() => finished++);
             Host.Step();
-            GameObject confirm = Live<ModalConfirm>().gameObject;
-            Click(Find<Button>(confirm, "Yes"));
-            Assert.Equal("Conspiracy.Success", alert.text);
-            Click(Find<Button>(boot, "AlertContinue"));
-            Assert.Equal(2, player.Rank.CurrentRank);
-            Assert.Equal("Opinion.Tribunes", player.PlayerOpinions.Superior.NameLocalizationKey);
-            Assert.Equal(30 - 10 + (40 - 20) / 2 + 10 / 2, player.PlayerOpinions.Superior.Score);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Confirm(true);
+            Assert.Equal("Conspiracy.Success", Alert);
+            Click(boot, "AlertContinue");
+            Assert.Equal(2, Player.Rank.CurrentRank);
+            Assert.Equal("Opinion.Tribunes", Player.PlayerOpinions.Superior.NameLocalizationKey);
+            Assert.Equal(30 - 10 + (40 - 20) / 2 + 10 / 2, Player.PlayerOpinions.Superior.Score);
+            Click(boot, "AlertContinue");
             Assert.Equal(2, finished);
 
             // A dull and gloomy one is exposed and executed.
-            player.Rank.OverrideRank(1);
-            player.Attributes.Intellect = 1;
-            player.Stats.Mood = 0;
+            Player.Rank.OverrideRank(1);
+            Player.Attributes.Intellect = 1;
+            Player.Stats.Mood = 0;
             Random.InitState(2);
             processor.Process(() => finished++);
             Host.Step();
-            Click(Find<Button>(Live<ModalConfirm>().gameObject, "Yes"));
-            Assert.Equal("Conspiracy.Exposed", alert.text);
-            Assert.True(Host.RunUntil(() => Find<Button>(boot, "AlertContinue").interactable, 60));
-            Click(Find<Button>(boot, "AlertContinue"));
-            Assert.Equal(0, player.Stats.Health);
-            HallOfFameEntry entry = Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").GetCurrentHallOfFame().Entries.Single();
+            Confirm(true);
+            Assert.Equal("Conspiracy.Exposed", Alert);
+            Assert.True(Host.RunUntil(() => Click(boot, "AlertContinue"), 60));
+            Assert.Equal(0, Player.Stats.Health);
+            HallOfFameEntry entry = HallEntries().Single();
             Assert.Equal("Conspiracy.Executed", entry.GameOverDescription);
             Assert.Equal(1, entry.Rank);
             Assert.Equal(2, finished);
@@ -409,9 +388,7 @@ namespace Rlcs.Tests
         [Fact]
         public void BattleCreditsEarnTheDecorationFitForTheRank()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
+            NewGame();
             var goals = new[] { Resources.Load<DecorationGoal>("Battle/Score/ArmillaGoal"), Resources.Load<DecorationGoal>("Battle/Score/PhaleraeGoal") };
             var feedback = new SimilAlertDecorationFeedback(
                 Resources.Load<GameObject>("Characters/UI/DecorationAwarded").GetComponent<DecorationAwardedDisplay>());
@@ -423,81 +400,79 @@ namespace Rlcs.Tests
             int fulfilled = 0;
             meter.Fullfilled += (sender, e) => fulfilled++;
             meter.AddScore(60, false);
-            meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
-            Assert.StartsWith("Battle.SkillIncrease", Find<Text>(boot, "AlertText").text);
-            Click(Find<Button>(boot, "AlertContinue"));
-            Assert.StartsWith("Battle.SkillBonus", Find<Text>(boot, "AlertText").text);
-            Click(Find<Button>(boot, "AlertContinue"));
-            Assert.Equal(40 + 1 + 2, player.Skills.ShortSword);
-            Assert.Equal(35 + 1 + 2, player.Skills.Javelin);
+            meter.ProcessAfterBattle(Player, feedback, boot.GetComponent<DsLocalizer>());
+            Assert.StartsWith("Battle.SkillIncrease", Alert);
+            Click(boot, "AlertContinue");
+            Assert.StartsWith("Battle.SkillBonus", Alert);
+            Click(boot, "AlertContinue");
+            Assert.Equal(40 + 1 + 2, Player.Skills.ShortSword);
+            Assert.Equal(35 + 1 + 2, Player.Skills.Javelin);
             GameObject display = Live<DecorationAwardedDisplay>().gameObject;
             Assert.Equal("Decoration.phalerae", Find<Text>(display, "Title").text);
             Assert.Equal("Decoration.phalerae.Reason", Find<Text>(display, "Intro").text);
             Assert.Equal("1", Find<Text>(display, "Quantity").text);
             Assert.Equal(0, fulfilled);
-            Click(Find<Button>(display, "Close"));
+            Click(display, "Close");
             Assert.Equal(1, fulfilled);
-            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("phalerae"));
+            Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("phalerae"));
             Object.Destroy(battle);
             Host.Step();
 
             // A centurion earning an armilla's credits gets the torques, the armilla of his rank.
-            player.Rank.OverrideRank(2);
+            Player.Rank.OverrideRank(2);
             meter = Host.CreateObject(BattleScore).GetComponent<ScoreMeter>();
             meter.InitScoreMeter(0, Resources.Load<SkillBonusGoal>("Battle/Score/SkillBonusGoal"), goals);
             meter.AddScore(30, false);
-            meter.ProcessAfterBattle(player, feedback, boot.GetComponent<DsLocalizer>());
-            Assert.Equal(43, player.Skills.ShortSword);
+            meter.ProcessAfterBattle(Player, feedback, boot.GetComponent<DsLocalizer>());
+            Assert.Equal(43, Player.Skills.ShortSword);
             display = Live<DecorationAwardedDisplay>().gameObject;
             Assert.Equal("Decoration.torques", Find<Text>(display, "Title").text);
-            Click(Find<Button>(display, "Close"));
-            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("torques"));
-            Assert.Equal(0, player.DecorationsCase.DecorationQuantity("armilla"));
+            Click(display, "Close");
+            Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("torques"));
+            Assert.Equal(0, Player.DecorationsCase.DecorationQuantity("armilla"));
             Assert.Empty(Host.Errors);
         }
 
         [Fact]
         public void StatusShowsMoodOpinionsAndTheStressThatOvertrainingCosts()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            GameManagementLocator.GamePersistence.Reset();
+            NewGame();
             GameObject panel = Object.Instantiate(Resources.Load<GameObject>("Characters/UI/StatusPanel"));
             Host.Step();
             Assert.Equal(60f, Find<Slider>(panel, "Mood").value);
             Assert.Equal("Mood.Fine", Find<Text>(panel, "MoodText").text);
             Assert.Equal(-2f, Find<Slider>(panel, "Comrades").value);
             Assert.Equal("Opinion.Centurion", Find<Text>(panel, "SuperiorName").text);
-            player.PlayerOpinions.Superior.Score += 12;
+            Player.PlayerOpinions.Superior.Score += 12;
             Assert.Equal(12f, Find<Slider>(panel, "Superior").value);
             GameObject stress = Find<Slider>(panel, "Stress").gameObject;
             Assert.False(stress.activeSelf);
             var checker = Resources.Load<NonCombatChecker>("Characters/Checks/NonCombatChecker");
-            Assert.Equal(0.5f, checker.CheckProbability(50, 50, player.Stats), 3);
+            Assert.Equal(0.5f, checker.CheckProbability(50, 50, Player.Stats), 3);
 
             // Three workouts a lull come free; the next ones build stress, and stress at risk costs mood.
             for (int i = 0; i < 5; i++)
             {
-                player.ActivityTracker.MoreExercise(ActivityType.Workout);
+                Player.ActivityTracker.MoreExercise(ActivityType.Workout);
             }
             Assert.True(stress.activeSelf);
             Assert.Equal(30f, stress.GetComponent<Slider>().value);
             Assert.Equal(new Color(0.9f, 0.8f, 0.2f, 1f), Find<Image>(panel, "StressFill").color);
-            Assert.Equal(58, player.Stats.Mood);
+            Assert.Equal(58, Player.Stats.Mood);
             Host.Step();
             Assert.Contains("Stat.Mood -2", Find<PlayerVariationPopup>(panel, "MoodLoss").GetComponentInChildren<Text>().text);
-            Click(Find<Button>(panel, "StressHelp"));
-            Assert.Equal("Help.Stress", Find<Text>(boot, "AlertText").text);
+            Click(panel, "StressHelp");
+            Assert.Equal("Help.Stress", Alert);
 
             // Another activity relieves the stress; a gloomy player sees it and fails more checks.
-            player.ActivityTracker.NoExcerciseActivity(ActivityType.NonExercise);
+            Player.ActivityTracker.NoExcerciseActivity(ActivityType.NonExercise);
             Assert.Equal(20f, stress.GetComponent<Slider>().value);
             Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 1f), Find<Image>(panel, "StressFill").color);
-            player.Stats.Mood = 10;
+            Player.Stats.Mood = 10;
             panel.SetActive(false);
             panel.SetActive(true);
             Assert.Equal("Mood.Desperate", Find<Text>(panel, "MoodText").text);
-            Assert.Equal(0.35f, checker.CheckProbability(50, 50, player.Stats), 3);
+            Assert.Equal(0.35f, checker.CheckProbability(50, 50, Player.Stats), 3);
             Assert.Empty(Host.Errors);
         }
 
@@ -513,9 +488,9 @@ namespace Rlcs.Tests
             Click(workout);
             string[] lines = Alert.Split(System.Environment.NewLine);
             Assert.Equal(new[] { "Workout.Main", "Workout.Success" }, lines.Take(2));
-            Assert.Equal(55 + 1, player.Attributes.Strength);
-            Assert.Equal(50, player.Attributes.Constitution);
-            Assert.Equal(55, player.ExercisableAttributesStartingValues.Strength);
+            Assert.Equal(55 + 1, Player.Attributes.Strength);
+            Assert.Equal(50, Player.Attributes.Constitution);
+            Assert.Equal(55, Player.ExercisableAttributesStartingValues.Strength);
             Assert.Contains("Attribute.Increased", lines[2]);
             Assert.Contains("Exercise.Chance.High", lines[3]);
             Assert.Equal(total - 1, TurnState.RemainingTurns);
@@ -529,9 +504,9 @@ namespace Rlcs.Tests
             }
             Assert.Equal(0, TurnState.RemainingTurns);
             Assert.False(workout.interactable);
-            int strength = player.Attributes.Strength;
+            int strength = Player.Attributes.Strength;
             Click(workout);
-            Assert.Equal(strength, player.Attributes.Strength);
+            Assert.Equal(strength, Player.Attributes.Strength);
             Assert.Empty(Host.Errors);
         }
 
@@ -539,7 +514,7 @@ namespace Rlcs.Tests
         public void SparringAndJavelinPracticeMayRaiseTheFocusedSkill()
         {
             OpenLull(3);
-            player.PlayerEnhancement.NaturalSwordsman = true;
+            Player.PlayerEnhancement.NaturalSwordsman = true;
             Open("Training");
             int total = TurnState.TotalTurns;
             // Chances: sword sparring 0.6 by 1.5 (natural swordsman) for the sword, 0.6 by 0.25 for the shield; shield sparring
@@ -548,35 +523,26 @@ namespace Rlcs.Tests
 
             Click("SwordSparring");
             Assert.StartsWith("Training.Main" + System.Environment.NewLine + "Training.Success", Alert);
-            Assert.Equal(41, player.Skills.ShortSword);
-            Assert.Equal(40, player.Skills.Shield);
+            Assert.Equal(41, Player.Skills.ShortSword);
+            Assert.Equal(40, Player.Skills.Shield);
             Continue();
             Click("ShieldSparring");
-            Assert.Equal(41, player.Skills.ShortSword);
-            Assert.Equal(41, player.Skills.Shield);
+            Assert.Equal(41, Player.Skills.ShortSword);
+            Assert.Equal(41, Player.Skills.Shield);
             Continue();
             Click("Javelin");
-            Assert.Equal(36, player.Skills.Javelin);
+            Assert.Equal(36, Player.Skills.Javelin);
             Assert.Contains("Skill.Increased", Alert);
             Assert.Equal(total - 3, TurnState.RemainingTurns);
 
             // A skill at the most it can be trained gives no chance at all.
             Continue();
-            player.Skills.Shield = 90;
-            player.Skills.ShortSword = 90;
+            Player.Skills.Shield = 90;
+            Player.Skills.ShortSword = 90;
             Click("ShieldSparring");
             Assert.EndsWith("Exercise.Chance.None", Alert);
-            Assert.Equal(90, player.Skills.Shield);
+            Assert.Equal(90, Player.Skills.Shield);
             Assert.Empty(Host.Errors);
         }
-
-        // The player reads the alerts of the turn and leaves any story it opened.
-        private void Continue()
-        {
-            ReadAlerts();
-            DialogueManager.StopConversation();
-        }
-
-        private static readonly PointerEventData LeftClick = new PointerEventData(null) { button = PointerEventData.InputButton.Left };
     }
 }
