@@ -25,122 +25,20 @@ namespace Rlcs.Tests
     /// C6, C9, C12-C15: the combat screen of the boot object as the player uses it: choosing actions and targets, the
     /// depiction of outcomes, the loot, the fighter details, the combat log, the tutorial, hints and manual.
     /// </summary>
-    public class CombatScreenTests : GameTest
+    public class CombatScreenTests : CombatGameTest
     {
-        private const string Attack = "Combat.Action.Attack", CloseIn = "Combat.Action.CloseIn";
-
-        private readonly List<string> log = new List<string>(), alerts = new List<string>();
-        private GameObject boot;
-
-        private IPlayer Player => PlayerLocator.GetPlayer();
-
-        public override void Dispose()
-        {
-            CombatMessageStream.LogMessage -= OnLog;
-            if (boot != null)
-            {
-                UnityEngine.Object.Destroy(boot);
-                Host.Step();
-            }
-            base.Dispose();
-        }
-
-        private void OnLog(object sender, ActionMessageEventArgs e)
-        {
-            log.Add(e.Message);
-        }
-
-        /// <summary>A new game, the dialogue's LaunchCombat, and the opening throw's conversation over.</summary>
-        private void Launch(string combat, int seed)
-        {
-            boot = StartGame();
-            GameManagementLocator.GamePersistence.Reset();
-            UnityEngine.Random.InitState(seed);
-            CombatMessageStream.LogMessage += OnLog;
-            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
-            Host.Run(2);
-            DialogueManager.StopConversation();
-            Host.Run(30);
-        }
-
-        private ICharacter FighterAt(string placement)
-        {
-            return Find<FighterPlacement>(boot, placement).GetComponentInChildren<FighterUI>(true).CurrentCharacter;
-        }
-
-        private static bool Click(Button button)
-        {
-            if (!button.gameObject.activeInHierarchy || !button.IsInteractable())
-            {
-                return false;
-            }
-            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
-            return true;
-        }
-
-        private string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeSelf ? Find<Text>(boot, "AlertText").text : null;
-
-        private Button Choice(string label)
-        {
-            return boot.GetComponentsInChildren<ActionButton>().Where(b => b.GetComponentInChildren<Text>().text == label)
-                .Select(b => b.GetComponent<Button>()).FirstOrDefault(b => b.IsInteractable());
-        }
-
-        /// <summary>Frames until done: alerts are continued, and the first of the choices offered is clicked.</summary>
-        private bool Fight(Func<bool> done, int maxFrames, params string[] choices)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                string alert = Alert;
-                if (alert != null && Click(boot, "AlertContinue"))
-                {
-                    alerts.Add(alert);
-                }
-                else
-                {
-                    choices.Select(Choice).FirstOrDefault(b => b != null && Click(b));
-                }
-                Host.Step();
-            }
-            return done();
-        }
-
-        /// <summary>Frames, alerts read and continued, until the screen offers the choice.</summary>
-        private Button AwaitChoice(string label)
-        {
-            Fight(() => Choice(label) != null, 600);
-            return Choice(label);
-        }
-
-        /// <summary>The alerts on screen, each read and continued.</summary>
-        private List<string> ReadAlerts()
-        {
-            var read = new List<string>();
-            while (Alert != null && read.Count < 10)
-            {
-                read.Add(Alert);
-                Assert.True(Host.RunUntil(() => Click(boot, "AlertContinue"), 100));
-            }
-            return read;
-        }
-
-        private static T Live<T>() where T : Component
-        {
-            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
-
         [Fact]
         public void ThePlayerAimsAtTheChosenEnemyWithTheChosenActionAndPart()
         {
             Launch("LineOfMen", 7);
-            ICharacter front = FighterAt("CombatEnemyPlace"), left = FighterAt("CombatLeftEnemyPlace");
+            ICharacter front = FighterAt(Enemy), left = FighterAt(LeftEnemy);
             TargetSelectionGroup targets = Find<TargetSelectionGroup>(boot, "CombatTargets");
             Assert.True(Click(AwaitChoice(CloseIn)));
 
             // The melee turn: the first enemy is the target until the player picks the other one.
             Button attack = AwaitChoice(Attack);
             Assert.Same(front, targets.CurrentTarget);
-            Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget").OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            Click(Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget"));
             Assert.Same(left, targets.CurrentTarget);
 
             // Hovering the attack explains it.
@@ -154,7 +52,7 @@ namespace Rlcs.Tests
             // The attack opens its choice of body parts, each with its chances (the warrior wears no armour to stop a blow).
             Assert.True(Click(attack));
             Host.Run(10);
-            string[] torso = Choice("BodyPart.Torso").GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+            string[] torso = Choice(Torso).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
             Assert.Matches(@"^Combat\.Estimate\.Hit:\d+(\.\d)?%$", torso[1]);
             Assert.Equal("Combat.Estimate.Armor:100%", torso[2]);
             // The damage toggle shows each part's damage multiplier instead of its name, and back.
@@ -168,11 +66,9 @@ namespace Rlcs.Tests
             Assert.Null(Choice(Attack));
             Assert.True(Click(boot, "CombatDetailedCancel"));
             Host.Run(10);
-            Assert.Null(Choice("BodyPart.Torso"));
-            Input.PressKey(KeyCode.A);
-            Host.Step();
-            Input.ReleaseKey(KeyCode.A);
-            Host.Run(10);
+            Assert.Null(Choice(Torso));
+            Press(KeyCode.A);
+            Host.Run(8);
 
             // The blow at the head goes to the chosen warrior: a hit wounds him, a miss costs the player stance.
             (int Front, int Left) health = (front.Stats.Health, left.Stats.Health);
@@ -190,12 +86,12 @@ namespace Rlcs.Tests
         public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLinesAndAKillAsThePlayersGains()
         {
             Launch("LineOfMen", 4);
-            ICharacter front = FighterAt("CombatEnemyPlace");
+            ICharacter front = FighterAt(Enemy);
             Assert.True(Click(AwaitChoice(CloseIn)));
             Assert.True(Click(AwaitChoice(Attack)));
             Host.Run(10);
             int health = front.Stats.Health, logged = log.Count;
-            Assert.True(Click(Choice("BodyPart.Torso")));
+            Assert.True(Click(Choice(Torso)));
             Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
 
             int damage = health - front.Stats.Health;
@@ -204,13 +100,13 @@ namespace Rlcs.Tests
             Text[] shown = Find<Transform>(boot, "CombatMessages").GetComponentsInChildren<Text>();
             Assert.Equal(new[] { "Combat.Attack.Opening", "Combat.Attack.Success" }, shown.Skip(shown.Length - 2).Select(t => t.text));
             Assert.Equal("Sounds/Hit", Find<AudioSource>(boot, "Sfx").lastOneShotClip.name);
-            GameObject frontUI = Find<FighterPlacement>(boot, "CombatEnemyPlace").GetComponentInChildren<FighterUI>().gameObject;
+            GameObject frontUI = Find<FighterPlacement>(boot, Enemy).GetComponentInChildren<FighterUI>().gameObject;
             Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
             Assert.Equal(front.Stats.Health.ToString(), Find<Text>(frontUI, "FighterHealth").text);
 
             // A killing blow: the player's gains pop up one after the other.
             front.Stats.Health = 1;
-            Assert.True(Fight(() => front.Stats.Health <= 0, 3000, Attack, "BodyPart.Torso"));
+            Assert.True(Fight(() => front.Stats.Health <= 0, 3000, Attack, Torso));
             Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
             Assert.Equal(1, variations.childCount);
             Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
@@ -223,12 +119,12 @@ namespace Rlcs.Tests
         public void TheSpoilsOfAWonCombatCanBeWornOrWieldedAndUndoneBeforeTheEndNarration()
         {
             Launch("Skirmish", 1);
-            FighterAt("CombatEnemyPlace").Stats.Health = 1;
+            FighterAt(Enemy).Stats.Health = 1;
             int money = Player.Money.Wealth;
             Vellezo.Rlcs.Equipment.Armors.Armor helmet = Player.Inventory.Helmet.WornItem;
             Vellezo.Rlcs.Equipment.Weapons.IWeapon sword = Player.Inventory.Weapon.HeldWeapon;
 
-            Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, "BodyPart.Torso"));
+            Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, Torso));
             GameObject loot = Live<LootingDisplay>().gameObject;
             Assert.Equal("Loot.Spoils", Find<Text>(loot, "LootTitle").text);
             Assert.Equal(money + 15, Player.Money.Wealth);
@@ -270,8 +166,8 @@ namespace Rlcs.Tests
         {
             Launch("LineOfMen", 3);
             Assert.NotNull(AwaitChoice(CloseIn));
-            ICharacter warrior = FighterAt("CombatLeftEnemyPlace");
-            Transform icons = Find<Transform>(Find<FighterPlacement>(boot, "CombatLeftEnemyPlace").gameObject, "FighterEffects");
+            ICharacter warrior = FighterAt(LeftEnemy);
+            Transform icons = Find<Transform>(Find<FighterPlacement>(boot, LeftEnemy).gameObject, "FighterEffects");
             Assert.Equal(0, icons.childCount);
             warrior.Stats.Fatigue = warrior.Attributes.Endurance;
             Assert.Equal("Icons/EffectFatigued", Assert.Single(icons.GetComponentsInChildren<Image>()).sprite.name);
@@ -323,7 +219,7 @@ namespace Rlcs.Tests
             };
             Func<GameObject, IEnumerable<string>> lines = display => Find<Transform>(display, "CombatLogLines").GetComponentsInChildren<Text>().Select(t => t.text);
 
-            Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, "BodyPart.Torso"));
+            Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, Torso));
             GameObject shown = openLog();
             Assert.Equal(log, lines(shown));
             Assert.True(Click(shown, "CombatLogClose"));
@@ -333,7 +229,7 @@ namespace Rlcs.Tests
             // The next rotation starts a new log.
             int rotation = 0;
             Assert.True(Fight(() => (rotation = rotation > 0 ? rotation : Alert == "Rotation.End" ? log.Count : 0) > 0
-                && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, "BodyPart.Torso"));
+                && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, Torso));
             Assert.Equal(log.Skip(rotation), lines(openLog()));
             Assert.Empty(Host.Errors);
         }

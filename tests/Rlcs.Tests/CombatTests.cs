@@ -12,48 +12,28 @@ using Vellezo.Rlcs.Combat.CustomEvents;
 using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
 using Vellezo.Rlcs.Combat.UI.Buttons;
+using Vellezo.Rlcs.Common.UI;
 using Vellezo.Rlcs.Management;
 using Xunit;
 
 namespace Rlcs.Tests
 {
     /// <summary>
-    /// C1-C5, C7, C8, C10, C11: a combat launched from the dialogue (LaunchCombat), fought on frames through the
-    /// combat screen of the boot object, with the two combats of the Campaign1 bundle (StreamingAssets/Combats).
+    /// A new game in which the dialogue launches a combat of the Campaign1 bundle (StreamingAssets/Combats), fought on
+    /// frames through the combat screen of the boot object.
     /// </summary>
-    public class CombatTests : GameTest
+    public abstract class CombatGameTest : GameTest
     {
-        private const string Enemy = "CombatEnemyPlace", LeftEnemy = "CombatLeftEnemyPlace", RightEnemy = "CombatRightEnemyPlace";
-        private const string Attack = "Combat.Action.Attack", Torso = "BodyPart.Torso", CloseIn = "Combat.Action.CloseIn";
+        protected const string Enemy = "CombatEnemyPlace", LeftEnemy = "CombatLeftEnemyPlace", RightEnemy = "CombatRightEnemyPlace";
+        protected const string Attack = "Combat.Action.Attack", Torso = "BodyPart.Torso", CloseIn = "Combat.Action.CloseIn";
 
-        private readonly List<string> log = new List<string>();
-        private readonly List<string> alerts = new List<string>();
-        private GameObject boot;
-
-        private IPlayer Player => PlayerLocator.GetPlayer();
+        // The combat log's messages, and the alerts continued in Fight.
+        protected readonly List<string> log = new List<string>(), alerts = new List<string>();
 
         public override void Dispose()
         {
             CombatMessageStream.LogMessage -= OnLog;
-            if (boot != null)
-            {
-                // Unity would disable and destroy the objects on leaving: the combat screen lets the static streams go.
-                UnityEngine.Object.Destroy(boot);
-                Host.Step();
-            }
             base.Dispose();
-        }
-
-        /// <summary>A new game, then the dialogue's LaunchCombat(campaign, combat) command.</summary>
-        private void Launch(string combat, int seed, Action beforeLaunch = null)
-        {
-            boot = StartGame();
-            GameManagementLocator.GamePersistence.Reset();
-            beforeLaunch?.Invoke();
-            UnityEngine.Random.InitState(seed);
-            CombatMessageStream.LogMessage += OnLog;
-            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
-            Host.Run(2);
         }
 
         private void OnLog(object sender, ActionMessageEventArgs e)
@@ -61,84 +41,87 @@ namespace Rlcs.Tests
             log.Add(e.Message);
         }
 
-        /// <summary>The opening throw's conversation ends (the player did not throw): the melee is set up.</summary>
-        private void SkipFirstThrow()
+        /// <summary>
+        /// The dialogue's LaunchCombat(campaign, combat) command, in a new game unless one is started; then, unless the
+        /// test plays it, the opening throw's conversation ends (the player did not throw) and the melee is set up.
+        /// </summary>
+        protected void Launch(string combat, int seed, bool skipFirstThrow = true)
+        {
+            if (boot == null)
+            {
+                NewGame();
+            }
+            UnityEngine.Random.InitState(seed);
+            CombatMessageStream.LogMessage += OnLog;
+            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
+            Host.Run(2);
+            if (skipFirstThrow)
+            {
+                SkipFirstThrow();
+            }
+        }
+
+        protected static void SkipFirstThrow()
         {
             DialogueManager.StopConversation();
             Host.Run(30);
         }
 
-        private ICharacter FighterAt(string placement)
+        protected ICharacter FighterAt(string placement)
         {
             return Find<FighterPlacement>(boot, placement).GetComponentInChildren<FighterUI>(true).CurrentCharacter;
         }
 
-        private static bool Click(Button button)
+        protected int Round => int.TryParse(Find<Text>(boot, "CombatRoundNumber").text, out int round) ? round : 0;
+
+        // The choice (an action or its detail) the screen offers under that label, if the player can click it.
+        protected Button Choice(string label)
         {
-            if (!button.gameObject.activeInHierarchy || !button.IsInteractable())
-            {
-                return false;
-            }
-            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
-            return true;
-        }
-
-        private int Round => int.TryParse(Find<Text>(boot, "CombatRoundNumber").text, out int round) ? round : 0;
-
-        private string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeSelf ? Find<Text>(boot, "AlertText").text : null;
-
-        /// <summary>The alerts on screen, each read and continued.</summary>
-        private List<string> ReadAlerts()
-        {
-            var read = new List<string>();
-            while (Alert != null && read.Count < 10)
-            {
-                read.Add(Alert);
-                Click(boot, "AlertContinue");
-            }
-            return read;
+            return boot.GetComponentsInChildren<ActionButton>().Where(b => b.GetComponentInChildren<Text>().text == label)
+                .Select(b => b.GetComponent<Button>()).FirstOrDefault(b => b.IsInteractable());
         }
 
         /// <summary>
         /// Plays frames until done: alerts are read and continued, and on the player's turn the first of the choices
         /// the screen offers is clicked (an action, then its detail).
         /// </summary>
-        private bool Fight(Func<bool> done, int maxFrames, params string[] choices)
+        protected bool Fight(Func<bool> done, int maxFrames, params string[] choices)
         {
             return Fight(done, maxFrames, () => choices);
         }
 
-        private bool Fight(Func<bool> done, int maxFrames, Func<string[]> choosing)
+        protected bool Fight(Func<bool> done, int maxFrames, Func<string[]> choosing)
         {
-            for (int i = 0; i < maxFrames; i++)
+            for (int i = 0; i < maxFrames && !done(); i++)
             {
-                if (done())
+                string alert = Alert;
+                if (alert == null)
                 {
-                    return true;
+                    choosing().Select(Choice).FirstOrDefault(b => b != null && Click(b));
                 }
-                if (Alert != null)
+                else if (Click(boot, "AlertContinue"))
                 {
-                    alerts.Add(Alert);
-                    Click(boot, "AlertContinue");
-                }
-                else
-                {
-                    ActionButton[] buttons = boot.GetComponentsInChildren<ActionButton>();
-                    foreach (string choice in choosing())
-                    {
-                        ActionButton button = buttons.FirstOrDefault(b => b.GetComponentInChildren<Text>().text == choice
-                            && b.GetComponent<Button>().IsInteractable());
-                        if (button != null && Click(button.GetComponent<Button>()))
-                        {
-                            break;
-                        }
-                    }
+                    alerts.Add(alert);
                 }
                 Host.Step();
             }
             return done();
         }
 
+        // Frames, alerts read and continued, until the screen offers the choice.
+        protected Button AwaitChoice(string label)
+        {
+            Fight(() => Choice(label) != null, 600);
+            return Choice(label);
+        }
+    }
+
+    /// <summary>
+    /// C1-C5, C7, C8, C10, C11: a combat launched from the dialogue (LaunchCombat), fought on frames through the
+    /// combat screen of the boot object, with the two combats of the Campaign1 bundle (StreamingAssets/Combats).
+    /// </summary>
+    public class CombatTests : CombatGameTest
+    {
         /// <summary>What one action did: its outcome message and the values of performer and target before and after.</summary>
         private sealed class Resolution
         {
@@ -178,11 +161,61 @@ namespace Rlcs.Tests
             return Find<Vellezo.Rlcs.Combat.UI.Targeting.TargetSelectionGroup>(boot, "CombatTargets").CurrentTarget;
         }
 
-        /// <summary>A stance loss within [min, max] (less if the stance hit zero).</summary>
-        private static void AssertStanceLoss(float before, float after, float min, float max)
+        /// <summary>
+        /// The rule of an outcome: the performer's fatigue change, whether the target is wounded (else unhurt), the
+        /// stance lost by the target and by the performer, and a check of its own; null where the rule says nothing.
+        /// </summary>
+        private sealed class Rule
         {
-            Assert.InRange(before - after, after <= 0f ? 0f : min - 0.002f, max + 0.002f);
+            public int? Fatigue;
+            public bool? Wounds;
+            public float[] TargetLoss, OwnLoss;
+            public Action<Resolution> Check;
         }
+
+        private static readonly float[] Unchanged = { 0f, 0f };
+
+        // A stance loss within [min, max] (less if the stance hit zero).
+        private static float[] Loss(float min, float max) => new[] { min, max };
+
+        private static void AssertStanceLoss(float before, float after, float[] loss)
+        {
+            if (loss == Unchanged)
+            {
+                Assert.Equal(before, after);
+            }
+            else if (loss != null)
+            {
+                Assert.InRange(before - after, after <= 0f ? 0f : loss[0] - 0.002f, loss[1] + 0.002f);
+            }
+        }
+
+        /// <summary>Each resolution against the rule of its outcome; strict, an outcome without a rule fails.</summary>
+        private static void AssertRules(IEnumerable<Resolution> resolutions, bool strict, Dictionary<string, Rule> rules)
+        {
+            foreach (Resolution r in resolutions.Where(r => r.Outcome != ""))
+            {
+                if (!rules.TryGetValue(r.Outcome.Replace("Combat.", "").Replace(".Log", ""), out Rule rule))
+                {
+                    Assert.False(strict, "Unexpected outcome " + r.Outcome);
+                    continue;
+                }
+                if (rule.Fatigue != null)
+                {
+                    Assert.Equal(rule.Fatigue, r.PerformerFatigueAfter - r.PerformerFatigue);
+                }
+                if (rule.Wounds != null)
+                {
+                    Assert.True(rule.Wounds.Value ? r.TargetHealthAfter < r.TargetHealth : r.TargetHealthAfter == r.TargetHealth);
+                }
+                AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, rule.TargetLoss);
+                AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, rule.OwnLoss);
+                rule.Check?.Invoke(r);
+            }
+        }
+
+        // The kind of action an outcome is of ("Attack" for "Combat.Attack.Success.Log").
+        private static string Kind(Resolution r) => (r.Outcome + "..").Split('.')[1];
 
         [Fact]
         public void LaunchCombatStartsTheCampaignCombatWithItsMusicAndOpeningThrow()
@@ -192,7 +225,7 @@ namespace Rlcs.Tests
             Combat.Started += onStart;
             try
             {
-                Launch("LineOfMen", 1);
+                Launch("LineOfMen", 1, false);
 
                 Assert.Equal(1, started);
                 AudioSource music = Find<AudioSource>(boot, "Music");
@@ -217,7 +250,7 @@ namespace Rlcs.Tests
         [Fact]
         public void OpeningThrowKillsItsTargetForThePlayerAndWoundsThePhalanx()
         {
-            Launch("VsPhalanx", 2);
+            Launch("VsPhalanx", 2, false);
             Assert.Equal("Campaign1/Phalanx/FirstThrow", DialogueManager.lastConversationStarted);
             int mood = Player.Stats.Mood;
 
@@ -240,7 +273,6 @@ namespace Rlcs.Tests
         public void SidesSpawnThenTheChiefArrivesOnRoundTwoAndOneFallenWarriorIsReplaced()
         {
             Launch("LineOfMen", 4);
-            SkipFirstThrow();
 
             Assert.Same(Player, FighterAt("CombatPlayerPlace"));
             Assert.Equal("Character.Legionary", FighterAt("CombatLeftAllyPlace").CharName);
@@ -272,7 +304,6 @@ namespace Rlcs.Tests
         public void EachRotationOpensWithThrowOrCloseInAndAThrowSpendsAJavelinOnTheTarget()
         {
             Launch("LineOfMen", 4);
-            SkipFirstThrow();
             List<Resolution> actions = RecordActions(Player, PlayerTarget);
             var shieldHeld = new List<bool>();
             Player.Fighter.EndOfAction += (sender, e) => shieldHeld.Add(PlayerTarget()?.Inventory.Shield.HeldShield != null);
@@ -283,37 +314,15 @@ namespace Rlcs.Tests
             Func<Resolution, bool> isThrow = r => r.Outcome.StartsWith("Combat.Throw.");
             Assert.True(Fight(() => actions.Count(isThrow) == 2, 20000, "Combat.Action.Throw", Attack, Torso));
             Assert.Equal(0, Player.Inventory.Javelin.Javelins);
-            for (int i = 0; i < actions.Count; i++)
+            var hit = new Rule { Fatigue = 2, Wounds = true };
+            AssertRules(actions.Where(isThrow), true, new Dictionary<string, Rule>
             {
-                Resolution r = actions[i];
-                if (!isThrow(r))
-                {
-                    continue;
-                }
-                Assert.Equal(2, r.PerformerFatigueAfter - r.PerformerFatigue);
-                switch (r.Outcome.Replace("Combat.Throw.", "").Replace(".Log", ""))
-                {
-                    case "Success":
-                    case "Critical":
-                    case "Grazed":
-                        Assert.True(r.TargetHealthAfter < r.TargetHealth);
-                        break;
-                    case "ShieldBroken":
-                        Assert.Equal((r.TargetHealth, false), (r.TargetHealthAfter, shieldHeld[i]));
-                        break;
-                    case "Failure":
-                        // A missed throw; if an enemy closed in meanwhile, the thrower is caught unprepared.
-                        Assert.Equal(r.TargetHealth, r.TargetHealthAfter);
-                        if (r.PerformerStanceAfter != r.PerformerStance)
-                        {
-                            AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
-                        }
-                        break;
-                    default:
-                        Assert.Fail("Unexpected outcome " + r.Outcome);
-                        break;
-                }
-            }
+                ["Throw.Success"] = hit, ["Throw.Critical"] = hit, ["Throw.Grazed"] = hit,
+                ["Throw.ShieldBroken"] = new Rule { Fatigue = 2, Wounds = false, Check = r => Assert.False(shieldHeld[actions.IndexOf(r)]) },
+                // A missed throw; if an enemy closed in meanwhile, the thrower is caught unprepared.
+                ["Throw.Failure"] = new Rule { Fatigue = 2, Wounds = false, Check = r => AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter,
+                    r.PerformerStanceAfter != r.PerformerStance ? Loss(0.1f, 0.2f) : null) }
+            });
             Assert.Empty(Host.Errors);
         }
 
@@ -321,7 +330,6 @@ namespace Rlcs.Tests
         public void RoundsRunByInitiativeWithMissedAndExtraActionsOnlyFromRoundTwo()
         {
             Launch("LineOfMen", 11);
-            SkipFirstThrow();
             ICharacter[] fighters = { Player, FighterAt("CombatLeftAllyPlace"), FighterAt(Enemy), FighterAt(LeftEnemy) };
             var acted = new List<(int Round, ICharacter Fighter)>();
             var missed = new List<(int Round, ICharacter Fighter)>();
@@ -364,7 +372,6 @@ namespace Rlcs.Tests
         public void AnEnemyWithoutStanceRecoversAndTheAiUsesNoPlayerAction()
         {
             Launch("LineOfMen", 6);
-            SkipFirstThrow();
             ICharacter warrior = FighterAt(LeftEnemy);
             var commands = new List<(ICharacter Fighter, string Command)>();
             foreach (ICharacter fighter in new[] { FighterAt("CombatLeftAllyPlace"), FighterAt(Enemy), warrior })
@@ -389,7 +396,6 @@ namespace Rlcs.Tests
         public void MeleeActionsChangeHealthStanceAndFatigueAsTheirRulesSay()
         {
             Launch("LineOfMen", 21);
-            SkipFirstThrow();
             List<Resolution> resolutions = RecordActions(Player, PlayerTarget);
             string[][] plan =
             {
@@ -398,66 +404,27 @@ namespace Rlcs.Tests
                 new[] { "Combat.Action.SoftSpotAttack", "BodyPart.Head" }
             };
             string[] kinds = { "Attack", "Feint", "Knockdown", "Recover", "Respite" };
-            Func<Resolution, string> kind = r => (r.Outcome + "..").Split('.')[1];
             Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000,
                 () => plan[resolutions.Count(r => r.Outcome != "") % plan.Length].Concat(new[] { CloseIn, Attack, Torso }).ToArray()));
-            Assert.All(kinds, k => Assert.Contains(resolutions, r => kind(r) == k));
+            Assert.All(kinds, k => Assert.Contains(resolutions, r => Kind(r) == k));
 
-            foreach (Resolution r in resolutions.Where(r => !string.IsNullOrEmpty(r.Outcome)))
+            Rule hit = new Rule { Fatigue = 2, Wounds = true, OwnLoss = Unchanged };
+            Rule recovered = new Rule { Fatigue = 1, Check = r => Assert.Equal(Mathf.Min(1f, r.PerformerStance + 0.35f), r.PerformerStanceAfter, 3) };
+            AssertRules(resolutions, true, new Dictionary<string, Rule>
             {
-                int fatigue = r.PerformerFatigueAfter - r.PerformerFatigue, wound = r.TargetHealth - r.TargetHealthAfter;
-                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
-                {
-                    case "Attack.Success":
-                    case "Attack.Grazed":
-                        Assert.True(wound > 0);
-                        Assert.Equal((2, r.PerformerStance), (fatigue, r.PerformerStanceAfter));
-                        break;
-                    case "Attack.Failure":
-                        Assert.Equal((0, 2), (wound, fatigue));
-                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.15f);
-                        break;
-                    case "Feint.Success":
-                        Assert.Equal(2, fatigue);
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.2f, 0.35f);
-                        break;
-                    case "Feint.Resisted":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.06f, 0.105f);
-                        break;
-                    case "Feint.Failure":
-                        Assert.Equal((2, r.TargetStance), (fatigue, r.TargetStanceAfter));
-                        break;
-                    case "Knockdown.Success":
-                        Assert.Equal(4, fatigue);
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.3f, 0.5f);
-                        break;
-                    case "Knockdown.Resisted":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.09f, 0.15f);
-                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.1f);
-                        break;
-                    case "Knockdown.Failure":
-                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
-                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
-                        break;
-                    case "Recover.Success":
-                    case "Recover.Undisturbed":
-                        Assert.Equal(1, fatigue);
-                        Assert.Equal(Mathf.Min(1f, r.PerformerStance + 0.35f), r.PerformerStanceAfter, 3);
-                        break;
-                    case "Recover.Failure":
-                        Assert.Equal((1, r.PerformerStance), (fatigue, r.PerformerStanceAfter));
-                        break;
-                    case "Respite.Success":
-                        Assert.Equal(-1, fatigue);
-                        break;
-                    case "Respite.Failure":
-                        Assert.Equal(0, fatigue);
-                        break;
-                    default:
-                        Assert.Fail("Unexpected outcome " + r.Outcome);
-                        break;
-                }
-            }
+                ["Attack.Success"] = hit, ["Attack.Grazed"] = hit,
+                ["Attack.Failure"] = new Rule { Fatigue = 2, Wounds = false, OwnLoss = Loss(0.05f, 0.15f) },
+                ["Feint.Success"] = new Rule { Fatigue = 2, TargetLoss = Loss(0.2f, 0.35f) },
+                ["Feint.Resisted"] = new Rule { TargetLoss = Loss(0.06f, 0.105f) },
+                ["Feint.Failure"] = new Rule { Fatigue = 2, TargetLoss = Unchanged },
+                ["Knockdown.Success"] = new Rule { Fatigue = 4, TargetLoss = Loss(0.3f, 0.5f) },
+                ["Knockdown.Resisted"] = new Rule { TargetLoss = Loss(0.09f, 0.15f), OwnLoss = Loss(0.05f, 0.1f) },
+                ["Knockdown.Failure"] = new Rule { TargetLoss = Unchanged, OwnLoss = Loss(0.1f, 0.2f) },
+                ["Recover.Success"] = recovered, ["Recover.Undisturbed"] = recovered,
+                ["Recover.Failure"] = new Rule { Fatigue = 1, OwnLoss = Unchanged },
+                ["Respite.Success"] = new Rule { Fatigue = -1 },
+                ["Respite.Failure"] = new Rule { Fatigue = 0 }
+            });
             Assert.Empty(Host.Errors);
         }
 
@@ -465,7 +432,6 @@ namespace Rlcs.Tests
         public void PhalanxActionsWearTheWallWhichPushesBackRegeneratesAndBreaksWhenDefeated()
         {
             Launch("VsPhalanx", 35);
-            SkipFirstThrow();
             ICharacter phalanx = FighterAt(Enemy);
             phalanx.Stats.Health = phalanx.Stats.MaxHealth - 12;
             List<Resolution> player = RecordActions(Player, PlayerTarget), wall = RecordActions(phalanx, () => Player);
@@ -476,70 +442,31 @@ namespace Rlcs.Tests
                 new[] { "Combat.Action.VsPhalanxAttack" }, new[] { "Combat.Action.VsPhalanxPush" }, new[] { "Combat.Action.VsPhalanxDecoy" }
             };
             string[] kinds = { "Attack", "Knockdown", "Feint" };
-            Func<Resolution, string> kind = r => (r.Outcome + "..").Split('.')[1];
-            Fight(() => Round == 7 || kinds.All(k => player.Any(r => kind(r) == k)) && commands.Contains("PhalanxRegenerateActionCommand")
+            Fight(() => Round == 7 || kinds.All(k => player.Any(r => Kind(r) == k)) && commands.Contains("PhalanxRegenerateActionCommand")
                 && commands.Contains("PhalanxSpearwallPushActionCommand"), 12000,
                 () => plan[player.Count(r => r.Outcome != "") % plan.Length].Append(CloseIn).ToArray());
-            Assert.All(kinds, k => Assert.Contains(player, r => kind(r) == k));
+            Assert.All(kinds, k => Assert.Contains(player, r => Kind(r) == k));
             Assert.Contains("PhalanxRegenerateActionCommand", commands);
             Assert.Contains("PhalanxSpearwallPushActionCommand", commands);
 
-            foreach (Resolution r in player.Where(r => r.Outcome != ""))
+            AssertRules(player, true, new Dictionary<string, Rule>
             {
-                int fatigue = r.PerformerFatigueAfter - r.PerformerFatigue;
-                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
-                {
-                    case "Attack.Success":
-                        Assert.True(r.TargetHealth > r.TargetHealthAfter);
-                        Assert.Equal(2, fatigue);
-                        break;
-                    case "Attack.Failure":
-                        Assert.Equal((r.TargetHealth, 2), (r.TargetHealthAfter, fatigue));
-                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.075f, 0.225f);
-                        break;
-                    case "Knockdown.Success":
-                        Assert.Equal(4, fatigue);
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.24f, 0.4f);
-                        break;
-                    case "Knockdown.Resisted":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.072f, 0.12f);
-                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.05f, 0.1f);
-                        break;
-                    case "Knockdown.Failure":
-                        AssertStanceLoss(r.PerformerStance, r.PerformerStanceAfter, 0.1f, 0.2f);
-                        break;
-                    case "Feint.Success":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.16f, 0.28f);
-                        break;
-                    case "Feint.Resisted":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.048f, 0.084f);
-                        break;
-                    case "Feint.Failure":
-                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
-                        break;
-                    default:
-                        Assert.Fail("Unexpected outcome " + r.Outcome);
-                        break;
-                }
-            }
-            foreach (Resolution r in wall)
+                ["Attack.Success"] = new Rule { Fatigue = 2, Wounds = true },
+                ["Attack.Failure"] = new Rule { Fatigue = 2, Wounds = false, OwnLoss = Loss(0.075f, 0.225f) },
+                ["Knockdown.Success"] = new Rule { Fatigue = 4, TargetLoss = Loss(0.24f, 0.4f) },
+                ["Knockdown.Resisted"] = new Rule { TargetLoss = Loss(0.072f, 0.12f), OwnLoss = Loss(0.05f, 0.1f) },
+                ["Knockdown.Failure"] = new Rule { OwnLoss = Loss(0.1f, 0.2f) },
+                ["Feint.Success"] = new Rule { TargetLoss = Loss(0.16f, 0.28f) },
+                ["Feint.Resisted"] = new Rule { TargetLoss = Loss(0.048f, 0.084f) },
+                ["Feint.Failure"] = new Rule { TargetLoss = Unchanged }
+            });
+            AssertRules(wall, false, new Dictionary<string, Rule>
             {
-                switch (r.Outcome.Replace("Combat.", "").Replace(".Log", ""))
-                {
-                    case "Regenerate.Success":
-                        Assert.InRange(r.PerformerHealthAfter - r.PerformerHealth, 4, 8);
-                        break;
-                    case "SpearwallPush.Success":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.18f, 0.3f);
-                        break;
-                    case "SpearwallPush.Resisted":
-                        AssertStanceLoss(r.TargetStance, r.TargetStanceAfter, 0.054f, 0.09f);
-                        break;
-                    case "SpearwallPush.Failure":
-                        Assert.Equal(r.TargetStance, r.TargetStanceAfter);
-                        break;
-                }
-            }
+                ["Regenerate.Success"] = new Rule { Check = r => Assert.InRange(r.PerformerHealthAfter - r.PerformerHealth, 4, 8) },
+                ["SpearwallPush.Success"] = new Rule { TargetLoss = Loss(0.18f, 0.3f) },
+                ["SpearwallPush.Resisted"] = new Rule { TargetLoss = Loss(0.054f, 0.09f) },
+                ["SpearwallPush.Failure"] = new Rule { TargetLoss = Unchanged }
+            });
 
             // The wall falls: the combat ends at once, the phalanx broken.
             phalanx.Stats.Health = 1;
@@ -554,7 +481,6 @@ namespace Rlcs.Tests
         public void KillingAWarriorGivesThePlayerItsGainsAKillRecordAndItsPlunder()
         {
             Launch("LineOfMen", 45);
-            SkipFirstThrow();
             ICharacter warrior = FighterAt(Enemy);
             Opinions opinions = Player.PlayerOpinions;
             (int Mood, int Comrades, int Superior, int Commander, int Money) before = (Player.Stats.Mood,
@@ -597,7 +523,6 @@ namespace Rlcs.Tests
         public void AKnockedOutPlayerLosesTheCombatAndDies()
         {
             Launch("LineOfMen", 42);
-            SkipFirstThrow();
             int died = 0;
             ((PlayerCharacter)Player).Died += (sender, e) => died++;
 
@@ -614,7 +539,6 @@ namespace Rlcs.Tests
         public void StayingDefensiveMakesThePlayerLoseMood()
         {
             Launch("LineOfMen", 43);
-            SkipFirstThrow();
             int mood = Player.Stats.Mood;
 
             // The attitude slider, at its most defensive.
@@ -632,7 +556,6 @@ namespace Rlcs.Tests
         public void TheLineRotatesAfterItsRoundsWithAFreshWornEnemyLine()
         {
             Launch("LineOfMen", 51);
-            SkipFirstThrow();
             ICharacter[] firstLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
             ICharacter ally = FighterAt("CombatLeftAllyPlace");
             int lastRound = 0;
@@ -671,7 +594,6 @@ namespace Rlcs.Tests
         public void ThePhalanxCombatEndsOnItsTimedRoundWithItsOwnNarration()
         {
             Launch("VsPhalanx", 52);
-            SkipFirstThrow();
 
             Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, "Combat.Action.VsPhalanxAttack"));
             Assert.InRange(Player.DefeatedEnemies.LastCombatLength, 10, 12);
@@ -684,21 +606,17 @@ namespace Rlcs.Tests
         [Fact]
         public void ACenturioWhoKeepsFightingAtTheRotationGainsOpinionAndRestsLess()
         {
-            Launch("LineOfMen", 53, () =>
-            {
-                ((PlayerCharacter)Player).Rank.Promote();
-                ((PlayerCharacter)Player).Rank.Promote();
-            });
-            SkipFirstThrow();
+            NewGame();
+            Player.Rank.Promote();
+            Player.Rank.Promote();
+            Launch("LineOfMen", 53);
             Opinions opinions = Player.PlayerOpinions;
             (int Comrades, int Commander) before = (opinions.Comrades.Score, opinions.Commander.Score);
-            Func<GameObject> modal = () => GameObject.FindGameObjectsWithTag("Untagged")
-                .FirstOrDefault(go => go.GetComponent<Vellezo.Rlcs.Common.UI.ModalConfirm>() != null);
 
-            Assert.True(Fight(() => modal() != null, 20000, CloseIn, Attack, Torso));
-            Assert.Equal("Rotation.FallBackQuestion", Find<Text>(modal(), "Question").text);
+            Assert.True(Fight(() => Live<ModalConfirm>() != null, 20000, CloseIn, Attack, Torso));
+            Assert.Equal("Rotation.FallBackQuestion", Find<Text>(Live<ModalConfirm>().gameObject, "Question").text);
             int fatigue = Player.Stats.Fatigue;
-            Assert.True(Click(modal(), "No"));
+            Confirm(false);
 
             Assert.Equal((before.Comrades + 3, before.Commander + 2), (opinions.Comrades.Score, opinions.Commander.Score));
             Assert.StartsWith("Rotation.KeptFighting", Alert);

@@ -36,22 +36,6 @@ namespace Rlcs.Tests
             { ""name"": ""OpenLog"", ""components"": [ { ""type"": ""UnityEngine.CanvasGroup"" },
               { ""type"": ""Vellezo.Rlcs.Dialogue.ShowController"", ""fields"": { ""canvasGroup"": ""OpenLog"" } } ] } ] }";
 
-        // The components that give a scene's conversations the game's Lua functions.
-        private const string LuaFunctionsScene = @"{ ""name"": ""LuaFunctions"", ""components"": [
-            { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAttributes"", ""fields"": { ""attrNameRetriever"": ""Lull/AttributeRetriever"" } },
-            { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAnagraphics"" },
-            { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAttributesImprovements"",
-              ""fields"": { ""learningMessages"": ""Dialogue/LearningMessages"", ""learnDifficulty"": ""Dialogue/LearnDifficulty"" } },
-            { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAfterCampaign"",
-              ""fields"": { ""retirementScene"": { ""m_SceneName"": ""HallOfFame"" }, ""nextCampaignScene"": { ""m_SceneName"": ""Lull"" } } } ] }";
-
-        // Frames until the scene is active and the fade of the scene change is over.
-        private static bool Reached(GameObject boot, string scene)
-        {
-            CanvasGroup fader = Find<CanvasGroup>(boot, "Fader");
-            return Host.RunUntil(() => SceneManager.GetActiveScene().name == scene && fader.alpha == 0f, 200);
-        }
-
         private static void PlaySequence(string sequence)
         {
             Sequencer sequencer = DialogueManager.PlaySequence(sequence);
@@ -61,9 +45,7 @@ namespace Rlcs.Tests
         [Fact]
         public void InterludeNarrationEndsInAPromotionAndThenTheNextScene()
         {
-            GameObject boot = StartGame();
-            PlayerCharacter player = Find<PlayerCharacter>(boot, "Player");
-            GameObject alertPanel = Find<Transform>(boot, "AlertPanel").gameObject;
+            StartGame();
             Host.CreateObject(@"{ ""name"": ""Interlude"", ""components"": [
                 { ""type"": ""Vellezo.Rlcs.Characters.Ranks.Promotion.PromotionRegulatorFactory"",
                   ""fields"": { ""settings"": ""Dialogue/InterludePromotion"", ""opinionRecalculators"": [] } },
@@ -74,24 +56,23 @@ namespace Rlcs.Tests
             Host.Step();
             Assert.True(DialogueManager.isConversationActive);
             Assert.Equal("Interlude", DialogueManager.lastConversationStarted);
-            Assert.Equal(0, player.Rank.CurrentRank);
+            Assert.Equal(0, Player.Rank.CurrentRank);
 
             DialogueManager.StopConversation();
 
-            Assert.Equal(1, player.Rank.CurrentRank);
-            Assert.True(alertPanel.activeSelf);
-            Assert.Equal("Promotion.Optio", Find<Text>(boot, "AlertText").text);
+            Assert.Equal(1, Player.Rank.CurrentRank);
+            Assert.Equal("Promotion.Optio", Alert);
             Host.Run(30);
             Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
-            Find<Button>(boot, "AlertContinue").onClick.Invoke();
-            Assert.True(Reached(boot, "Lull"));
+            Click(boot, "AlertContinue");
+            Assert.True(Reached("Lull"));
             Assert.Empty(Host.Errors);
         }
 
         [Fact]
         public void SequencesDriveTheDialoguePanelAndItsMusic()
         {
-            GameObject boot = StartGame();
+            StartGame();
             GameObject dialogue = Host.CreateObject(MainDialogueScene);
             AudioSource music = Find<AudioSource>(boot, "Music");
             Button skip = Find<Button>(dialogue, "Skip");
@@ -120,95 +101,53 @@ namespace Rlcs.Tests
             Assert.False(success.gameObject.activeSelf);
             Assert.Equal("Music/Titles", music.clip.name);
 
-            skip.onClick.Invoke();
+            Click(skip);
             Assert.False(DialogueManager.isConversationActive);
             DialogueManager.StartConversation("Next");
             Assert.False(skip.interactable);
             Assert.Equal(1f, openLog.alpha);
-            Assert.Empty(Host.Errors);
-        }
-
-        [Fact]
-        public void SequencesGoBackToTheBoardAndChangeTheScene()
-        {
-            GameObject boot = StartGame();
-            GameManagementLocator.GamePersistence.Reset();
-            GameObject board = Host.CreateObject(@"{ ""name"": ""Board"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Common.SecondarySceneUIController"" } ] }");
-            Host.Step();
-            board.GetComponent<SecondarySceneUIController>().StopContext();
-
-            PlaySequence("BackToPreviousContext()");
-
-            Assert.True(board.activeSelf);
-            Assert.True(GameManagementLocator.GamePersistence.HasSavedGame);
 
             PlaySequence("ChangeScene(Credits)");
-            Assert.True(Reached(boot, "Credits"));
+            Assert.True(Reached("Credits"));
             Assert.Empty(Host.Errors);
         }
 
         [Fact]
-        public void ConversationsReadThePlayersNameAndAttributes()
+        public void ConversationsReadAndRaiseThePlayersAttributesAndLeadToTheNextCampaign()
         {
-            GameObject boot = StartGame();
-            PlayerCharacter player = Find<PlayerCharacter>(boot, "Player");
+            StartGame();
             Host.CreateObject(LuaFunctionsScene);
 
             Assert.Equal("Marcus", Lua.Run("return PlayerName()").AsString);
-            Assert.Equal(player.Attributes.Strength, Lua.Run("return Attr('STR')").AsInt);
-            Assert.Equal(player.Attributes.Intellect, Lua.Run("return Attr('int')").AsInt);
-            Assert.True(Lua.IsTrue("Attr('CHA') == " + player.Attributes.Charisma));
-            Assert.Empty(Host.Errors);
-        }
+            Assert.Equal(Player.Attributes.Strength, Lua.Run("return Attr('STR')").AsInt);
+            Assert.Equal(Player.Attributes.Intellect, Lua.Run("return Attr('int')").AsInt);
+            Assert.True(Lua.IsTrue("Attr('CHA') == " + Player.Attributes.Charisma));
 
-        [Fact]
-        public void LearningInAConversationRaisesAttributesNoticedWhenItEnds()
-        {
-            GameObject boot = StartGame();
-            PlayerCharacter player = Find<PlayerCharacter>(boot, "Player");
-            Host.CreateObject(LuaFunctionsScene);
+            // Learning in a conversation raises attributes, noticed when it ends.
             UnityEngine.Random.InitState(3);
-            int before = player.Attributes.Charisma + player.Attributes.AwarenessPlain + player.Attributes.Intellect;
+            int before = Player.Attributes.Charisma + Player.Attributes.AwarenessPlain + Player.Attributes.Intellect;
             DialogueManager.StartConversation("Lesson");
-
             Lua.Run("Learn()");
-
-            int gained = player.Attributes.Charisma + player.Attributes.AwarenessPlain + player.Attributes.Intellect - before;
+            int gained = Player.Attributes.Charisma + Player.Attributes.AwarenessPlain + Player.Attributes.Intellect - before;
             Assert.True(gained > 0);
-            Assert.False(Find<Transform>(boot, "AlertPanel").gameObject.activeSelf);
+            Assert.Null(Alert);
             DialogueManager.StopConversation();
-            Assert.True(Find<Transform>(boot, "AlertPanel").gameObject.activeSelf);
-            string[] notice = Find<Text>(boot, "AlertText").text.Split(System.Environment.NewLine);
+            string[] notice = Alert.Split(System.Environment.NewLine);
             Assert.Equal("Learn.Main", notice[0]);
             Assert.Equal("Learn.Success", notice[1]);
             Assert.Equal(gained, notice.Length - 2);
-            Assert.Empty(Host.Errors);
-        }
 
-        [Fact]
-        public void AfterTheCampaignThePlayerGoesOnOrRetiresIntoTheHallOfFame()
-        {
-            GameObject boot = StartGame();
-            Host.CreateObject(LuaFunctionsScene);
-
+            // After the campaign, the player goes on (retiring: HallOfFameTests).
+            Click(boot, "AlertContinue");
             Lua.Run("NextCampaign()");
-            Assert.True(Reached(boot, "Lull"));
-
-            Host.CreateObject(LuaFunctionsScene);
-            Lua.Run("Retirement('Campaign.Hispania')");
-            Assert.True(Reached(boot, "HallOfFame"));
-            HallOfFameEntry entry = Assert.Single(Resources.Load<HallOfFameSerializer>("Persistence/HallOfFameSerializer").GetCurrentHallOfFame().Entries);
-            Assert.Equal("Marcus", entry.PlayerName);
-            Assert.Equal(SavedGameOverReason.Retired, entry.GameOverReason);
-            Assert.Equal("Campaign.Hispania", entry.GameOverDescription);
+            Assert.True(Reached("Lull"));
             Assert.Empty(Host.Errors);
         }
 
         [Fact]
         public void DialogueVariablesAreSavedWithTheGameAndRestored()
         {
-            StartGame();
-            GameManagementLocator.GamePersistence.Reset();
+            NewGame();
             var reader = new DialogueDataReader();
             Lua.Run("Variable['Campaign'] = 2; Variable['Carthago.Nova.Survived'] = true");
             new DialogueDataWriter().IncrementTipsShown(reader);
@@ -230,9 +169,9 @@ namespace Rlcs.Tests
         [Fact]
         public void StorySignalsReachThePlayersBroadcaster()
         {
-            GameObject boot = StartGame();
+            StartGame();
             var heard = new List<string>();
-            var broadcaster = PlayerLocator.GetPlayer().PlayerBroadcaster;
+            var broadcaster = Player.PlayerBroadcaster;
             broadcaster.KilledGiant += (sender, e) => heard.Add("KilledGiant");
             broadcaster.Consul += (sender, e) => heard.Add("Consul");
             broadcaster.ModelCitizenAfrica += (sender, e) => heard.Add("ModelCitizenAfrica");

@@ -82,6 +82,13 @@ namespace Rlcs.Tests
         // The runs in the Hall of Fame's file.
         protected List<HallOfFameEntry> HallEntries() => JsonUtility.FromJson<HallOfFameList>(File.ReadAllText(HallFile)).Entries;
 
+        // The Hall of Fame's file as earlier runs left it.
+        protected void WriteHall(string text)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(HallFile));
+            File.WriteAllText(HallFile, text);
+        }
+
         /// <summary>
         /// Starts the game as the program does (host/Program.cs): the boot object, then frames until the main menu is
         /// loaded. Returns the boot object, which holds the game's services and the player.

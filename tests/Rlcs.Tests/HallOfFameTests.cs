@@ -45,28 +45,6 @@ namespace Rlcs.Tests
             ""scoreComponents"": { ""vanquishedScore"": 60, ""decorationsScore"": 40, ""rankScore"": 50, ""moneyScore"": 200 },
             ""virtue"": 7, ""gameOverReason"": 1, ""gameOverDescription"": ""Campaign.Ilerda"", ""timestamp"": 1, ""gameVersion"": ""1.0"" } ] }";
 
-        private string HallFile => Path.Combine(DataFolder, "Saves", "halloffame.dat");
-        private string SaveFile => Path.Combine(DataFolder, "Saves", "game.sav");
-
-        private List<HallOfFameEntry> HallEntries()
-        {
-            return JsonUtility.FromJson<HallOfFameList>(File.ReadAllText(HallFile)).Entries;
-        }
-
-        /// <summary>
-        /// The scene is loaded and the screen has faded in, so the player can click again.
-        /// </summary>
-        private static bool Shown(string scene)
-        {
-            return SceneManager.GetActiveScene().name == scene && !InputListenerTrackerLocator.Tracker.IsListeningDisabled;
-        }
-
-        private static void ChangeScene(string scene)
-        {
-            GameManagementLocator.SceneChanger.LoadScene(scene);
-            Assert.True(Host.RunUntil(() => Shown(scene), 100));
-        }
-
         private static string Texts(GameObject root, string name)
         {
             return string.Join("|", root.GetComponentsInChildren<Text>(true).Where(t => t.name == name).Select(t => t.text));
@@ -75,10 +53,10 @@ namespace Rlcs.Tests
         /// <summary>
         /// A new game, as the main menu starts it; the run then kills.
         /// </summary>
-        private static PlayerCharacter NewRun(int kills)
+        private PlayerCharacter NewRun(int kills)
         {
             GameManagementLocator.GamePersistence.Reset();
-            PlayerCharacter player = (PlayerCharacter)PlayerLocator.GetPlayer();
+            PlayerCharacter player = (PlayerCharacter)Player;
             for (int i = 0; i < kills; i++)
             {
                 player.DefeatedEnemies.AddVanquished("Enemy.Gaul", 20);
@@ -98,13 +76,13 @@ namespace Rlcs.Tests
 
         private static void Close(GameObject screen)
         {
-            Find<Button>(screen, "Close").onClick.Invoke();
+            Click(screen, "Close");
         }
 
         [Fact]
         public void DeathScoresTheRunIntoTheHallErasesTheSaveAndAReplayedCopyIsRefused()
         {
-            GameObject boot = StartGame();
+            StartGame();
             IGamePersistence persistence = GameManagementLocator.GamePersistence;
             PlayerCharacter player = NewRun(1);
             player.DecorationsCase.AddDecoration(persistence.GetDecoration("armilla"), 2);
@@ -120,21 +98,20 @@ namespace Rlcs.Tests
             Assert.Equal(("Marcus", SavedGameOverReason.Killed, "Enemy.Gaul", 40, player.Scrt),
                 (entry.PlayerName, entry.GameOverReason, entry.GameOverDescription, entry.Score, entry.Scrt));
             Close(screen);
-            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+            Assert.True(Reached("HallOfFame"));
 
             // A new game, then the first run again from a copy of its save: refused, the screen closes to the menu.
             NewRun(0);
             File.WriteAllText(SaveFile, savedRun);
             persistence.Load();
-            Assert.True(Host.RunUntil(() => Shown("Battle") && player.Scrt == entry.Scrt, 200));
+            Assert.True(Reached("Battle") && Host.RunUntil(() => player.Scrt == entry.Scrt, 200));
             screen = DieBy(player, "Enemy.Iberian");
 
             Assert.Equal("Enemy.Gaul", Assert.Single(HallEntries()).GameOverDescription);
             Assert.False(persistence.HasSavedGame);
             Close(screen);
-            Text alert = Find<Text>(boot, "AlertText");
-            Assert.True(Host.RunUntil(() => Shown("MainMenu"), 100));
-            Assert.True(Host.RunUntil(() => alert.text == "This run is already in the Hall of Fame.", 100));
+            Assert.True(Reached("MainMenu"));
+            Assert.True(Host.RunUntil(() => Alert == "This run is already in the Hall of Fame.", 100));
             Assert.Empty(Host.Errors);
         }
 
@@ -146,18 +123,17 @@ namespace Rlcs.Tests
             PlayerCharacter player = NewRun(2);
             player.SurvivingFinalScore += (sender, score) => finalScores.Add(score);
             GameManagementLocator.GamePersistence.Save();
-            Host.CreateObject(@"{ ""name"": ""AfterCampaign"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Characters.LuaFunctions.LuaAfterCampaign"",
-                ""fields"": { ""retirementScene"": { ""m_SceneName"": ""Retirement"" }, ""nextCampaignScene"": { ""m_SceneName"": ""Lull"" } } } ] }");
+            Host.CreateObject(LuaFunctionsScene);
 
             // The after-campaign dialogue: two campaigns fought, the player retires.
             DialogueLua.SetVariable("Campaign", 2);
             Lua.Run("Retirement(\"Campaign.Ilerda\")");
 
-            Assert.True(Host.RunUntil(() => Shown("Retirement"), 100));
+            Assert.True(Reached("HallOfFame"));
             Assert.False(GameManagementLocator.GamePersistence.HasSavedGame);
             HallOfFameEntry retired = Assert.Single(HallEntries());
-            Assert.Equal((SavedGameOverReason.Retired, "Campaign.Ilerda", 40, 200, 240),
-                (retired.GameOverReason, retired.GameOverDescription, retired.ScoreComponents.VanquishedScore,
+            Assert.Equal(("Marcus", SavedGameOverReason.Retired, "Campaign.Ilerda", 40, 200, 240),
+                (retired.PlayerName, retired.GameOverReason, retired.GameOverDescription, retired.ScoreComponents.VanquishedScore,
                 retired.ScoreComponents.MoneyScore, retired.Score));
 
             bool won = false;
@@ -183,11 +159,11 @@ namespace Rlcs.Tests
             ChangeScene("Battle");
 
             Close(DieBy(NewRun(0), "Enemy.Gaul"));
-            Assert.True(Host.RunUntil(() => Shown("MainMenu"), 100));
+            Assert.True(Reached("MainMenu"));
             Assert.Equal(20, HallEntries().Last().Score);
 
             Close(DieBy(NewRun(3), "Enemy.Gaul"));
-            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+            Assert.True(Reached("HallOfFame"));
             Assert.Equal(new[] { 200, 180, 160, 140, 120, 100, 80, 60, 60, 40 }, HallEntries().Select(e => e.Score));
             Assert.Empty(Host.Errors);
         }
@@ -213,18 +189,17 @@ namespace Rlcs.Tests
             Assert.Equal((SavedGameOverReason.WonDemo, 20), (entry.GameOverReason, entry.Score));
             Assert.False(GameManagementLocator.GamePersistence.HasSavedGame);
             Close(demoEnd);
-            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+            Assert.True(Reached("HallOfFame"));
             Assert.Empty(Host.Errors);
         }
 
         [Fact]
         public void AfterDeathTheHallListsTheRunsHighlightsTheNewOneShowsDetailsAndClosesToTheMenu()
         {
-            Directory.CreateDirectory(Path.Combine(DataFolder, "Saves"));
-            File.WriteAllText(HallFile, EarlierHall);
+            WriteHall(EarlierHall);
             StartGame();
             Close(DieBy(NewRun(1), "Enemy.Gaul"));
-            Assert.True(Host.RunUntil(() => Shown("HallOfFame"), 100));
+            Assert.True(Reached("HallOfFame"));
 
             GameObject hall = Host.CreateObject(HallScene);
             Host.Step();
@@ -240,7 +215,7 @@ namespace Rlcs.Tests
 
             // The earlier run's details.
             GameObject details = Find<HallOfFameDetailDisplay>(rows[0], "Details").gameObject;
-            Find<Button>(rows[0], "OpenDetails").onClick.Invoke();
+            Click(rows[0], "OpenDetails");
             Assert.True(details.activeSelf);
             Assert.Equal("HallOfFame.Retired|Campaign.Ilerda|Stat.Virtue", string.Join("|", Texts(details, "EndType"),
                 Texts(details, "EndDescription"), Texts(details, "VirtueName")));
@@ -251,16 +226,15 @@ namespace Rlcs.Tests
             Assert.Equal("Decoration.torques|Decoration.armilla", Texts(details, "Title"));
             Assert.Equal("", Texts(details, "NoDecorations") + Texts(details, "NoVanquished"));
 
-            Find<Button>(hall, "Close").onClick.Invoke();
-            Assert.True(Host.RunUntil(() => Shown("MainMenu"), 100));
+            Close(hall);
+            Assert.True(Reached("MainMenu"));
             Assert.Empty(Host.Errors);
         }
 
         [Fact]
         public void AnUnreadableHallFileOpensAnEmptyHall()
         {
-            Directory.CreateDirectory(Path.Combine(DataFolder, "Saves"));
-            File.WriteAllText(HallFile, "{ \"entries\": [ { \"playerName\": ");
+            WriteHall("{ \"entries\": [ { \"playerName\": ");
             StartGame();
             ChangeScene("HallOfFame");
 

@@ -14,22 +14,8 @@ namespace Rlcs.Tests
     /// Interface services: confirms (O4), hotkeys (O5), help walkthroughs (O6), pause (O8), introductory note (O9),
     /// credits (S9).
     /// </summary>
-    public class InterfaceTests : GameTest
+    public class InterfaceTests : LullGameTest
     {
-        private static void Press(KeyCode key)
-        {
-            Input.PressKey(key);
-            Host.Step();
-            Input.ReleaseKey(key);
-            Host.Run(2);
-        }
-
-        private static Text AlertText(GameObject boot) => Find<Text>(boot, "AlertText");
-
-        private static GameObject AlertPanel(GameObject boot) => AlertText(boot).transform.parent.gameObject;
-
-        private static void ContinueAlert(GameObject boot) => Find<Button>(boot, "AlertContinue").onClick.Invoke();
-
         [Fact]
         public void ConfirmRunsItsActionOnOkAndStopsShowingWhenAskedTo()
         {
@@ -43,7 +29,7 @@ namespace Rlcs.Tests
             GameObject modal = Live<ModalConfirm>().gameObject;
             Assert.Equal("Shop.EquipBought.Question", Find<Text>(modal, "Question").text);
             Find<Toggle>(modal, "StopToggle").isOn = true;
-            Find<Button>(modal, "Yes").onClick.Invoke();
+            Click(modal, "Yes");
             Host.Run(1);
 
             Assert.Equal(1, equipped);
@@ -53,7 +39,7 @@ namespace Rlcs.Tests
             factory.MakeModalConfirm(new ConfirmInitializer(new PlainConfirmData("Rotation.End")) { OkAction = () => equipped++, CancelAction = () => kept++ });
             modal = Live<ModalConfirm>().gameObject;
             Assert.False(Find<ModalToggleStopContainer>(modal, "StopContainer").gameObject.activeSelf);
-            Find<Button>(modal, "No").onClick.Invoke();
+            Click(modal, "No");
             Host.Run(1);
             Assert.Equal((1, 1), (equipped, kept));
             Assert.True(modal == null);
@@ -91,43 +77,39 @@ namespace Rlcs.Tests
         [Fact]
         public void LullHelpHighlightsItsAreasInOrderWithTheirTexts()
         {
-            GameObject boot = StartGame();
-            const string area = @"{ ""name"": ""AREA"", ""components"": [ { ""type"": ""UnityEngine.CanvasGroup"", ""fields"": { ""alpha"": 0 } },
-                { ""type"": ""Vellezo.Rlcs.Common.UI.FadingPerformer"", ""fields"": { ""fader"": ""AREA"", ""fadeDuration"": 0.2 } },
-                { ""type"": ""Vellezo.Rlcs.Common.UI.PlainFader"", ""fields"": { ""performer"": ""AREA"" } },
-                { ""type"": ""Vellezo.Rlcs.Manual.Highlighters.HelpHighlighter"", ""fields"": { ""fader"": ""AREA"", ""blinks"": 1 } } ] }";
-            GameObject help = Host.CreateObject(@"{ ""name"": ""Help"", ""active"": false, ""components"": [
-                { ""type"": ""Vellezo.Rlcs.Manual.LullHelpRunner"", ""fields"": { ""baseActionHighlighter"": ""Actions"",
-                    ""timeHighlighter"": ""Time"", ""indicatorsHighlighter"": ""Indicators"", ""introductoryMessage"": ""Help.Intro"",
-                    ""actionsMessage"": ""Help.Actions"", ""hourglassMessage"": ""Help.Hourglass"", ""moodMessage"": ""Help.Mood"",
-                    ""virtueMessage"": ""Help.Virtue"", ""opinionsMessage"": ""Help.Opinions"", ""timeMessage"": ""Help.Time"",
-                    ""hotkeysMessage"": ""Help.Hotkeys"" } } ], ""children"": [ "
-                + area.Replace("AREA", "Actions") + ", " + area.Replace("AREA", "Time") + ", " + area.Replace("AREA", "Indicators") + " ] }");
+            OpenLull(1);
+            GameObject help = Find<LullHelpRunner>(lull, "Help").gameObject;
             var highlighted = new List<string>();
+            var dimmed = new HashSet<string>();
             var texts = new List<string>();
 
-            help.GetComponent<LullHelpRunner>().Run();
+            Click("BtnHelp");
             for (int frame = 0; frame < 600 && help.activeSelf; frame++)
             {
-                foreach (CanvasGroup areaGroup in help.GetComponentsInChildren<CanvasGroup>())
+                // An area is highlighted when it comes back in full after its highlighter hid it.
+                foreach (CanvasGroup area in help.GetComponentsInChildren<CanvasGroup>())
                 {
-                    if (areaGroup.alpha == 1f && (highlighted.Count == 0 || highlighted[highlighted.Count - 1] != areaGroup.name))
+                    if (area.alpha < 1f)
                     {
-                        highlighted.Add(areaGroup.name);
+                        dimmed.Add(area.name);
+                    }
+                    else if (dimmed.Remove(area.name) && (highlighted.Count == 0 || highlighted[highlighted.Count - 1] != area.name))
+                    {
+                        highlighted.Add(area.name);
                     }
                 }
-                if (AlertPanel(boot).activeSelf)
+                if (Alert != null)
                 {
-                    texts.Add(AlertText(boot).text);
-                    ContinueAlert(boot);
+                    texts.Add(Alert);
+                    Click(boot, "AlertContinue");
                 }
                 Host.Step();
             }
 
             Assert.False(help.activeSelf);
-            Assert.Equal(new[] { "Actions", "Time", "Indicators" }, highlighted);
-            Assert.Equal(new[] { "Help.Intro", "Help.Actions", "Help.Hourglass", "Help.Time", "Help.Mood", "Help.Virtue",
-                "Help.Opinions", "Help.Hotkeys" }, texts);
+            Assert.Equal(new[] { "HelpActions", "HelpTime", "HelpIndicators" }, highlighted);
+            Assert.Equal(new[] { "Lull.Help.Intro", "Lull.Help.Actions", "Lull.Help.Hourglass", "Lull.Help.Time", "Lull.Help.Mood",
+                "Lull.Help.Virtue", "Lull.Help.Opinions", "Lull.Help.Hotkeys" }, texts);
             Assert.Empty(Host.Errors);
         }
 
@@ -163,21 +145,17 @@ namespace Rlcs.Tests
             const string launcher = @"{ ""name"": ""Intro"", ""components"": [ { ""type"": ""Vellezo.Rlcs.Manual.IntroductoryNoteLauncher"",
                 ""fields"": { ""preferenceName"": ""help.intronote"", ""fullNoteLocKeys"": [ ""Manual/IntroNotePage1"", ""Manual/IntroNotePage2"" ],
                 ""noteMinimumDisplayTime"": 0 } } ] }";
-            GameObject boot = StartGame();
+            StartGame();
             Host.CreateObject(launcher);
             Host.Run(2);
 
-            Assert.Equal("Intro.Welcome" + System.Environment.NewLine + "Intro.Goal", AlertText(boot).text);
-            ContinueAlert(boot);
-            Assert.Equal("Intro.Lull", AlertText(boot).text);
-            ContinueAlert(boot);
-            Assert.False(AlertPanel(boot).activeSelf);
+            Assert.Equal(new[] { "Intro.Welcome" + System.Environment.NewLine + "Intro.Goal", "Intro.Lull" }, ReadAlerts());
 
             Host.Reset();
-            boot = StartGame();
+            StartGame();
             Host.CreateObject(launcher);
             Host.Run(2);
-            Assert.False(AlertPanel(boot).activeSelf);
+            Assert.Null(Alert);
             Assert.Empty(Host.Errors);
         }
 
@@ -199,8 +177,8 @@ namespace Rlcs.Tests
                         { ""name"": ""Close"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }");
                 }
             };
-            GameObject menu = Host.CreateObject(OptionsTests.MainMenuScene);
-            Find<Button>(menu, "BtnCredits").onClick.Invoke();
+            GameObject menu = Host.CreateObject(MainMenuScene);
+            Click(menu, "Credits");
             Assert.True(Host.RunUntil(() => credits != null, 100));
             Transform roll = credits.transform.GetChild(0);
 

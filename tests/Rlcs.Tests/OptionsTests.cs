@@ -14,22 +14,11 @@ namespace Rlcs.Tests
     /// </summary>
     public class OptionsTests : GameTest
     {
-        internal const string MainMenuScene = @"{ ""name"": ""MainMenu"", ""components"": [ { ""type"": ""Vellezo.Rlcs.MainMenu.MainMenu"",
-            ""fields"": { ""btnQuit"": ""Quit"", ""btnStart"": ""Start"", ""btnContinue"": ""Continue"", ""btnHall"": ""Hall"",
-            ""btnOptions"": ""BtnOptions"", ""btnCredits"": ""BtnCredits"", ""creditsScene"": { ""m_SceneName"": ""Credits"" },
-            ""optionsPrefab"": ""Options/Options"" } } ], ""children"": [
-            { ""name"": ""Quit"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Start"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Continue"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Hall"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""BtnOptions"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""BtnCredits"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
-
         // The main menu's Options button: the options screen opens over the menu.
         private static GameObject OpenOptions()
         {
             GameObject menu = Host.CreateObject(MainMenuScene);
-            Find<Button>(menu, "BtnOptions").onClick.Invoke();
+            Click(menu, "Options");
             Host.Run(2);
             return Live<OptionsMain>().gameObject;
         }
@@ -50,7 +39,7 @@ namespace Rlcs.Tests
             Find<Toggle>(options, "ForceKeyboard").isOn = true;
             Find<Slider>(options, "Fullscreen").value = 0;
             Find<Slider>(options, "TimeScale").value = 2;
-            Find<Button>(options, "Close").onClick.Invoke();
+            Click(options, "Close");
             Host.Run(1);
 
             Assert.True(options == null);
@@ -74,7 +63,7 @@ namespace Rlcs.Tests
             Assert.Empty(Host.Errors);
         }
         // A board whose virtue indicator explains itself on hover, in the board's tooltip line.
-        internal const string TooltipBoard = @"{ ""name"": ""Board"", ""components"": [
+        private const string TooltipBoard = @"{ ""name"": ""Board"", ""components"": [
             { ""type"": ""Vellezo.Rlcs.Manual.Tooltips.TooltipGeneratorGroup"", ""fields"": { ""tooltipOutput"": ""TooltipLine"" } } ], ""children"": [
             { ""name"": ""TooltipLine"", ""components"": [ { ""type"": ""UnityEngine.UI.Text"" },
                 { ""type"": ""Vellezo.Rlcs.Manual.Tooltips.TextTooltipOutput"", ""fields"": { ""txtTooltipContainer"": ""TooltipLine"", ""mainText"": ""Tooltip.Main"" } } ] },
@@ -105,7 +94,7 @@ namespace Rlcs.Tests
             Dropdown language = Find<Dropdown>(options, "Language");
             Assert.Equal("English", language.options[language.value].text);
             language.value = language.options.FindIndex(o => o.text == "Italiano");
-            Find<Button>(options, "Close").onClick.Invoke();
+            Click(options, "Close");
             virtue.OnPointerEnter(new PointerEventData(null));
             Host.Run(20);
 
@@ -118,13 +107,13 @@ namespace Rlcs.Tests
         [Fact]
         public void MusicAndSoundsPlayAtTheVolumeChosenInOptionsFromTheNextStartToo()
         {
-            GameObject boot = StartGame();
+            StartGame();
             AudioSource music = Find<AudioSource>(boot, "Music");
             AudioSource sfx = Find<AudioSource>(boot, "Sfx");
             GameObject options = OpenOptions();
             Find<Slider>(options, "MusicVolume").value = 0.25f;
             Find<Slider>(options, "SfxVolume").value = 0.5f;
-            Find<Button>(options, "Close").onClick.Invoke();
+            Click(options, "Close");
 
             Host.CreateObject(@"{ ""name"": ""Menu music"", ""components"": [
                 { ""type"": ""Vellezo.Rlcs.Audio.MusicLauncher"", ""fields"": { ""musicClip"": ""Audio/MenuTheme"" } } ] }");
@@ -139,7 +128,7 @@ namespace Rlcs.Tests
             Assert.False(music.isPlaying);
 
             Host.Reset();
-            boot = StartGame();
+            StartGame();
             Assert.Equal(0.25f, Find<AudioSource>(boot, "Music").volume);
             Assert.Equal(0.5f, Find<AudioSource>(boot, "Sfx").volume);
             Assert.Empty(Host.Errors);

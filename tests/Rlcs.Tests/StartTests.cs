@@ -24,19 +24,6 @@ namespace Rlcs.Tests
     /// </summary>
     public class StartTests : GameTest
     {
-        private const string MainMenuScene = @"{ ""name"": ""MainMenu"", ""components"": [ { ""type"": ""Vellezo.Rlcs.MainMenu.MainMenu"", ""fields"": {
-            ""btnQuit"": ""Quit"", ""btnStart"": ""Start"", ""btnContinue"": ""Continue"", ""btnHall"": ""Hall"", ""btnOptions"": ""Options"",
-            ""btnCredits"": ""Credits"", ""newGameScene"": { ""m_SceneName"": ""NewGame"" }, ""hallOfFameScene"": { ""m_SceneName"": ""HallOfFame"" },
-            ""creditsScene"": { ""m_SceneName"": ""Credits"" }, ""newGameConfirmFactory"": ""Common/ModalConfirmFactory"",
-            ""newGameAlertMessage"": ""MainMenu.NewGameAlert"", ""newGameConfirmData"": ""MainMenu/NewGameConfirm"",
-            ""newGameForceAlertDisplayTime"": 1, ""checkSavesInterval"": 1 } } ], ""children"": [
-            { ""name"": ""Quit"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Start"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Continue"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Hall"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Options"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] },
-            { ""name"": ""Credits"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] }";
-
         // A lull: its turns (saved through LullPersistence), the board (secondary UI), a button back to the menu, the quit saver.
         private const string LullScene = @"{ ""name"": ""Lull"", ""components"": [
             { ""type"": ""Vellezo.Rlcs.Lull.Turns.TurnRunner"", ""fields"": { ""outOfTurnsText"": ""Lull.OutOfTurns"",
@@ -59,51 +46,16 @@ namespace Rlcs.Tests
             { ""type"": ""Vellezo.Rlcs.Foraging.Movement.ForagingMover"", ""enabled"": false, ""fields"": { ""moveTime"": 0.2 } },
             { ""type"": ""Vellezo.Rlcs.Foraging.ForagingMainController"", ""fields"": { ""foragingCanvasGroup"": ""Foraging"", ""mover"": ""Foraging"" } } ] }";
 
-        private static bool Loaded(string scene)
-        {
-            return SceneManager.GetActiveScene().name == scene && !InputListenerTrackerLocator.Tracker.IsListeningDisabled;
-        }
-
-        private static void Click(GameObject root, string button)
-        {
-            Find<Button>(root, button).onClick.Invoke();
-        }
-
-        // The live objects (none of the game's objects is tagged).
-        private static GameObject[] SceneObjects()
-        {
-            return GameObject.FindGameObjectsWithTag("Untagged");
-        }
-
-        private string SaveFile => Path.Combine(DataFolder, "Saves", "game.sav");
-
-        // The objects of the last scene opened by OnLoadOf.
-        private GameObject sceneRoot;
-
-        // Unity opens the scene's objects when it loads.
-        private void OnLoadOf(string scene, string json)
-        {
-            SceneManager.sceneLoaded += (loaded, mode) =>
-            {
-                if (loaded.name == scene)
-                {
-                    sceneRoot = Host.CreateObject(json);
-                }
-            };
-        }
-
         // A new game, played into a lull: money, rank, wounds, a spent javelin, a decoration, a story variable, turns spent.
         private void PlayIntoALull()
         {
             GameManagementLocator.GamePersistence.Reset();
-            GameManagementLocator.SceneChanger.LoadScene("Lull");
-            Assert.True(Host.RunUntil(() => Loaded("Lull"), 200));
-            IPlayer player = PlayerLocator.GetPlayer();
-            player.Money.ChangeMoney(27);
-            player.Rank.Promote();
-            player.Stats.Health -= 4;
-            player.Inventory.ConsumeJavelin();
-            player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("torques"), 1);
+            ChangeScene("Lull");
+            Player.Money.ChangeMoney(27);
+            Player.Rank.Promote();
+            Player.Stats.Health -= 4;
+            Player.Inventory.ConsumeJavelin();
+            Player.DecorationsCase.AddDecoration(GameManagementLocator.GamePersistence.GetDecoration("torques"), 1);
             DialogueLua.SetVariable("Campaign", 2);
             sceneRoot.GetComponent<LullPersistence>().LoadData(new SavedTurnRunner(12, 7, new[] { 3, 9 }, new[] { 5 }, new[] { "Trait.Brave" }));
         }
@@ -111,14 +63,14 @@ namespace Rlcs.Tests
         [Fact]
         public void ProgramStartProvidesTheServicesAndOpensTheMainMenu()
         {
-            GameObject boot = StartGame();
+            StartGame();
 
             Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
             GameManager gameManager = boot.GetComponent<GameManager>();
             Assert.Same(gameManager, GameManagementLocator.GamePersistence);
             Assert.Same(gameManager, GameManagementLocator.GameContextOverseer);
             Assert.Same(boot.GetComponent<SceneChanger>(), GameManagementLocator.SceneChanger);
-            Assert.Same(Find<PlayerCharacter>(boot, "Player"), PlayerLocator.GetPlayer());
+            Assert.Same(Find<PlayerCharacter>(boot, "Player"), Player);
             Assert.Same(boot.GetComponent<AssetBundleCombatLoader>(), CombatLoaderLocator.CombatLoader);
             Assert.NotNull(RandomLocator.RandomGenerator);
             Assert.NotNull(AudioPlayerLocator.SfxPlayer);
@@ -132,29 +84,26 @@ namespace Rlcs.Tests
         [Fact]
         public void NewGameWithoutASaveResetsThePlayerAndOpensTheNewGameScene()
         {
-            GameObject boot = StartGame();
-            IPlayer player = PlayerLocator.GetPlayer();
-            player.Money.ChangeMoney(500);
+            StartGame();
+            Player.Money.ChangeMoney(500);
             DialogueLua.SetVariable("Campaign", 3);
             GameObject menu = Host.CreateObject(MainMenuScene);
             Assert.False(Find<Button>(menu, "Continue").interactable);
 
             // An unreadable Hall of Fame stops the new game (its run secret is checked against the hall).
-            string hall = Path.Combine(DataFolder, "Saves", "halloffame.dat");
-            Directory.CreateDirectory(Path.GetDirectoryName(hall));
-            File.WriteAllText(hall, "not a hall of fame");
+            WriteHall("not a hall of fame");
             Click(menu, "Start");
             Host.Run(60);
             Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
 
-            File.Delete(hall);
+            File.Delete(HallFile);
             Click(menu, "Start");
-            Assert.False(Find<GOActivator>(boot, "AlertPanel").gameObject.activeSelf);
-            Assert.True(Host.RunUntil(() => Loaded("NewGame"), 200));
-            Assert.Equal(50, player.Money.Wealth);
-            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
-            Assert.Equal(2, player.Inventory.Javelin.Javelins);
-            Assert.False(string.IsNullOrEmpty(player.Scrt));
+            Assert.Null(Alert);
+            Assert.True(Reached("NewGame"));
+            Assert.Equal(50, Player.Money.Wealth);
+            Assert.Equal("gladius", Player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal(2, Player.Inventory.Javelin.Javelins);
+            Assert.False(string.IsNullOrEmpty(Player.Scrt));
             Assert.True(DialogueLua.GetVariable("Campaign").isNil);
             Assert.Empty(Host.Errors);
         }
@@ -162,33 +111,29 @@ namespace Rlcs.Tests
         [Fact]
         public void NewGameOverASaveWarnsThenAsksBeforeStarting()
         {
-            GameObject boot = StartGame();
+            StartGame();
             GameManagementLocator.GamePersistence.Reset();
             GameManagementLocator.GamePersistence.Save();
-            string oldScrt = PlayerLocator.GetPlayer().Scrt;
+            string oldScrt = Player.Scrt;
             GameObject menu = Host.CreateObject(MainMenuScene);
             Assert.True(Find<Button>(menu, "Continue").interactable);
-            GameObject alert = Find<GOActivator>(boot, "AlertPanel").gameObject;
             Button alertContinue = Find<Button>(boot, "AlertContinue");
 
             for (int answer = 0; answer < 2; answer++)
             {
                 Click(menu, "Start");
-                Assert.True(alert.activeSelf);
-                Assert.Equal("Starting a new game will overwrite your saved game.", Find<Text>(boot, "AlertText").text);
+                Assert.Equal("Starting a new game will overwrite your saved game.", Alert);
                 Assert.False(alertContinue.interactable);
-                Assert.True(Host.RunUntil(() => alertContinue.interactable, 40));
-                alertContinue.onClick.Invoke();
-                GameObject modal = SceneObjects().Single(go => go.GetComponent<ModalConfirm>() != null);
+                Assert.True(Host.RunUntil(() => Click(alertContinue), 40));
+                GameObject modal = Live<ModalConfirm>().gameObject;
                 Assert.Equal("Start a new game?", Find<Text>(modal, "Question").text);
                 Assert.False(Find<ModalToggleStopContainer>(modal, "StopContainer").gameObject.activeSelf);
-                Click(modal, answer == 0 ? "No" : "Yes");
-                Host.Step();
-                Assert.DoesNotContain(modal, SceneObjects());
+                Confirm(answer == 1);
+                Assert.True(modal == null);
             }
 
-            Assert.True(Host.RunUntil(() => Loaded("NewGame"), 200));
-            Assert.NotEqual(oldScrt, PlayerLocator.GetPlayer().Scrt);
+            Assert.True(Reached("NewGame"));
+            Assert.NotEqual(oldScrt, Player.Scrt);
             Assert.Empty(Host.Errors);
         }
 
@@ -199,14 +144,14 @@ namespace Rlcs.Tests
             OnLoadOf("Lull", LullScene);
             PlayIntoALull();
             Click(sceneRoot, "BackToMenu");
-            Assert.True(Host.RunUntil(() => Loaded("MainMenu"), 200));
+            Assert.True(Reached("MainMenu"));
             StringAssert(File.ReadAllText(SaveFile), "\"sceneName\": \"Lull\"", "\"wealth\": 77", "\"javelinQty\": 1",
                 "\"decorationId\": \"torques\"", "\"remainingTurns\": 7", "Variable[\\\"Campaign\\\"]=2");
 
             // The program is closed and started again.
             Assert.True(Host.Quit());
             Host.Reset();
-            GameObject boot = StartGame();
+            StartGame();
             OnLoadOf("Lull", LullScene);
             GameObject menu = Host.CreateObject(MainMenuScene);
             Slider progress = Find<Slider>(boot, "LoadingBar");
@@ -216,17 +161,16 @@ namespace Rlcs.Tests
             Assert.Equal("Loading the saved game...", label.text);
             Assert.Equal(1f, Find<CanvasGroup>(boot, "Fader").alpha);
             Assert.True(InputListenerTrackerLocator.Tracker.IsListeningDisabled);
-            Assert.True(Host.RunUntil(() => Loaded("Lull"), 200));
+            Assert.True(Reached("Lull"));
 
-            IPlayer player = PlayerLocator.GetPlayer();
-            Assert.Equal(77, player.Money.Wealth);
-            Assert.Equal(1, player.Rank.CurrentRank);
-            Assert.Equal(player.Stats.MaxHealth - 4, player.Stats.Health);
-            Assert.Equal("gladius", player.Inventory.Weapon.HeldWeapon.ItemId);
-            Assert.Equal("pilum", player.Inventory.Javelin.CarriedJavelin.ItemId);
-            Assert.Equal(1, player.Inventory.Javelin.Javelins);
-            Assert.Equal("coolus", player.Inventory.Helmet.Stash.GetItems().Single().ItemId);
-            Assert.Equal(1, player.DecorationsCase.DecorationQuantity("torques"));
+            Assert.Equal(77, Player.Money.Wealth);
+            Assert.Equal(1, Player.Rank.CurrentRank);
+            Assert.Equal(Player.Stats.MaxHealth - 4, Player.Stats.Health);
+            Assert.Equal("gladius", Player.Inventory.Weapon.HeldWeapon.ItemId);
+            Assert.Equal("pilum", Player.Inventory.Javelin.CarriedJavelin.ItemId);
+            Assert.Equal(1, Player.Inventory.Javelin.Javelins);
+            Assert.Equal("coolus", Player.Inventory.Helmet.Stash.GetItems().Single().ItemId);
+            Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("torques"));
             Assert.Equal(2, DialogueLua.GetVariable("Campaign").asInt);
             SavedTurnRunner turns = sceneRoot.GetComponent<LullPersistence>().GetSaveData();
             Assert.Equal(new[] { 12, 7 }, new[] { turns.TotalTurns, turns.RemainingTurns });
@@ -241,7 +185,7 @@ namespace Rlcs.Tests
         [Fact]
         public void ClosingTheGameMidRunSavesItInTheBinaryFormat()
         {
-            GameObject boot = StartGame();
+            StartGame();
             JsonUtility.FromJsonOverwrite(@"{ ""gameSerializer"": ""Persistence/BinaryGameSerializer"" }", boot.GetComponent<GameManager>());
             OnLoadOf("Lull", LullScene);
             PlayIntoALull();
@@ -287,7 +231,7 @@ namespace Rlcs.Tests
         [Fact]
         public void SceneChangeFadesOutLoadsAndFadesBackIn()
         {
-            GameObject boot = StartGame();
+            StartGame();
             GameObject menu = Host.CreateObject(MainMenuScene);
             CanvasGroup fader = Find<CanvasGroup>(boot, "Fader");
 
@@ -299,7 +243,7 @@ namespace Rlcs.Tests
             Assert.InRange(fader.alpha, 0.01f, 0.99f);
             Assert.True(fader.blocksRaycasts);
             Assert.True(InputListenerTrackerLocator.Tracker.IsListeningDisabled);
-            Assert.True(Host.RunUntil(() => Loaded("Credits"), 200));
+            Assert.True(Reached("Credits"));
             Assert.Equal(1f, alphaOnLoad);
             Assert.True(menu == null);
             Assert.False(boot == null);
