@@ -6,48 +6,29 @@ using Xunit;
 namespace Rlcs.Tests
 {
     /// <summary>
-    /// O3: AlertDispatcher.Dispatch -> AlertConsumer -> PanelAlertConsumer, continue action.
+    /// O3: AlertDispatcher.Dispatch -> AlertConsumer -> PanelAlertConsumer (the boot object's alert panel), continue action.
     /// </summary>
     public class AlertTests : GameTest
     {
-        private const string AlertScene = @"{ ""name"": ""Alerts"", ""components"": [
-            { ""type"": ""Vellezo.Rlcs.Alerts.AlertConsumer"", ""fields"": { ""alertPanel"": ""Alerts"" } },
-            { ""type"": ""Vellezo.Rlcs.Alerts.UI.PanelAlertConsumer"",
-              ""fields"": { ""alertGO"": ""Panel"", ""txtAlert"": ""Message"", ""btnContinue"": ""Continue"" } } ],
-          ""children"": [ { ""name"": ""Panel"", ""active"": false,
-            ""components"": [ { ""type"": ""Vellezo.Rlcs.Common.GOActivator"" } ],
-            ""children"": [
-              { ""name"": ""Message"", ""components"": [ { ""type"": ""UnityEngine.UI.Text"" } ] },
-              { ""name"": ""Continue"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" } ] } ] } ] }";
-
         [Fact]
-        public void AlertsQueueAndRunTheirActionOnContinue()
+        public void AlertsQueueAndRunTheirActionOnContinueWhichAForcedDisplayTimeDelays()
         {
-            GameObject alerts = Host.CreateObject(AlertScene);
-            GameObject panel = alerts.transform.GetChild(0).gameObject;
-            Text message = Find<Text>(alerts, "Message");
-            Button btnContinue = Find<Button>(alerts, "Continue");
+            StartGame();
+            Button btnContinue = Find<Button>(boot, "AlertContinue");
             int continued = 0;
 
             AlertDispatcher.Dispatch("First", () => continued++);
             AlertDispatcher.Dispatch("Second");
 
-            Assert.True(panel.activeSelf);
-            Assert.Equal("First", message.text);
-            btnContinue.onClick.Invoke();
+            Assert.Equal("First", Alert);
+            Assert.True(Click(btnContinue));
             Assert.Equal(1, continued);
-            Assert.Equal("Second", message.text);
-            btnContinue.onClick.Invoke();
-            Assert.False(panel.activeSelf);
+            Assert.Equal("Second", Alert);
+            Assert.True(Click(btnContinue));
+            Assert.Null(Alert);
             Assert.Equal(1, continued);
-        }
 
-        [Fact]
-        public void ForcedDisplayTimeKeepsContinueDisabled()
-        {
-            GameObject alerts = Host.CreateObject(AlertScene);
-            Button btnContinue = Find<Button>(alerts, "Continue");
-
+            // An alert with a forced display time keeps its continue disabled for that time.
             AlertDispatcher.Dispatch("Read me", null, 1f);
 
             Assert.False(btnContinue.interactable);

@@ -3,13 +3,8 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Vellezo.Rlcs.Battle;
-using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Characters.UI;
-using Vellezo.Rlcs.Combat.UI;
-using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Inventory.UI;
-using Vellezo.Rlcs.Management;
 using Xunit;
 
 namespace Rlcs.Tests

@@ -6,17 +6,14 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
-using Vellezo.Rlcs.Combat.CustomEvents;
 using Vellezo.Rlcs.Combat.Fighters.Details;
 using Vellezo.Rlcs.Combat.Fighters.Details.UI;
 using Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach;
 using Vellezo.Rlcs.Combat.Looting.Display;
-using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
 using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Combat.UI.Targeting;
 using Vellezo.Rlcs.Inventory.UI;
-using Vellezo.Rlcs.Management;
 using Xunit;
 
 namespace Rlcs.Tests

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
 using Vellezo.Rlcs.Characters.Relationships;
@@ -13,7 +12,6 @@ using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
 using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Common.UI;
-using Vellezo.Rlcs.Management;
 using Xunit;
 
 namespace Rlcs.Tests

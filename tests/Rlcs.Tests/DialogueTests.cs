@@ -3,12 +3,8 @@ using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Vellezo.Rlcs.Characters;
-using Vellezo.Rlcs.Common;
 using Vellezo.Rlcs.Dialogue.Database;
 using Vellezo.Rlcs.Management;
-using Vellezo.Rlcs.Management.Persistence.Data;
-using Vellezo.Rlcs.Management.Persistence.Serializers;
 using Xunit;
 
 namespace Rlcs.Tests

@@ -5,10 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Vellezo.Rlcs.Characters;
-using Vellezo.Rlcs.Interface.UInput;
 using Vellezo.Rlcs.Lull.Turns;
-using Vellezo.Rlcs.Management;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Xunit;
 
