@@ -56,9 +56,7 @@ namespace Rlcs.Tests
             EventHandler<Vellezo.Rlcs.Foraging.CustomEventArgs.ForageMovementEventArgs> arrived = (sender, e) => moved = true;
             var mover = forager.GetComponent<Vellezo.Rlcs.Foraging.Movement.ForagingMover>();
             mover.MovedToTile += arrived;
-            Input.PressKey(key);
-            Host.Step();
-            Input.ReleaseKey(key);
+            Press(key);
             Assert.Equal(onMap, Host.RunUntil(() => moved, onMap ? 30 : 0));
             mover.MovedToTile -= arrived;
         }

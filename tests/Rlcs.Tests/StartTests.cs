@@ -50,6 +50,7 @@ namespace Rlcs.Tests
         private void PlayIntoALull()
         {
             GameManagementLocator.GamePersistence.Reset();
+            OnLoadOf("Lull", LullScene);
             ChangeScene("Lull");
             Player.Money.ChangeMoney(27);
             Player.Rank.Promote();
@@ -141,7 +142,6 @@ namespace Rlcs.Tests
         public void ContinueBringsBackTheGameSavedOnTheWayToTheMenu()
         {
             StartGame();
-            OnLoadOf("Lull", LullScene);
             PlayIntoALull();
             Click(sceneRoot, "BackToMenu");
             Assert.True(Reached("MainMenu"));
@@ -187,7 +187,6 @@ namespace Rlcs.Tests
         {
             StartGame();
             JsonUtility.FromJsonOverwrite(@"{ ""gameSerializer"": ""Persistence/BinaryGameSerializer"" }", boot.GetComponent<GameManager>());
-            OnLoadOf("Lull", LullScene);
             PlayIntoALull();
 
             Assert.True(Host.Quit());
@@ -218,7 +217,6 @@ namespace Rlcs.Tests
             // An error mid-run (a dialogue launching a combat whose campaign is missing) quits without saving.
             Host.Reset();
             StartGame();
-            OnLoadOf("Lull", LullScene);
             PlayIntoALull();
             DialogueManager.PlaySequence("LaunchCombat(NoSuchCampaign, Skirmish)");
             Host.Step();
@@ -256,7 +254,6 @@ namespace Rlcs.Tests
         public void BackFromADialogueReturnsToTheForagingMapOrToTheLullBoardAndSaves()
         {
             StartGame();
-            OnLoadOf("Lull", LullScene);
             PlayIntoALull();
             GameObject board = Find<SecondarySceneUIController>(sceneRoot, "Board").gameObject;
 
