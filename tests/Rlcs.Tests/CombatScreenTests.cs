@@ -6,17 +6,14 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Characters;
-using Vellezo.Rlcs.Combat.CustomEvents;
 using Vellezo.Rlcs.Combat.Fighters.Details;
 using Vellezo.Rlcs.Combat.Fighters.Details.UI;
 using Vellezo.Rlcs.Combat.Fighters.Details.UI.Reach;
 using Vellezo.Rlcs.Combat.Looting.Display;
-using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
 using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Combat.UI.Targeting;
 using Vellezo.Rlcs.Inventory.UI;
-using Vellezo.Rlcs.Management;
 using Xunit;
 
 namespace Rlcs.Tests
@@ -25,122 +22,20 @@ namespace Rlcs.Tests
     /// C6, C9, C12-C15: the combat screen of the boot object as the player uses it: choosing actions and targets, the
     /// depiction of outcomes, the loot, the fighter details, the combat log, the tutorial, hints and manual.
     /// </summary>
-    public class CombatScreenTests : GameTest
+    public class CombatScreenTests : CombatGameTest
     {
-        private const string Attack = "Combat.Action.Attack", CloseIn = "Combat.Action.CloseIn";
-
-        private readonly List<string> log = new List<string>(), alerts = new List<string>();
-        private GameObject boot;
-
-        private IPlayer Player => PlayerLocator.GetPlayer();
-
-        public override void Dispose()
-        {
-            CombatMessageStream.LogMessage -= OnLog;
-            if (boot != null)
-            {
-                UnityEngine.Object.Destroy(boot);
-                Host.Step();
-            }
-            base.Dispose();
-        }
-
-        private void OnLog(object sender, ActionMessageEventArgs e)
-        {
-            log.Add(e.Message);
-        }
-
-        /// <summary>A new game, the dialogue's LaunchCombat, and the opening throw's conversation over.</summary>
-        private void Launch(string combat, int seed)
-        {
-            boot = StartGame();
-            GameManagementLocator.GamePersistence.Reset();
-            UnityEngine.Random.InitState(seed);
-            CombatMessageStream.LogMessage += OnLog;
-            DialogueManager.PlaySequence("LaunchCombat(Campaign1, " + combat + ")");
-            Host.Run(2);
-            DialogueManager.StopConversation();
-            Host.Run(30);
-        }
-
-        private ICharacter FighterAt(string placement)
-        {
-            return Find<FighterPlacement>(boot, placement).GetComponentInChildren<FighterUI>(true).CurrentCharacter;
-        }
-
-        private static bool Click(Button button)
-        {
-            if (!button.gameObject.activeInHierarchy || !button.IsInteractable())
-            {
-                return false;
-            }
-            button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
-            return true;
-        }
-
-        private string Alert => Find<Transform>(boot, "AlertPanel").gameObject.activeSelf ? Find<Text>(boot, "AlertText").text : null;
-
-        private Button Choice(string label)
-        {
-            return boot.GetComponentsInChildren<ActionButton>().Where(b => b.GetComponentInChildren<Text>().text == label)
-                .Select(b => b.GetComponent<Button>()).FirstOrDefault(b => b.IsInteractable());
-        }
-
-        /// <summary>Frames until done: alerts are continued, and the first of the choices offered is clicked.</summary>
-        private bool Fight(Func<bool> done, int maxFrames, params string[] choices)
-        {
-            for (int i = 0; i < maxFrames && !done(); i++)
-            {
-                string alert = Alert;
-                if (alert != null && Click(Find<Button>(boot, "AlertContinue")))
-                {
-                    alerts.Add(alert);
-                }
-                else
-                {
-                    choices.Select(Choice).FirstOrDefault(b => b != null && Click(b));
-                }
-                Host.Step();
-            }
-            return done();
-        }
-
-        /// <summary>Frames, alerts read and continued, until the screen offers the choice.</summary>
-        private Button AwaitChoice(string label)
-        {
-            Fight(() => Choice(label) != null, 600);
-            return Choice(label);
-        }
-
-        /// <summary>The alerts on screen, each read and continued.</summary>
-        private List<string> ReadAlerts()
-        {
-            var read = new List<string>();
-            while (Alert != null && read.Count < 10)
-            {
-                read.Add(Alert);
-                Assert.True(Host.RunUntil(() => Click(Find<Button>(boot, "AlertContinue")), 100));
-            }
-            return read;
-        }
-
-        private static T Live<T>() where T : Component
-        {
-            return GameObject.FindGameObjectsWithTag("Untagged").Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
-
         [Fact]
         public void ThePlayerAimsAtTheChosenEnemyWithTheChosenActionAndPart()
         {
             Launch("LineOfMen", 7);
-            ICharacter front = FighterAt("CombatEnemyPlace"), left = FighterAt("CombatLeftEnemyPlace");
+            ICharacter front = FighterAt(Enemy), left = FighterAt(LeftEnemy);
             TargetSelectionGroup targets = Find<TargetSelectionGroup>(boot, "CombatTargets");
             Assert.True(Click(AwaitChoice(CloseIn)));
 
             // The melee turn: the first enemy is the target until the player picks the other one.
             Button attack = AwaitChoice(Attack);
             Assert.Same(front, targets.CurrentTarget);
-            Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget").OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Left });
+            Click(Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget"));
             Assert.Same(left, targets.CurrentTarget);
 
             // Hovering the attack explains it.
@@ -154,7 +49,7 @@ namespace Rlcs.Tests
             // The attack opens its choice of body parts, each with its chances (the warrior wears no armour to stop a blow).
             Assert.True(Click(attack));
             Host.Run(10);
-            string[] torso = Choice("BodyPart.Torso").GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
+            string[] torso = Choice(Torso).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
             Assert.Matches(@"^Combat\.Estimate\.Hit:\d+(\.\d)?%$", torso[1]);
             Assert.Equal("Combat.Estimate.Armor:100%", torso[2]);
             // The damage toggle shows each part's damage multiplier instead of its name, and back.
@@ -166,13 +61,11 @@ namespace Rlcs.Tests
 
             // The cancel goes back, the attack's hotkey opens the choice again.
             Assert.Null(Choice(Attack));
-            Assert.True(Click(Find<Button>(boot, "CombatDetailedCancel")));
+            Assert.True(Click(boot, "CombatDetailedCancel"));
             Host.Run(10);
-            Assert.Null(Choice("BodyPart.Torso"));
-            Input.PressKey(KeyCode.A);
-            Host.Step();
-            Input.ReleaseKey(KeyCode.A);
-            Host.Run(10);
+            Assert.Null(Choice(Torso));
+            Press(KeyCode.A);
+            Host.Run(8);
 
             // The blow at the head goes to the chosen warrior: a hit wounds him, a miss costs the player stance.
             (int Front, int Left) health = (front.Stats.Health, left.Stats.Health);
@@ -190,12 +83,12 @@ namespace Rlcs.Tests
         public void AHitIsShownAsMessagesADamagePopupItsSoundAndLogLinesAndAKillAsThePlayersGains()
         {
             Launch("LineOfMen", 4);
-            ICharacter front = FighterAt("CombatEnemyPlace");
+            ICharacter front = FighterAt(Enemy);
             Assert.True(Click(AwaitChoice(CloseIn)));
             Assert.True(Click(AwaitChoice(Attack)));
             Host.Run(10);
             int health = front.Stats.Health, logged = log.Count;
-            Assert.True(Click(Choice("BodyPart.Torso")));
+            Assert.True(Click(Choice(Torso)));
             Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
 
             int damage = health - front.Stats.Health;
@@ -204,13 +97,13 @@ namespace Rlcs.Tests
             Text[] shown = Find<Transform>(boot, "CombatMessages").GetComponentsInChildren<Text>();
             Assert.Equal(new[] { "Combat.Attack.Opening", "Combat.Attack.Success" }, shown.Skip(shown.Length - 2).Select(t => t.text));
             Assert.Equal("Sounds/Hit", Find<AudioSource>(boot, "Sfx").lastOneShotClip.name);
-            GameObject frontUI = Find<FighterPlacement>(boot, "CombatEnemyPlace").GetComponentInChildren<FighterUI>().gameObject;
+            GameObject frontUI = Find<FighterPlacement>(boot, Enemy).GetComponentInChildren<FighterUI>().gameObject;
             Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
             Assert.Equal(front.Stats.Health.ToString(), Find<Text>(frontUI, "FighterHealth").text);
 
             // A killing blow: the player's gains pop up one after the other.
             front.Stats.Health = 1;
-            Assert.True(Fight(() => front.Stats.Health <= 0, 3000, Attack, "BodyPart.Torso"));
+            Assert.True(Fight(() => front.Stats.Health <= 0, 3000, Attack, Torso));
             Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
             Assert.Equal(1, variations.childCount);
             Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
@@ -223,12 +116,12 @@ namespace Rlcs.Tests
         public void TheSpoilsOfAWonCombatCanBeWornOrWieldedAndUndoneBeforeTheEndNarration()
         {
             Launch("Skirmish", 1);
-            FighterAt("CombatEnemyPlace").Stats.Health = 1;
+            FighterAt(Enemy).Stats.Health = 1;
             int money = Player.Money.Wealth;
             Vellezo.Rlcs.Equipment.Armors.Armor helmet = Player.Inventory.Helmet.WornItem;
             Vellezo.Rlcs.Equipment.Weapons.IWeapon sword = Player.Inventory.Weapon.HeldWeapon;
 
-            Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, "BodyPart.Torso"));
+            Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, Torso));
             GameObject loot = Live<LootingDisplay>().gameObject;
             Assert.Equal("Loot.Spoils", Find<Text>(loot, "LootTitle").text);
             Assert.Equal(money + 15, Player.Money.Wealth);
@@ -240,7 +133,7 @@ namespace Rlcs.Tests
             // The coolus, compared with the helmet worn, then worn, sends the montefortino to the stash; undone, it goes back.
             Assert.True(Click(rows[1].GetComponent<Button>()));
             Assert.Equal("Coolus helmet", Find<Text>(loot, "LootItemDetailsName").text);
-            Assert.True(Click(Find<Button>(loot, "LootCompare")));
+            Assert.True(Click(loot, "LootCompare"));
             Assert.Equal((helmet.DisplayName(), "Coolus helmet"), (Find<Text>(loot, "LootEquippedItemName").text, Find<Text>(loot, "LootComparingName").text));
             Assert.True(Click(wear));
             Vellezo.Rlcs.Equipment.Armors.Armor coolus = Player.Inventory.Helmet.WornItem;
@@ -258,7 +151,7 @@ namespace Rlcs.Tests
             Assert.True(Click(wear));
             Assert.Equal("spatha", Player.Inventory.Weapon.HeldWeapon.ItemId);
             Assert.Contains(sword, Player.Inventory.Weapon.Stash.GetItems());
-            Assert.True(Click(Find<Button>(loot, "LootClose")));
+            Assert.True(Click(loot, "LootClose"));
             Host.Step();
             Assert.True(loot == null);
             Assert.Equal("Campaign1/Skirmish/End", DialogueManager.lastConversationStarted);
@@ -270,13 +163,13 @@ namespace Rlcs.Tests
         {
             Launch("LineOfMen", 3);
             Assert.NotNull(AwaitChoice(CloseIn));
-            ICharacter warrior = FighterAt("CombatLeftEnemyPlace");
-            Transform icons = Find<Transform>(Find<FighterPlacement>(boot, "CombatLeftEnemyPlace").gameObject, "FighterEffects");
+            ICharacter warrior = FighterAt(LeftEnemy);
+            Transform icons = Find<Transform>(Find<FighterPlacement>(boot, LeftEnemy).gameObject, "FighterEffects");
             Assert.Equal(0, icons.childCount);
             warrior.Stats.Fatigue = warrior.Attributes.Endurance;
             Assert.Equal("Icons/EffectFatigued", Assert.Single(icons.GetComponentsInChildren<Image>()).sprite.name);
 
-            Assert.True(Click(Find<Button>(boot, "CombatLeftEnemyPlaceDetails")));
+            Assert.True(Click(boot, "CombatLeftEnemyPlaceDetails"));
             GameObject details = Live<MainFighterDetails>().gameObject;
             Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
             Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
@@ -291,14 +184,14 @@ namespace Rlcs.Tests
                 ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
                 rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
             // The player's gladius is shorter than the warrior's sword.
-            Assert.True(Click(Find<Button>(rows[0].gameObject, "ReachIcon")));
+            Assert.True(Click(rows[0].gameObject, "ReachIcon"));
             Assert.Equal("Combat.Reach.Disadvantage", Alert);
-            Click(Find<Button>(boot, "AlertContinue"));
+            Click(boot, "AlertContinue");
 
             // The fatigue it bears, explained on a click.
             Assert.True(Click(Assert.Single(details.GetComponentsInChildren<EffectButton>()).GetComponent<Button>()));
             Assert.Equal("Combat.Effect.Fatigued", Alert);
-            Assert.True(Click(Find<Button>(details, "DetailsClose")));
+            Assert.True(Click(details, "DetailsClose"));
             Host.Step();
             Assert.True(details == null);
             Assert.Empty(Host.Errors);
@@ -313,7 +206,7 @@ namespace Rlcs.Tests
             Assert.False(utils.activeSelf);
             Func<GameObject> openLog = () =>
             {
-                Assert.True(Click(Find<Button>(boot, "CombatLogButton")));
+                Assert.True(Click(boot, "CombatLogButton"));
                 GameObject display = Live<Vellezo.Rlcs.Common.UI.MessagesLogDisplay>().gameObject;
                 Host.Run(15);
                 Assert.Equal(1f, display.GetComponent<CanvasGroup>().alpha);
@@ -323,17 +216,17 @@ namespace Rlcs.Tests
             };
             Func<GameObject, IEnumerable<string>> lines = display => Find<Transform>(display, "CombatLogLines").GetComponentsInChildren<Text>().Select(t => t.text);
 
-            Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, "BodyPart.Torso"));
+            Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, Torso));
             GameObject shown = openLog();
             Assert.Equal(log, lines(shown));
-            Assert.True(Click(Find<Button>(shown, "CombatLogClose")));
+            Assert.True(Click(shown, "CombatLogClose"));
             Host.Run(15);
             Assert.True(shown == null);
 
             // The next rotation starts a new log.
             int rotation = 0;
             Assert.True(Fight(() => (rotation = rotation > 0 ? rotation : Alert == "Rotation.End" ? log.Count : 0) > 0
-                && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, "BodyPart.Torso"));
+                && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, Torso));
             Assert.Equal(log.Skip(rotation), lines(openLog()));
             Assert.Empty(Host.Errors);
         }
@@ -360,25 +253,25 @@ namespace Rlcs.Tests
             Assert.True(Click(next));
             Host.Step();
             Assert.Equal(("2/2", "Tutorial.Combat.Page2.Touch", false), (counter.text, page(), next.interactable));
-            Assert.True(Click(Find<Button>(tutorial, "CombatTutorialClose")));
+            Assert.True(Click(tutorial, "CombatTutorialClose"));
             Assert.False(tutorial.activeSelf);
             Assert.Equal((0, 0), (PlayerPrefs.GetInt("combat.tutorial"), PlayerPrefs.GetInt("combat.phalanxhints")));
             Assert.Equal(0f, tip.alpha);
 
             // The manual, from the combat screen: its index, the attack's section and back.
-            Assert.True(Click(Find<Button>(boot, "CombatManualButton")));
+            Assert.True(Click(boot, "CombatManualButton"));
             GameObject index = Find<Transform>(boot, "CombatHelpIndex").gameObject, attack = Find<Transform>(boot, "CombatHelpAttack").gameObject;
             Host.Step();
             Assert.True(index.activeInHierarchy);
-            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackButton")));
+            Assert.True(Click(boot, "CombatHelpAttackButton"));
             Assert.Equal((true, false), (attack.activeInHierarchy, index.activeInHierarchy));
             string entry = Find<Text>(boot, "CombatHelpAttackEntry").text;
             Assert.Contains("Manual.Attack.Success", entry);
             Assert.Contains("Tooltip.Fatigue</color> 2", entry);
             Assert.Contains("Tooltip.AttackScore</color> vs ", entry);
-            Assert.True(Click(Find<Button>(boot, "CombatHelpAttackBack")));
+            Assert.True(Click(boot, "CombatHelpAttackBack"));
             Assert.Equal((false, true), (attack.activeInHierarchy, index.activeInHierarchy));
-            Assert.True(Click(Find<Button>(boot, "CombatHelpClose")));
+            Assert.True(Click(boot, "CombatHelpClose"));
             Assert.False(index.activeInHierarchy);
             Assert.Empty(Host.Errors);
 
