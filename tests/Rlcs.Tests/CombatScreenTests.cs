@@ -35,7 +35,15 @@ namespace Rlcs.Tests
             // The melee turn: the first enemy is the target until the player picks the other one.
             Button attack = AwaitChoice(Attack);
             Assert.Same(front, targets.CurrentTarget);
-            Click(Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget"));
+            Toggle frontTarget = Find<Toggle>(boot, "CombatEnemyPlaceTarget"), leftTarget = Find<Toggle>(boot, "CombatLeftEnemyPlaceTarget");
+            Click(leftTarget);
+            Assert.Same(left, targets.CurrentTarget);
+            // One click back on the first picks it again; a click on the one picked leaves it picked.
+            Click(frontTarget);
+            Assert.Same(front, targets.CurrentTarget);
+            Click(leftTarget);
+            Click(leftTarget);
+            Assert.True(leftTarget.isOn);
             Assert.Same(left, targets.CurrentTarget);
 
             // Hovering the attack explains it.

@@ -388,6 +388,12 @@ namespace Rlcs.Tests
             Host.Step();
             Assert.Equal("Montefortino helmet", Find<Text>(Assert.Single(SaleRows("Equipped")).gameObject, "Name").text);
             Assert.Equal("Coolus helmet", Find<Text>(Assert.Single(SaleRows("Stashed")).gameObject, "Name").text);
+            // One click back on the weapons tab lists the weapons, one on the helmets the helmets.
+            Click(Find<Toggle>(lull, "WeaponTab"));
+            Host.Step();
+            Assert.Equal("Gladius", Find<Text>(Assert.Single(SaleRows("Equipped")).gameObject, "Name").text);
+            Click(Find<Toggle>(lull, "HelmetTab"));
+            Host.Step();
             RightClick(Assert.Single(SaleRows("Stashed")));
             Click("BtnCloseSales");
             Confirm(true);

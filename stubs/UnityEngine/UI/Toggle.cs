@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Toggle, a UI check box; a change of isOn raises onValueChanged.
+// Stand-in for the Unity engine: Toggle, a UI check box; a change of isOn raises onValueChanged. In a ToggleGroup,
+// turning it on turns the others off, and the one on stays on (the event is raised all the same).
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -17,6 +18,9 @@ namespace UnityEngine.UI
         [SerializeField]
         private bool m_IsOn;
 
+        [SerializeField]
+        private ToggleGroup m_Group;
+
         public bool isOn
         {
             get => m_IsOn;
@@ -25,8 +29,29 @@ namespace UnityEngine.UI
                 if (m_IsOn != value)
                 {
                     m_IsOn = value;
-                    onValueChanged.Invoke(value);
+                    if (m_Group != null && m_Group.live && live && (value || !m_Group.AnyTogglesOn()))
+                    {
+                        m_IsOn = true;
+                        m_Group.NotifyToggleOn(this);
+                    }
+                    onValueChanged.Invoke(m_IsOn);
                 }
+            }
+        }
+
+        private void OnEnable()
+        {
+            if (m_Group != null)
+            {
+                m_Group.toggles.Add(this);
+            }
+        }
+
+        private void OnDisable()
+        {
+            if (m_Group != null)
+            {
+                m_Group.toggles.Remove(this);
             }
         }
 
