@@ -539,11 +539,11 @@ namespace Rlcs.Tests
             Launch("LineOfMen", 43);
             int mood = Player.Stats.Mood;
 
-            // The attitude slider, at its most defensive.
-            Slider slider = Find<Slider>(boot, "CombatAttitude");
-            slider.value = -0.5f;
-            Find<Vellezo.Rlcs.Combat.UI.Sliders.AttitudeSlider>(boot, "CombatAttitude").AttitudeChange();
+            // The player drags the attitude slider to its most defensive: all defence, no attack, its descriptors say.
+            Find<Slider>(boot, "CombatAttitude").value = -0.5f;
             Assert.Equal(-0.5f, Player.Stats.Attitude);
+            Assert.EndsWith("--", Find<Text>(boot, "CombatAttitudeAttack").text);
+            Assert.EndsWith("++", Find<Text>(boot, "CombatAttitudeDefense").text);
 
             Assert.True(Fight(() => log.Contains("Combat.Wimpy"), 9000, CloseIn, "Combat.Action.Respite", "Combat.Action.Recover", Attack, Torso));
             Assert.Equal(mood - 3 * log.Count(m => m == "Combat.Wimpy"), Player.Stats.Mood);
