@@ -168,6 +168,9 @@ namespace Rlcs.Tests
             Assert.Equal("-40", Find<Text>(sheet, "FixedCosts").text);
             Assert.Equal("80", Find<Text>(sheet, "NetIncome").text);
             Assert.Equal(Player.Rank.Acies, Find<Text>(sheet, "AciesName").text);
+            Assert.True(Click(sheet, "Close"));
+            Host.Step();
+            Assert.True(sheet == null);
 
             Click(buttons, "ToAccomplishments");
             Host.Step();
@@ -176,6 +179,9 @@ namespace Rlcs.Tests
             Assert.Equal(new[] { "Decoration.torques", "Decoration.armilla" }, rows.Select(r => Find<Text>(r.gameObject, "Title").text));
             Assert.Equal(new[] { "1", "2" }, rows.Select(r => Find<Text>(r.gameObject, "Quantity").text));
             Assert.DoesNotContain(accomplishments.GetComponentsInChildren<Text>(true), t => t.name == "NoDecorations");
+            Assert.True(Click(accomplishments, "Close"));
+            Host.Step();
+            Assert.True(accomplishments == null);
             Assert.Empty(Host.Errors);
         }
 
