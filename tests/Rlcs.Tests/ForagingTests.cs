@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vellezo.Rlcs.Foraging;
+using Vellezo.Rlcs.Foraging.Movement;
 using Vellezo.Rlcs.Foraging.Opportunities;
 using Vellezo.Rlcs.Lull.Happenings;
 using Xunit;
@@ -133,6 +135,7 @@ namespace Rlcs.Tests
         [Fact]
         public void MovingToATileSpendsItsMovementTimeAndOffTheMapIsRefused()
         {
+            Input.touchSupported = true;
             OpenLull(3);
             LaunchForaging();
             ReadAlerts();
@@ -154,6 +157,18 @@ namespace Rlcs.Tests
             Tile right = TileAt(new Vector3(1, -9));
             Move(1, 0);
             Assert.Equal(100f - next.MovementCost - right.MovementCost, data.RemainingTime);
+
+            // On a touch screen, the touch pad: a swipe up across it, one tile up.
+            TouchMover pad = Find<TouchMover>(foraging, "TouchPad");
+            Assert.True(pad.gameObject.activeInHierarchy);
+            var swipe = new PointerEventData(null) { delta = new Vector2(0, 20) };
+            pad.OnPointerDown(swipe);
+            pad.OnBeginDrag(swipe);
+            pad.OnDrag(swipe);
+            pad.OnEndDrag(swipe);
+            pad.OnPointerUp(swipe);
+            Tile above = TileAt(new Vector3(1, -8));
+            Assert.True(Host.RunUntil(() => Here == above, 30));
             Assert.Empty(Host.Errors);
         }
 
