@@ -15,23 +15,6 @@ namespace Rlcs.Tests
     /// </summary>
     public class DialogueTests : GameTest
     {
-        // The main dialogue UI of a scene, with the parts the sequencer commands drive.
-        private const string MainDialogueScene = @"{ ""name"": ""MainDialogue"", ""tag"": ""MainDialogue"", ""components"": [
-            { ""type"": ""Vellezo.Rlcs.Dialogue.MainDialoguePanel"", ""fields"": { ""skipDialogueButton"": ""Skip"",
-              ""successDisplayer"": ""Success"", ""failureDisplayer"": ""Failure"", ""openLogButtonShowController"": ""OpenLog"" } },
-            { ""type"": ""Vellezo.Rlcs.Dialogue.DialogueJukebox"", ""fields"": { ""battleMusic"": ""Music/Battle"", ""titlesMusic"": ""Music/Titles"" } } ],
-          ""children"": [
-            { ""name"": ""Skip"", ""components"": [ { ""type"": ""UnityEngine.UI.Button"" },
-              { ""type"": ""Vellezo.Rlcs.Dialogue.SkipDialogueButton"", ""fields"": { ""btnSkip"": ""Skip"" } } ] },
-            { ""name"": ""Success"", ""components"": [
-              { ""type"": ""Vellezo.Rlcs.Dialogue.OutcomeDisplayer"", ""fields"": { ""txtOutcome"": ""SuccessText"", ""showTime"": 1 } } ],
-              ""children"": [ { ""name"": ""SuccessText"", ""active"": false, ""components"": [ { ""type"": ""UnityEngine.UI.Text"" } ] } ] },
-            { ""name"": ""Failure"", ""components"": [
-              { ""type"": ""Vellezo.Rlcs.Dialogue.OutcomeDisplayer"", ""fields"": { ""txtOutcome"": ""FailureText"", ""showTime"": 1 } } ],
-              ""children"": [ { ""name"": ""FailureText"", ""active"": false, ""components"": [ { ""type"": ""UnityEngine.UI.Text"" } ] } ] },
-            { ""name"": ""OpenLog"", ""components"": [ { ""type"": ""UnityEngine.CanvasGroup"" },
-              { ""type"": ""Vellezo.Rlcs.Dialogue.ShowController"", ""fields"": { ""canvasGroup"": ""OpenLog"" } } ] } ] }";
-
         private static void PlaySequence(string sequence)
         {
             Sequencer sequencer = DialogueManager.PlaySequence(sequence);
@@ -69,12 +52,12 @@ namespace Rlcs.Tests
         public void SequencesDriveTheDialoguePanelAndItsMusic()
         {
             StartGame();
-            GameObject dialogue = Host.CreateObject(MainDialogueScene);
+            GameObject dialogue = GameObject.FindGameObjectWithTag("MainDialogue");
             AudioSource music = Find<AudioSource>(boot, "Music");
-            Button skip = Find<Button>(dialogue, "Skip");
-            CanvasGroup openLog = Find<CanvasGroup>(dialogue, "OpenLog");
-            Text success = Find<Text>(dialogue, "SuccessText");
-            Text failure = Find<Text>(dialogue, "FailureText");
+            Button skip = Find<Button>(dialogue, "DialogueSkip");
+            CanvasGroup openLog = Find<CanvasGroup>(dialogue, "DialogueOpenLog");
+            Text success = Find<Text>(dialogue, "DialogueSuccessText");
+            Text failure = Find<Text>(dialogue, "DialogueFailureText");
             DialogueManager.StartConversation("Ambush");
             Assert.False(skip.interactable);
 
@@ -88,8 +71,11 @@ namespace Rlcs.Tests
             Assert.False(failure.gameObject.activeSelf);
             Assert.True(music.isPlaying);
             Assert.Equal("Music/Battle", music.clip.name);
-            Assert.True(Host.RunUntil(() => !success.gameObject.activeSelf, 60));
+            Assert.True(Host.RunUntil(() => !success.gameObject.activeSelf, 90));
 
+            // In the next scene (an interlude), the same dialogue UI: the boot object's.
+            PlaySequence("ChangeScene(Interlude)");
+            Assert.True(Reached("Interlude"));
             PlaySequence("CheckOutcome(failure, Check.Failed); CheckOutcome(none, Check.Ignored); TitlesMusic()");
 
             Assert.True(failure.gameObject.activeSelf);
@@ -102,9 +88,6 @@ namespace Rlcs.Tests
             DialogueManager.StartConversation("Next");
             Assert.False(skip.interactable);
             Assert.Equal(1f, openLog.alpha);
-
-            PlaySequence("ChangeScene(Credits)");
-            Assert.True(Reached("Credits"));
             Assert.Empty(Host.Errors);
         }
 

@@ -14,6 +14,8 @@
 //   Every object has a Transform; a RectTransform when "rect" is true or a component is a UI type. Its state can be
 //   set like a component: { "type": "UnityEngine.RectTransform", "fields": { "m_SizeDelta": { "x": 10, "y": 5 } } }
 //   (Transform: m_LocalPosition, m_Rotation, m_LocalScale; RectTransform also m_AnchorMin, m_AnchorMax, m_Pivot).
+//   A prefab placed in a file (Unity's prefab instance) is a node { "prefab": "Path/Name" }: that prefab's objects,
+//   built as part of the file.
 // Fields follow Unity's serialization: public or [SerializeField] fields, base classes included; enums as numbers
 // (or names); [Serializable] classes as objects; arrays and lists as arrays. An unknown field name is an error.
 // A field whose type is a UnityEngine.Object (or a list of them) takes a string, resolved in this order:
@@ -109,6 +111,10 @@ namespace UnityEngine
         // First pass: the objects and their components (not live, no fields yet).
         private static GameObject Build(JObject node, string defaultName, List<GameObject> tree, List<(Component, JObject)> pending)
         {
+            if (node["prefab"] != null)
+            {
+                node = ParseFile(Path.Combine(ResourcesRoot, (string)node["prefab"] + ".json"));
+            }
             var entries = (node["components"] as JArray ?? new JArray()).Cast<JObject>().ToList();
             List<Type> componentTypes = entries.Select(entry => FindType((string)entry["type"])).ToList();
             bool rect = (bool?)node["rect"] == true || componentTypes.Any(IsUiType);
