@@ -67,13 +67,13 @@ namespace Rlcs.Tests
             // The prize, the bonus of a score over its goal, the decoration its credits earn, the promotion the opinions allow,
             // then the health recovered and the next lull.
             Assert.True(Click(battle, "BattleEnd"));
-            Assert.StartsWith("Battle.SkillIncrease", Alert);
+            Assert.StartsWith("The battle has taught you:", Alert);
             Assert.True(Click(boot, "AlertContinue"));
-            Assert.StartsWith("Battle.SkillBonus", Alert);
+            Assert.StartsWith("Your deeds earn you more:", Alert);
             Assert.True(Click(boot, "AlertContinue"));
             Assert.Equal(sword + 1 + 2, Player.Skills.ShortSword);
             GameObject award = LiveAll<DecorationAwardedDisplay>().Single().gameObject;
-            Assert.Equal("Decoration.armilla", Find<Text>(award, "Title").text);
+            Assert.Equal(Text("Decoration.armilla"), Find<Text>(award, "Title").text);
             Assert.True(Click(award, "Close"));
             Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("armilla"));
             Assert.Equal(1, Player.Rank.CurrentRank);
@@ -94,7 +94,7 @@ namespace Rlcs.Tests
             FighterAt(LeftEnemy).Stats.Health = 15;
 
             // The line fights until its rotation: one warrior falls to the player, the other is left seriously wounded.
-            Assert.True(Fight(() => Alert == "Rotation.End", 20000, CloseIn, Attack, Torso));
+            Assert.True(Fight(() => Alert == RotationEnd, 20000, CloseIn, Attack, Torso));
             Assert.Contains(("Character.GallicWarrior", 1), Player.DefeatedEnemies.VanquishedRecords.Select(r => (r.NameLocKey, r.Quantity)));
             Assert.Contains(("Character.GallicWarrior", 1), Player.DefeatedEnemies.WoundedVanquishedRecords.Select(r => (r.NameLocKey, r.Quantity)));
             var saved = Player.ScoreMeter.GetSaveData();

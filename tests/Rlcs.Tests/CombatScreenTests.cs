@@ -42,7 +42,7 @@ namespace Rlcs.Tests
             var hover = attack.GetComponent<Vellezo.Rlcs.Manual.Tooltips.HoverTooltipTrigger>();
             hover.OnPointerEnter(new PointerEventData(null));
             Host.Run(20);
-            Assert.Equal(("Combat.Action.Attack", "Tooltip.Attack"), (Find<Text>(boot, "CombatTooltipTitle").text, Find<Text>(boot, "CombatTooltipText").text));
+            Assert.Equal(("Attack", "A blow at the body part you choose."), (Find<Text>(boot, "CombatTooltipTitle").text, Find<Text>(boot, "CombatTooltipText").text));
             hover.OnPointerExit(new PointerEventData(null));
             Assert.False(Find<Transform>(boot, "CombatTooltip").gameObject.activeSelf);
 
@@ -50,14 +50,14 @@ namespace Rlcs.Tests
             Assert.True(Click(attack));
             Host.Run(10);
             string[] torso = Choice(Torso).GetComponentsInChildren<Text>().Select(t => t.text).ToArray();
-            Assert.Matches(@"^Combat\.Estimate\.Hit:\d+(\.\d)?%$", torso[1]);
-            Assert.Equal("Combat.Estimate.Armor:100%", torso[2]);
+            Assert.Matches(@"^Hit:\d+(\.\d)?%$", torso[1]);
+            Assert.Equal("Past armor:100%", torso[2]);
             // The damage toggle shows each part's damage multiplier instead of its name, and back.
-            Button toggleDamage = boot.GetComponentInChildren<ToggleDamageButton>().GetComponent<Button>(), head = Choice("BodyPart.Head");
+            Button toggleDamage = boot.GetComponentInChildren<ToggleDamageButton>().GetComponent<Button>(), head = Choice("Head");
             Assert.True(Click(toggleDamage));
             Assert.Equal("<b><color=#FF4C4C>2.0</color></b>", head.GetComponentInChildren<Text>().text);
             Assert.True(Click(toggleDamage));
-            Assert.Equal("BodyPart.Head", head.GetComponentInChildren<Text>().text);
+            Assert.Equal("Head", head.GetComponentInChildren<Text>().text);
 
             // The cancel goes back, the attack's hotkey opens the choice again.
             Assert.Null(Choice(Attack));
@@ -71,11 +71,11 @@ namespace Rlcs.Tests
             (int Front, int Left) health = (front.Stats.Health, left.Stats.Health);
             float stance = Player.Stats.Stance;
             int logged = log.Count;
-            Assert.True(Click(Choice("BodyPart.Head")));
+            Assert.True(Click(Choice("Head")));
             Assert.True(Host.RunUntil(() => log.Count > logged + 1, 300));
-            Assert.Equal("Combat.Attack.Opening.Log", log[logged]);
+            Assert.Equal(Player.CharName + " attacks.", log[logged]);
             Assert.Equal(health.Front, front.Stats.Health);
-            Assert.True(log[logged + 1] == "Combat.Attack.Failure.Log" ? Player.Stats.Stance < stance : left.Stats.Health < health.Left);
+            Assert.True(log[logged + 1].StartsWith(Player.CharName + " misses") ? Player.Stats.Stance < stance : left.Stats.Health < health.Left);
             Assert.Empty(Host.Errors);
         }
 
@@ -93,9 +93,9 @@ namespace Rlcs.Tests
 
             int damage = health - front.Stats.Health;
             Assert.InRange(damage, 1, health);
-            Assert.Equal(new[] { "Combat.Attack.Opening.Log", "Combat.Attack.Success.Log" }, log.Skip(logged));
+            Assert.Equal(new[] { Player.CharName + " attacks.", "Gallic warrior is hit for " + damage + " damage." }, log.Skip(logged));
             Text[] shown = Find<Transform>(boot, "CombatMessages").GetComponentsInChildren<Text>();
-            Assert.Equal(new[] { "Combat.Attack.Opening", "Combat.Attack.Success" }, shown.Skip(shown.Length - 2).Select(t => t.text));
+            Assert.Equal(new[] { "Attack!", "Hit!" }, shown.Skip(shown.Length - 2).Select(t => t.text));
             Assert.Equal("Sounds/Hit", Find<AudioSource>(boot, "Sfx").lastOneShotClip.name);
             GameObject frontUI = Find<FighterPlacement>(boot, Enemy).GetComponentInChildren<FighterUI>().gameObject;
             Assert.Equal("-" + damage, Find<Transform>(frontUI, "FighterPopups").GetComponentsInChildren<Text>().Last().text);
@@ -107,8 +107,8 @@ namespace Rlcs.Tests
             Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
             Assert.Equal(1, variations.childCount);
             Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
-            Assert.Equal(new[] { "<color=#33CC33>Opinion.Comrades +1</color>", "<color=#33CC33>Opinion.Centurion +1</color>",
-                "<color=#33CC33>Stat.Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Equal(new[] { "<color=#33CC33>" + Text("Opinion.Comrades") + " +1</color>", "<color=#33CC33>" + Text("Opinion.Centurion") + " +1</color>",
+                "<color=#33CC33>" + Text("Stat.Mood") + " +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
             Assert.Empty(Host.Errors);
         }
 
@@ -123,7 +123,7 @@ namespace Rlcs.Tests
 
             Assert.True(Fight(() => Live<LootingDisplay>() != null, 6000, CloseIn, Attack, Torso));
             GameObject loot = Live<LootingDisplay>().gameObject;
-            Assert.Equal("Loot.Spoils", Find<Text>(loot, "LootTitle").text);
+            Assert.Equal("Spoils", Find<Text>(loot, "LootTitle").text);
             Assert.Equal(money + 15, Player.Money.Wealth);
             ItemRow[] rows = loot.GetComponentsInChildren<ItemRow>();
             Assert.Equal(new[] { "Spatha", "Coolus helmet" }, rows.Select(r => r.GetComponentInChildren<Text>().text));
@@ -171,7 +171,7 @@ namespace Rlcs.Tests
 
             Assert.True(Click(boot, "CombatLeftEnemyPlaceDetails"));
             GameObject details = Live<MainFighterDetails>().gameObject;
-            Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
+            Assert.Equal("Gallic warrior", Find<Text>(details, "DetailsName").text);
             Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
             Assert.Equal(warrior.Stats.Mood, Find<Slider>(details, "DetailsMood").value);
             Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.DisplayName(), Find<Text>(details, "Weapon").text);
@@ -181,16 +181,16 @@ namespace Rlcs.Tests
             // Its opponents in their places' order, with their reach; the icons explain the comparison.
             OpponentReachRow[] rows = details.GetComponentsInChildren<OpponentReachRow>();
             Assert.Equal(new[] { (Player.CharName, Player.Inventory.Weapon.HeldWeapon.Reach.ToString()),
-                ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
+                ("Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
                 rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
             // The player's gladius is shorter than the warrior's sword.
             Assert.True(Click(rows[0].gameObject, "ReachIcon"));
-            Assert.Equal("Combat.Reach.Disadvantage", Alert);
+            Assert.Equal("This opponent has the shorter reach.", Alert);
             Click(boot, "AlertContinue");
 
             // The fatigue it bears, explained on a click.
             Assert.True(Click(Assert.Single(details.GetComponentsInChildren<EffectButton>()).GetComponent<Button>()));
-            Assert.Equal("Combat.Effect.Fatigued", Alert);
+            Assert.Equal("Fatigued: combat scores drop a little.", Alert);
             Assert.True(Click(details, "DetailsClose"));
             Host.Step();
             Assert.True(details == null);
@@ -210,7 +210,7 @@ namespace Rlcs.Tests
                 GameObject display = Live<Vellezo.Rlcs.Common.UI.MessagesLogDisplay>().gameObject;
                 Host.Run(15);
                 Assert.Equal(1f, display.GetComponent<CanvasGroup>().alpha);
-                Assert.Equal("Combat.Log.Title", Find<Text>(display, "CombatLogTitle").text);
+                Assert.Equal("Combat log", Find<Text>(display, "CombatLogTitle").text);
                 Assert.Equal(0f, Find<Scrollbar>(display, "CombatLogScrollbar").value);
                 return display;
             };
@@ -225,7 +225,7 @@ namespace Rlcs.Tests
 
             // The next rotation starts a new log.
             int rotation = 0;
-            Assert.True(Fight(() => (rotation = rotation > 0 ? rotation : Alert == "Rotation.End" ? log.Count : 0) > 0
+            Assert.True(Fight(() => (rotation = rotation > 0 ? rotation : Alert == RotationEnd ? log.Count : 0) > 0
                 && log.Count - rotation > 20 && utils.activeInHierarchy, 30000, CloseIn, Attack, Torso));
             Assert.Equal(log.Skip(rotation), lines(openLog()));
             Assert.Empty(Host.Errors);
@@ -243,16 +243,20 @@ namespace Rlcs.Tests
 
             // The first prompt to fight, on a touch screen: the hints on the phalanx, and the tutorial in its touch version.
             Assert.True(Fight(() => tutorial.activeSelf, 600));
-            Assert.Equal(new[] { "Combat.Hint.Phalanx.Wall", "Combat.Hint.Phalanx.Actions" }, ReadAlerts());
+            string[] hints = { "The phalanx is a wall of pikes: the men behind them are out of reach.",
+                "Strike the wall, push its pikes aside or draw them off, until it breaks or the fight ends." };
+            Assert.Equal(hints, ReadAlerts());
             Assert.True(Host.RunUntil(() => tutorial.GetComponent<CanvasGroup>().alpha == 1f, 60));
             Text counter = Find<Text>(tutorial, "CombatTutorialCounter");
             Button previous = Find<Button>(tutorial, "CombatTutorialPrev"), next = Find<Button>(tutorial, "CombatTutorialNext");
             Func<string> page = () => Find<Transform>(tutorial, "CombatTutorialPage").GetComponentInChildren<Text>().text;
             Host.Step();
-            Assert.Equal(("1/2", "Tutorial.Combat.Page1.Touch", false), (counter.text, page(), previous.interactable));
+            Assert.Equal(("1/2", "Each turn, tap an action: its button shows your chances. An attack asks for a body part.", false),
+                (counter.text, page(), previous.interactable));
             Assert.True(Click(next));
             Host.Step();
-            Assert.Equal(("2/2", "Tutorial.Combat.Page2.Touch", false), (counter.text, page(), next.interactable));
+            Assert.Equal(("2/2", "Mind your stance and fatigue: without stance you are open to blows, fatigue weakens you. Tap a fighter for his details.", false),
+                (counter.text, page(), next.interactable));
             Assert.True(Click(tutorial, "CombatTutorialClose"));
             Assert.False(tutorial.activeSelf);
             Assert.Equal((0, 0), (PlayerPrefs.GetInt("combat.tutorial"), PlayerPrefs.GetInt("combat.phalanxhints")));
@@ -266,9 +270,9 @@ namespace Rlcs.Tests
             Assert.True(Click(boot, "CombatHelpAttackButton"));
             Assert.Equal((true, false), (attack.activeInHierarchy, index.activeInHierarchy));
             string entry = Find<Text>(boot, "CombatHelpAttackEntry").text;
-            Assert.Contains("Manual.Attack.Success", entry);
-            Assert.Contains("Tooltip.Fatigue</color> 2", entry);
-            Assert.Contains("Tooltip.AttackScore</color> vs ", entry);
+            Assert.Contains("Success:</color> the foe is wounded.", entry);
+            Assert.Contains("Fatigue:</color> 2", entry);
+            Assert.Contains("attack score</color> vs ", entry);
             Assert.True(Click(boot, "CombatHelpAttackBack"));
             Assert.Equal((false, true), (attack.activeInHierarchy, index.activeInHierarchy));
             Assert.True(Click(boot, "CombatHelpClose"));
@@ -283,9 +287,9 @@ namespace Rlcs.Tests
             tip = Find<CanvasGroup>(boot, "FighterClickTipText");
             Assert.True(Host.RunUntil(() => tip.alpha == 1f, 120));
             Assert.True(Click(AwaitChoice(CloseIn)));
-            Assert.NotNull(AwaitChoice("Combat.Action.VsPhalanxAttack"));
+            Assert.NotNull(AwaitChoice("Strike the wall"));
             Assert.False(Find<Transform>(boot, "CombatTutorial").gameObject.activeSelf);
-            Assert.DoesNotContain(alerts, a => a.StartsWith("Combat.Hint."));
+            Assert.Empty(alerts.Intersect(hints));
             Assert.Empty(Host.Errors);
         }
     }

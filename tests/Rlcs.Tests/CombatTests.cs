@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,6 +13,7 @@ using Vellezo.Rlcs.Combat.Messages;
 using Vellezo.Rlcs.Combat.UI;
 using Vellezo.Rlcs.Combat.UI.Buttons;
 using Vellezo.Rlcs.Common.UI;
+using Vellezo.Rlcs.Interface.Localization;
 using Xunit;
 
 namespace Rlcs.Tests
@@ -23,7 +25,8 @@ namespace Rlcs.Tests
     public abstract class CombatGameTest : GameTest
     {
         protected const string Enemy = "CombatEnemyPlace", LeftEnemy = "CombatLeftEnemyPlace", RightEnemy = "CombatRightEnemyPlace";
-        protected const string Attack = "Combat.Action.Attack", Torso = "BodyPart.Torso", CloseIn = "Combat.Action.CloseIn";
+        protected const string Attack = "Attack", Torso = "Torso", CloseIn = "Close in";
+        protected const string RotationEnd = "The line rotates: your rank falls back to rest.", RotationNext = "Your rank returns to the front.";
 
         // The combat log's messages, and the alerts continued in Fight.
         protected readonly List<string> log = new List<string>(), alerts = new List<string>();
@@ -57,6 +60,12 @@ namespace Rlcs.Tests
             {
                 SkipFirstThrow();
             }
+        }
+
+        // The text the player reads for a key (for the names of opinions, stats and decorations).
+        protected string Text(string key)
+        {
+            return boot.GetComponent<DsLocalizer>().LocalizeKey(key);
         }
 
         protected static void SkipFirstThrow()
@@ -143,7 +152,7 @@ namespace Rlcs.Tests
             };
             performer.Fighter.EndOfAction += (sender, e) =>
             {
-                current.Outcome = log.Skip(from + 1).FirstOrDefault() ?? "";
+                current.Outcome = OutcomeKey(log.Skip(from + 1).FirstOrDefault() ?? "");
                 current.PerformerStanceAfter = performer.Stats.Stance;
                 current.PerformerFatigueAfter = performer.Stats.Fatigue;
                 current.TargetStanceAfter = aimed.Stats.Stance;
@@ -212,6 +221,15 @@ namespace Rlcs.Tests
             }
         }
 
+        // The key of the outcome a log line tells ("Combat.Attack.Success.Log"): the one whose text, values aside, reads as it.
+        private string OutcomeKey(string line)
+        {
+            string[] kinds = { "Attack", "Feint", "Knockdown", "Recover", "Respite", "Regenerate", "SpearwallPush", "Throw" };
+            string[] results = { "Success", "Grazed", "Critical", "Resisted", "Undisturbed", "ShieldBroken", "Failure" };
+            return kinds.SelectMany(k => results.Select(r => "Combat." + k + "." + r + ".Log")).SingleOrDefault(key => Regex.IsMatch(line,
+                "^" + string.Join(".*", Regex.Split(Text(key), @"\[\{\w+\}\]").Select(Regex.Escape)) + "$")) ?? line;
+        }
+
         // The kind of action an outcome is of ("Attack" for "Combat.Attack.Success.Log").
         private static string Kind(Resolution r) => (r.Outcome + "..").Split('.')[1];
 
@@ -263,7 +281,7 @@ namespace Rlcs.Tests
             ICharacter phalanx = FighterAt(Enemy);
             Assert.Equal("Character.Phalanx", phalanx.CharName);
             Assert.InRange(phalanx.Stats.Health, 1, phalanx.Stats.MaxHealth - 1);
-            Assert.Contains(ReadAlerts(), alert => alert.Contains("Combat.Gain.Increased"));
+            Assert.Contains(ReadAlerts(), alert => alert.Contains(Text("Stat.Mood") + " +2"));
             Assert.Empty(Host.Errors);
         }
 
@@ -290,9 +308,9 @@ namespace Rlcs.Tests
             // Both warriors are wounded and fall; the line has one replacement, which enters two rounds after the first fall.
             first.Stats.Health = 1;
             second.Stats.Health = 1;
-            Assert.True(Fight(() => alerts.Contains("Rotation.End"), 20000, CloseIn, Attack, Torso));
+            Assert.True(Fight(() => alerts.Contains(RotationEnd), 20000, CloseIn, Attack, Torso));
             Assert.Equal(2, falls.Count);
-            Assert.Contains("Combat.Spawn.ChiefArrives", alerts);
+            Assert.Contains("Their chief pushes to the front!", alerts);
             Assert.Equal((2, "Character.GallicChief"), entries[0]);
             Assert.Equal((falls[0] + 2, "Character.GallicWarrior"), Assert.Single(entries.Skip(1)));
             Assert.Empty(Host.Errors);
@@ -308,9 +326,9 @@ namespace Rlcs.Tests
 
             Assert.True(Fight(() => Find<Transform>(boot, "CombatChoices").childCount > 0, 60));
             string[] offered = boot.GetComponentsInChildren<ActionButton>().Select(b => b.GetComponentInChildren<Text>().text).ToArray();
-            Assert.Equal(new[] { "Combat.Action.Throw", CloseIn }, offered);
+            Assert.Equal(new[] { "Throw javelin", CloseIn }, offered);
             Func<Resolution, bool> isThrow = r => r.Outcome.StartsWith("Combat.Throw.");
-            Assert.True(Fight(() => actions.Count(isThrow) == 2, 20000, "Combat.Action.Throw", Attack, Torso));
+            Assert.True(Fight(() => actions.Count(isThrow) == 2, 20000, "Throw javelin", Attack, Torso));
             Assert.Equal(0, Player.Inventory.Javelin.Javelins);
             var hit = new Rule { Fatigue = 2, Wounds = true };
             AssertRules(actions.Where(isThrow), true, new Dictionary<string, Rule>
@@ -397,9 +415,8 @@ namespace Rlcs.Tests
             List<Resolution> resolutions = RecordActions(Player, PlayerTarget);
             string[][] plan =
             {
-                new[] { Attack, Torso }, new[] { "Combat.Action.Respite" }, new[] { "Combat.Action.Feint", "Combat.SubAction.Feint" },
-                new[] { "Combat.Action.Knockdown", "Combat.SubAction.ShieldBash" }, new[] { "Combat.Action.Recover" },
-                new[] { "Combat.Action.SoftSpotAttack", "BodyPart.Head" }
+                new[] { Attack, Torso }, new[] { "Catch breath" }, new[] { "Feint", "Full feint" },
+                new[] { "Knock down", "Shield bash" }, new[] { "Recover" }, new[] { "Aim at a gap", "Head" }
             };
             string[] kinds = { "Attack", "Feint", "Knockdown", "Recover", "Respite" };
             Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000,
@@ -437,7 +454,7 @@ namespace Rlcs.Tests
             phalanx.ActionHandler.Command += (sender, e) => commands.Add(e.ActionCommand.GetType().Name);
             string[][] plan =
             {
-                new[] { "Combat.Action.VsPhalanxAttack" }, new[] { "Combat.Action.VsPhalanxPush" }, new[] { "Combat.Action.VsPhalanxDecoy" }
+                new[] { "Strike the wall" }, new[] { "Push the pikes" }, new[] { "Draw the pikes" }
             };
             string[] kinds = { "Attack", "Knockdown", "Feint" };
             Fight(() => Round == 7 || kinds.All(k => player.Any(r => Kind(r) == k)) && commands.Contains("PhalanxRegenerateActionCommand")
@@ -468,7 +485,7 @@ namespace Rlcs.Tests
 
             // The wall falls: the combat ends at once, the phalanx broken.
             phalanx.Stats.Health = 1;
-            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 6000, "Combat.Action.VsPhalanxAttack"));
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 6000, "Strike the wall"));
             Assert.True(Player.DefeatedEnemies.LastPhalanxBroken);
             Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
             Assert.Equal("Campaign1/Phalanx/End", DialogueManager.lastConversationStarted);
@@ -504,7 +521,7 @@ namespace Rlcs.Tests
                 // At the end of the last rotation the kill is recorded and the plunder (sword and shield, scrapped) is paid;
                 // the looting screen then keeps the combat open.
                 Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, Attack, Torso));
-                Assert.Equal("Combat.LineOfMen.LastRotation", alerts.Last());
+                Assert.Equal("The Gallic line falls back. The fight is over.", alerts.Last());
                 Assert.True(Player.DefeatedEnemies.LastCombatKillCount >= 1);
                 Assert.True(Player.Money.Wealth > before.Money);
                 Host.Run(60);
@@ -545,8 +562,9 @@ namespace Rlcs.Tests
             Find<Vellezo.Rlcs.Combat.UI.Sliders.AttitudeSlider>(boot, "CombatAttitude").AttitudeChange();
             Assert.Equal(-0.5f, Player.Stats.Attitude);
 
-            Assert.True(Fight(() => log.Contains("Combat.Wimpy"), 9000, CloseIn, "Combat.Action.Respite", "Combat.Action.Recover", Attack, Torso));
-            Assert.Equal(mood - 3 * log.Count(m => m == "Combat.Wimpy"), Player.Stats.Mood);
+            string wimpy = Player.CharName + " hangs back: mood -3.";
+            Assert.True(Fight(() => log.Contains(wimpy), 9000, CloseIn, "Catch breath", "Recover", Attack, Torso));
+            Assert.Equal(mood - 3 * log.Count(m => m == wimpy), Player.Stats.Mood);
             Assert.Empty(Host.Errors);
         }
 
@@ -559,7 +577,7 @@ namespace Rlcs.Tests
             int lastRound = 0;
             firstLine[1].Stats.Health = 15;
 
-            Assert.True(Fight(() => alerts.Contains("Rotation.End"), 20000, () =>
+            Assert.True(Fight(() => alerts.Contains(RotationEnd), 20000, () =>
             {
                 lastRound = Math.Max(lastRound, Round);
                 return new[] { CloseIn, Attack, Torso };
@@ -574,7 +592,7 @@ namespace Rlcs.Tests
             int fatigue = Player.Stats.Fatigue;
 
             // The next rotation: the player falls back and rests, the ally stays, the new line comes worn.
-            Assert.True(Fight(() => alerts.Contains("Rotation.Next") && FighterAt(Enemy) != null, 3000));
+            Assert.True(Fight(() => alerts.Contains(RotationNext) && FighterAt(Enemy) != null, 3000));
             Assert.Equal(Mathf.Max(0, fatigue - Player.Attributes.Endurance), Player.Stats.Fatigue);
             Assert.Same(ally, FighterAt("CombatLeftAllyPlace"));
             ICharacter[] newLine = { FighterAt(Enemy), FighterAt(LeftEnemy) };
@@ -593,7 +611,7 @@ namespace Rlcs.Tests
         {
             Launch("VsPhalanx", 52);
 
-            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, "Combat.Action.VsPhalanxAttack"));
+            Assert.True(Fight(() => Player.DefeatedEnemies.LastCombatLength > 0, 30000, CloseIn, "Strike the wall"));
             Assert.InRange(Player.DefeatedEnemies.LastCombatLength, 10, 12);
             Assert.False(Player.DefeatedEnemies.LastPhalanxBroken);
             Assert.True(Fight(() => DialogueManager.isConversationActive, 300));
@@ -612,13 +630,13 @@ namespace Rlcs.Tests
             (int Comrades, int Commander) before = (opinions.Comrades.Score, opinions.Commander.Score);
 
             Assert.True(Fight(() => Live<ModalConfirm>() != null, 20000, CloseIn, Attack, Torso));
-            Assert.Equal("Rotation.FallBackQuestion", Find<Text>(Live<ModalConfirm>().gameObject, "Question").text);
+            Assert.Equal("The line rotates. Fall back with your men?", Find<Text>(Live<ModalConfirm>().gameObject, "Question").text);
             int fatigue = Player.Stats.Fatigue;
             Confirm(false);
 
             Assert.Equal((before.Comrades + 3, before.Commander + 2), (opinions.Comrades.Score, opinions.Commander.Score));
-            Assert.StartsWith("Rotation.KeptFighting", Alert);
-            Assert.True(Fight(() => alerts.Contains("Rotation.Next"), 3000));
+            Assert.StartsWith("You keep your men at the front.", Alert);
+            Assert.True(Fight(() => alerts.Contains(RotationNext), 3000));
             Assert.Equal(Mathf.Max(0, fatigue - Player.Attributes.Endurance / 10), Player.Stats.Fatigue);
             Assert.Empty(Host.Errors);
         }

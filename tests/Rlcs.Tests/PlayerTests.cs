@@ -399,9 +399,9 @@ namespace Rlcs.Tests
             meter.Fullfilled += (sender, e) => fulfilled++;
             meter.AddScore(60, false);
             meter.ProcessAfterBattle(Player, feedback, boot.GetComponent<DsLocalizer>());
-            Assert.StartsWith("Battle.SkillIncrease", Alert);
+            Assert.StartsWith("The battle has taught you:", Alert);
             Click(boot, "AlertContinue");
-            Assert.StartsWith("Battle.SkillBonus", Alert);
+            Assert.StartsWith("Your deeds earn you more:", Alert);
             Click(boot, "AlertContinue");
             Assert.Equal(40 + 1 + 2, Player.Skills.ShortSword);
             Assert.Equal(35 + 1 + 2, Player.Skills.Javelin);
