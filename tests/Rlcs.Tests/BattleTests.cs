@@ -68,8 +68,10 @@ namespace Rlcs.Tests
             // then the health recovered and the next lull.
             Assert.True(Click(battle, "BattleEnd"));
             Assert.StartsWith("The battle has taught you:", Alert);
+            Assert.Contains("Short sword +1", Alert);
             Assert.True(Click(boot, "AlertContinue"));
             Assert.StartsWith("Your deeds earn you more:", Alert);
+            Assert.Contains("Javelin +2", Alert);
             Assert.True(Click(boot, "AlertContinue"));
             Assert.Equal(sword + 1 + 2, Player.Skills.ShortSword);
             GameObject award = LiveAll<DecorationAwardedDisplay>().Single().gameObject;

@@ -125,6 +125,7 @@ namespace Rlcs.Tests
             GameObject loot = Live<LootingDisplay>().gameObject;
             Assert.Equal("Spoils", Find<Text>(loot, "LootTitle").text);
             Assert.Equal(money + 15, Player.Money.Wealth);
+            Assert.Equal("The rest sells for <color=#FFD933>15</color> denarii.", Find<Text>(loot, "LootMoney").text);
             ItemRow[] rows = loot.GetComponentsInChildren<ItemRow>();
             Assert.Equal(new[] { "Spatha", "Coolus helmet" }, rows.Select(r => r.GetComponentInChildren<Text>().text));
             Button undo = Find<Button>(loot, "LootUndo"), wear = Find<Button>(loot, "LootWear");
@@ -219,6 +220,7 @@ namespace Rlcs.Tests
             Assert.True(Fight(() => log.Count > 20 && utils.activeInHierarchy, 6000, Attack, Torso));
             GameObject shown = openLog();
             Assert.Equal(log, lines(shown));
+            Assert.Contains(Player.CharName + " attacks.", lines(shown));
             Assert.True(Click(shown, "CombatLogClose"));
             Host.Run(15);
             Assert.True(shown == null);
