@@ -73,7 +73,7 @@ namespace Rlcs.Tests
             Assert.True(Click(boot, "AlertContinue"));
             Assert.Equal(sword + 1 + 2, Player.Skills.ShortSword);
             GameObject award = LiveAll<DecorationAwardedDisplay>().Single().gameObject;
-            Assert.Equal("Decoration.armilla", Find<Text>(award, "Title").text);
+            Assert.Equal("Armilla", Find<Text>(award, "Title").text);
             Assert.True(Click(award, "Close"));
             Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("armilla"));
             Assert.Equal(1, Player.Rank.CurrentRank);

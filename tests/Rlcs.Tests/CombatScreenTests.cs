@@ -107,8 +107,8 @@ namespace Rlcs.Tests
             Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
             Assert.Equal(1, variations.childCount);
             Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
-            Assert.Equal(new[] { "<color=#33CC33>Opinion.Comrades +1</color>", "<color=#33CC33>Opinion.Centurion +1</color>",
-                "<color=#33CC33>Stat.Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Equal(new[] { "<color=#33CC33>Comrades' opinion +1</color>", "<color=#33CC33>Centurion's opinion +1</color>",
+                "<color=#33CC33>Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
             Assert.Empty(Host.Errors);
         }
 
@@ -171,7 +171,7 @@ namespace Rlcs.Tests
 
             Assert.True(Click(boot, "CombatLeftEnemyPlaceDetails"));
             GameObject details = Live<MainFighterDetails>().gameObject;
-            Assert.Equal("Character.GallicWarrior", Find<Text>(details, "DetailsName").text);
+            Assert.Equal("Gallic warrior", Find<Text>(details, "DetailsName").text);
             Assert.Equal(warrior.Attributes.Strength.ToString(), Find<Text>(details, "Strength").text);
             Assert.Equal(warrior.Stats.Mood, Find<Slider>(details, "DetailsMood").value);
             Assert.Equal(warrior.Inventory.Weapon.HeldWeapon.DisplayName(), Find<Text>(details, "Weapon").text);
@@ -181,7 +181,7 @@ namespace Rlcs.Tests
             // Its opponents in their places' order, with their reach; the icons explain the comparison.
             OpponentReachRow[] rows = details.GetComponentsInChildren<OpponentReachRow>();
             Assert.Equal(new[] { (Player.CharName, Player.Inventory.Weapon.HeldWeapon.Reach.ToString()),
-                ("Character.Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
+                ("Legionary", FighterAt("CombatLeftAllyPlace").Inventory.Weapon.HeldWeapon.Reach.ToString()) },
                 rows.Select(r => (Find<Text>(r.gameObject, "OpponentName").text, Find<Text>(r.gameObject, "OpponentReach").text)));
             // The player's gladius is shorter than the warrior's sword.
             Assert.True(Click(rows[0].gameObject, "ReachIcon"));

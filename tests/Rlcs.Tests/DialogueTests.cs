@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -57,7 +58,7 @@ namespace Rlcs.Tests
             DialogueManager.StopConversation();
 
             Assert.Equal(1, Player.Rank.CurrentRank);
-            Assert.Equal("Promotion.Optio", Alert);
+            Assert.Equal("The centurion makes you his second. You are now Optio.", Alert);
             Host.Run(30);
             Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
             Click(boot, "AlertContinue");
@@ -129,8 +130,9 @@ namespace Rlcs.Tests
             Assert.Null(Alert);
             DialogueManager.StopConversation();
             string[] notice = Alert.Split(System.Environment.NewLine);
-            Assert.Equal("Learn.Main", notice[0]);
-            Assert.Equal("Learn.Success", notice[1]);
+            Assert.Equal("You listen and learn.", notice[0]);
+            Assert.Equal("Some of it sticks.", notice[1]);
+            Assert.All(notice.Skip(2), line => Assert.Matches(@">(Charisma|Awareness|Intellect) rises by 1\.<", line));
             Assert.Equal(gained, notice.Length - 2);
 
             // After the campaign, the player goes on (retiring: HallOfFameTests).

@@ -94,15 +94,15 @@ namespace Rlcs.Tests
             Assert.Empty(LiveAll<MainForaging>());
 
             Turns.SpendTurns();
-            Assert.Equal("Lull.Happening", Alert);
+            Assert.Equal("Something happens in the camp.", Alert);
             Click(boot, "AlertContinue");
             Host.Step();
 
             foraging = LiveAll<MainForaging>().Single().gameObject;
-            Assert.Equal("Foraging.Start", Alert);
+            Assert.Equal("Gather supplies before time runs out.", Alert);
             Assert.Equal(100f, Find<Slider>(foraging, "Timer").value);
             Assert.Equal(0f, Find<Slider>(foraging, "Supplies").value);
-            Assert.Equal("Foraging.Tile.Start", Shown("TileType"));
+            Assert.Equal("Camp", Shown("TileType"));
             Assert.Empty(Host.Errors);
         }
 
@@ -138,7 +138,7 @@ namespace Rlcs.Tests
             ReadAlerts();
 
             Move(0, -1);
-            Assert.Equal("Foraging.InvalidMovement", Alert);
+            Assert.Equal("You cannot go there from here.", Alert);
             Assert.Equal(new Vector3(0, -10), forager.position);
             Assert.Equal(100f, data.RemainingTime);
             ReadAlerts();
@@ -169,7 +169,8 @@ namespace Rlcs.Tests
             float supplies = plain.Supplies;
             float time = data.RemainingTime;
             Assert.True(Active("BtnCollect"));
-            Assert.Equal("Foraging.TimeCost", Shown("CollectCost"));
+            Assert.Equal("Time: " + (15f - Player.Attributes.Intellect * 0.05f).ToString("F1", System.Globalization.CultureInfo.InvariantCulture),
+                Shown("CollectCost"));
             Click(foraging, "BtnCollect");
             // Awareness above or below the average (50) adds or takes 1% a point; each point of intellect saves 0.05 time.
             float gathered = supplies * (1 + (Player.Attributes.Awareness - 50) * 0.01f);
@@ -183,7 +184,7 @@ namespace Rlcs.Tests
             GoTo(fishing);
             Continue();
             Assert.True(Active("BtnOpportunity"));
-            Assert.Equal("Foraging.Fishing", Shown("OpportunityTitle"));
+            Assert.Equal("Fish", Shown("OpportunityTitle"));
             Click(foraging, "BtnOpportunity");
             Assert.Equal("Foraging/Fishing", DialogueManager.lastConversationStarted);
             Assert.Null(fishing.Opportunity);
@@ -210,7 +211,7 @@ namespace Rlcs.Tests
             mover.MovedToTile += (sender, e) => moves++;
             Vellezo.Rlcs.Management.Alerts.AlertDispatcher.MessageDispatched += (sender, e) =>
             {
-                if (e.Message == "Foraging.Ambush")
+                if (e.Message == "Ambush!")
                 {
                     ambushes.Add(moves);
                 }
@@ -219,7 +220,7 @@ namespace Rlcs.Tests
             GoTo(Nearest(t => Is(t, "Settlement")));
             Assert.Single(ambushes);
             Assert.True(ambushes[0] > 1);
-            Assert.Equal(new[] { "Foraging.Ambush" }, ReadAlerts());
+            Assert.Equal(new[] { "Ambush!" }, ReadAlerts());
             Assert.Contains(DialogueManager.lastConversationStarted, new[] { "Foraging/AmbushBandits", "Foraging/AmbushWolves" });
             DialogueManager.StopConversation();
 
@@ -318,7 +319,7 @@ namespace Rlcs.Tests
             LaunchForaging();
             Gather(20);
             Assert.Equal(data.SuppliesGoal, Find<Slider>(foraging, "Supplies").value);
-            Assert.Contains("Foraging.SuppliesFull", Told());
+            Assert.Contains("You have all the supplies you need.", Told());
             BackToCamp();
             Assert.Empty(LiveAll<Vellezo.Rlcs.Common.UI.ModalConfirm>());
             AssertEndedWith("Ok", Told());
@@ -332,7 +333,7 @@ namespace Rlcs.Tests
             LaunchForaging();
             WaitOutTheTime();
             List<string> told = Told();
-            Assert.Equal("Foraging/TimeOutVeryIncomplete", told[told.IndexOf("Foraging.TimeUp") + 1]);
+            Assert.Equal("Foraging/TimeOutVeryIncomplete", told[told.IndexOf("Time is up. Back to camp with what you have.") + 1]);
             AssertEndedWith("TimeOutVeryIncomplete", told);
 
             LaunchForaging();

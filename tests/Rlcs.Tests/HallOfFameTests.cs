@@ -215,13 +215,13 @@ namespace Rlcs.Tests
             GameObject details = Find<HallOfFameDetailDisplay>(rows[0], "Details").gameObject;
             Click(rows[0], "OpenDetails");
             Assert.True(details.activeSelf);
-            Assert.Equal("HallOfFame.Retired|Campaign.Ilerda|Stat.Virtue", string.Join("|", Texts(details, "EndType"),
+            Assert.Equal("Retired|Campaign.Ilerda|Virtue", string.Join("|", Texts(details, "EndType"),
                 Texts(details, "EndDescription"), Texts(details, "VirtueName")));
             Assert.Equal(7f, Find<Slider>(details, "Virtue").value);
             Assert.Equal("Enemy.Gaul|Enemy.Iberian|Enemy.Numidian", Texts(details, "Enemy"));
-            Assert.Equal("|Vanquished.Shared|Vanquished.Wounded", Texts(details, "Kind"));
+            Assert.Equal("|Shared|Wounded", Texts(details, "Kind"));
             Assert.Equal("3|1|2|1|2", Texts(details, "Count"));
-            Assert.Equal("Decoration.torques|Decoration.armilla", Texts(details, "Title"));
+            Assert.Equal("Torques|Armilla", Texts(details, "Title"));
             Assert.Equal("", Texts(details, "NoDecorations") + Texts(details, "NoVanquished"));
 
             Close(hall);

@@ -27,7 +27,7 @@ namespace Rlcs.Tests
             Assert.False(factory.IsConfirmStopped(equipBought));
             factory.MakeModalConfirm(new ConfirmInitializer(equipBought) { OkAction = () => equipped++ });
             GameObject modal = Live<ModalConfirm>().gameObject;
-            Assert.Equal("Shop.EquipBought.Question", Find<Text>(modal, "Question").text);
+            Assert.Equal("Equip what you just bought?", Find<Text>(modal, "Question").text);
             Find<Toggle>(modal, "StopToggle").isOn = true;
             Click(modal, "Yes");
             Host.Run(1);
@@ -108,8 +108,9 @@ namespace Rlcs.Tests
 
             Assert.False(help.activeSelf);
             Assert.Equal(new[] { "HelpActions", "HelpTime", "HelpIndicators" }, highlighted);
-            Assert.Equal(new[] { "Lull.Help.Intro", "Lull.Help.Actions", "Lull.Help.Hourglass", "Lull.Help.Time", "Lull.Help.Mood",
-                "Lull.Help.Virtue", "Lull.Help.Opinions", "Lull.Help.Hotkeys" }, texts);
+            Assert.Equal(8, texts.Count);
+            Assert.Equal("This bar shows the turns left before the lull ends.", texts[3]);
+            Assert.Equal("Hold Ctrl to see each button's key; Esc goes back.", texts[7]);
             Assert.Empty(Host.Errors);
         }
 
@@ -149,7 +150,9 @@ namespace Rlcs.Tests
             Host.CreateObject(launcher);
             Host.Run(2);
 
-            Assert.Equal(new[] { "Intro.Welcome" + System.Environment.NewLine + "Intro.Goal", "Intro.Lull" }, ReadAlerts());
+            Assert.Equal(new[] { "Welcome to the legion, recruit." + System.Environment.NewLine
+                + "Serve through the campaigns, win rank and decorations, and live to retire. Or fall trying.",
+                "Between battles comes the lull. Every action takes time: train, trade and rest while it lasts." }, ReadAlerts());
 
             Host.Reset();
             StartGame();

@@ -96,7 +96,7 @@ namespace Rlcs.Tests
             Assert.Equal(turns.TotalTurns, Find<Slider>(lull, "TurnSlider").value);
             Assert.False(Find<Button>(lull, "BtnMoveOn").gameObject.activeSelf);
             Assert.True(Find<Transform>(lull, "MainBoard").gameObject.activeSelf);
-            Assert.Equal("Lull.Title II", Find<Text>(lull, "Title").text);
+            Assert.Equal("Lull II", Find<Text>(lull, "Title").text);
             Assert.True(Host.RunUntil(() => Find<CanvasGroup>(lull, "Title").alpha == 1f, 60));
             Assert.True(Host.RunUntil(() => Find<CanvasGroup>(lull, "Title").alpha == 0f, 150));
             Assert.Empty(Host.Errors);
@@ -129,27 +129,27 @@ namespace Rlcs.Tests
                 if (turn == 1)
                 {
                     Assert.Equal(health + 10, Player.Stats.Health);
-                    Assert.Contains(alertsOfTurn[1], a => a.StartsWith("Lull.Recovery"));
+                    Assert.Contains(alertsOfTurn[1], a => a.StartsWith("Your wounds heal slowly") && a.Contains("Mood falls by "));
                 }
             }
 
             Assert.Equal(wealth + 2 * wage, Player.Money.Wealth);
             Assert.Contains(alertsOfTurn[4], a => a.Contains("Your pay: " + wage + " denarii."));
             Assert.Contains(alertsOfTurn[8], a => a.Contains("Your pay: " + wage + " denarii."));
-            Assert.Contains("Lull.Happening", alertsOfTurn[3]);
+            Assert.Contains("Something happens in the camp.", alertsOfTurn[3]);
             Assert.Equal("Lull/Recruits", conversationOfTurn[3]);
             Assert.False(Player.UsedHappenings.IsEligible("Lull/Recruits"));
             foreach (int turn in TurnState.RandomHappeningAllocatedTurns.Where(t => t != 3))
             {
-                Assert.Contains("Lull.Happening", alertsOfTurn[turn]);
+                Assert.Contains("Something happens in the camp.", alertsOfTurn[turn]);
                 Assert.StartsWith("Lull/", conversationOfTurn[turn]);
             }
-            Assert.Contains(alertsOfTurn.Values.SelectMany(a => a), a => a.StartsWith("Lull.Incident.CommanderPraise"));
+            Assert.Contains(alertsOfTurn.Values.SelectMany(a => a), a => a.StartsWith("The commander praises you"));
             // The trait-based brawl, once a lull: Lua scores the player's strength (55) against 60, a bad outcome.
             Assert.Single(conversationOfTurn.Values, "Lull/BrawlLost");
             Assert.Equal(new[] { "Brawl" }, TurnState.PickedTraitBased);
             Assert.Equal(Player.Stats.MaxHealth, Player.Stats.Health);
-            Assert.Equal("Lull.OutOfTurns", alertsOfTurn[total].Last());
+            Assert.Equal("No time is left in this lull.", alertsOfTurn[total].Last());
             Assert.True(Turns.IsTimeOver);
             Assert.Empty(Host.Errors);
         }
@@ -210,7 +210,8 @@ namespace Rlcs.Tests
             {
                 (alerts, tookTurn) = Do("HaveFun");
                 Assert.True(tookTurn);
-                Assert.StartsWith("Lull.HaveFun", alerts[0]);
+                Assert.StartsWith("You spend a night in the taverns.", alerts[0]);
+                Assert.Contains("Mood rises by " + moodGain + ".", alerts[0]);
                 Assert.Equal(mood += moodGain, Player.Stats.Mood);
             }
             Assert.Equal(5, Player.Money.Wealth);
@@ -220,7 +221,7 @@ namespace Rlcs.Tests
             int comrades = Player.PlayerOpinions.Comrades.Score;
             (alerts, tookTurn) = Do("HangAround");
             Assert.True(tookTurn);
-            Assert.StartsWith("Lull.HangAround", alerts[0]);
+            Assert.StartsWith("You hang around the camp", alerts[0]);
             Assert.InRange(Player.Stats.Mood - mood, 0, 1);
             Assert.InRange(Player.PlayerOpinions.Comrades.Score - comrades, 0, 1);
 
@@ -228,7 +229,7 @@ namespace Rlcs.Tests
             int wealth = Player.Money.Wealth;
             (alerts, tookTurn) = Do("PlayIdleGame");
             Assert.True(tookTurn);
-            Assert.StartsWith("Lull.PlayIdleGame", alerts[0]);
+            Assert.StartsWith("You play dice", alerts[0]);
             Assert.InRange(Player.Money.Wealth - wealth, -5, 5);
             Assert.InRange(Player.PlayerOpinions.Comrades.Score - comrades, -1, 2);
 
@@ -252,7 +253,7 @@ namespace Rlcs.Tests
             int comrades = Player.PlayerOpinions.Comrades.Score;
             (List<string> alerts, bool tookTurn) = Do("ExtraDuty");
             Assert.False(tookTurn);
-            Assert.Equal(new[] { "Lull.ExtraDuty.UnfitRank" }, alerts);
+            Assert.Equal(new[] { "Extra patrols are led by an optio or higher." }, alerts);
             Assert.Equal(comrades, Player.PlayerOpinions.Comrades.Score);
 
             Player.Rank.Promote();
@@ -263,9 +264,9 @@ namespace Rlcs.Tests
                 int mood = Player.Stats.Mood;
                 Click("ExtraDuty");
                 alerts = ReadAlerts();
-                Assert.StartsWith("Lull.ExtraDuty", alerts[0]);
+                Assert.StartsWith("You take on an extra patrol.", alerts[0]);
                 Assert.InRange(mood - Player.Stats.Mood, 0, 2);
-                story = alerts.Contains("Lull.ExtraDuty.Encounter") ? DialogueManager.lastConversationStarted : null;
+                story = alerts.Contains("On patrol, you come across something.") ? DialogueManager.lastConversationStarted : null;
                 DialogueManager.StopConversation();
             }
             Assert.Contains(story, new[] { "Lull/NightWatch", "Lull/Deserter" });
@@ -278,13 +279,13 @@ namespace Rlcs.Tests
             int moodBefore = Player.Stats.Mood;
             (alerts, tookTurn) = Do("OfferSacrifice");
             Assert.True(tookTurn);
-            Assert.StartsWith("Lull.Sacrifice", alerts[0]);
+            Assert.StartsWith("You offer a sacrifice to the gods.", alerts[0]);
             Assert.Contains(Player.Stats.Mood - moodBefore, new[] { 1, 3 });
             Assert.Equal(5, Player.Money.Wealth);
             SetWealth(15);
             (alerts, tookTurn) = Do("OfferSacrifice");
             Assert.False(tookTurn);
-            Assert.Equal(new[] { "Lull.Sacrifice.Limit" }, alerts);
+            Assert.Equal(new[] { "You have already made your offering in this lull." }, alerts);
             Assert.Equal(15, Player.Money.Wealth);
             Assert.Empty(Host.Errors);
         }

@@ -173,7 +173,7 @@ namespace Rlcs.Tests
             Host.Step();
             GameObject accomplishments = Live<AccomplishmentsScreen>().gameObject;
             DecorationListItem[] rows = accomplishments.GetComponentsInChildren<DecorationListItem>();
-            Assert.Equal(new[] { "Decoration.torques", "Decoration.armilla" }, rows.Select(r => Find<Text>(r.gameObject, "Title").text));
+            Assert.Equal(new[] { "Torques", "Armilla" }, rows.Select(r => Find<Text>(r.gameObject, "Title").text));
             Assert.Equal(new[] { "1", "2" }, rows.Select(r => Find<Text>(r.gameObject, "Quantity").text));
             Assert.DoesNotContain(accomplishments.GetComponentsInChildren<Text>(true), t => t.name == "NoDecorations");
             Assert.Empty(Host.Errors);
@@ -250,7 +250,7 @@ namespace Rlcs.Tests
             screen = Live<EquipmentScreen>().gameObject;
             RightClick(Find<Button>(screen, "Weapon"));
             Assert.False(Find<StashDisplay>(screen, "Stash").gameObject.activeSelf);
-            Assert.Equal("Equipment.Locked", Alert);
+            Assert.Equal("Locked during battle.", Alert);
             Click(screen, "Close");
             DialogueLua.SetVariable("BattlePhase", 1);
             battleButtons.GetComponent<LockEquipmentController>().InitEqLockChooser(new BattlePhaseEqLockChooser(new List<int> { 1 }));
@@ -341,7 +341,7 @@ namespace Rlcs.Tests
             // A virtuous player only hears that there is no post (the 30% vacancy roll fails).
             Random.InitState(2);
             processor.Process(() => finished++);
-            Assert.Equal("Promotion.NoVacancy", Alert);
+            Assert.Equal("You have earned a promotion, but no post is free.", Alert);
             Click(boot, "AlertContinue");
             Assert.Equal(1, finished);
 
@@ -353,7 +353,7 @@ namespace Rlcs.Tests
             processor.Process(() => finished++);
             Host.Step();
             Confirm(true);
-            Assert.Equal("Conspiracy.Success", Alert);
+            Assert.Equal("The plot works: a post falls free.", Alert);
             Click(boot, "AlertContinue");
             Assert.Equal(2, Player.Rank.CurrentRank);
             Assert.Equal("Opinion.Tribunes", Player.PlayerOpinions.Superior.NameLocalizationKey);
@@ -369,7 +369,7 @@ namespace Rlcs.Tests
             processor.Process(() => finished++);
             Host.Step();
             Confirm(true);
-            Assert.Equal("Conspiracy.Exposed", Alert);
+            Assert.Equal("The plot is uncovered, and you with it.", Alert);
             Assert.True(Host.RunUntil(() => Click(boot, "AlertContinue"), 60));
             Assert.Equal(0, Player.Stats.Health);
             HallOfFameEntry entry = HallEntries().Single();
@@ -406,8 +406,8 @@ namespace Rlcs.Tests
             Assert.Equal(40 + 1 + 2, Player.Skills.ShortSword);
             Assert.Equal(35 + 1 + 2, Player.Skills.Javelin);
             GameObject display = Live<DecorationAwardedDisplay>().gameObject;
-            Assert.Equal("Decoration.phalerae", Find<Text>(display, "Title").text);
-            Assert.Equal("Decoration.phalerae.Reason", Find<Text>(display, "Intro").text);
+            Assert.Equal("Phalerae", Find<Text>(display, "Title").text);
+            Assert.Equal("For distinguished service in battle.", Find<Text>(display, "Intro").text);
             Assert.Equal("1", Find<Text>(display, "Quantity").text);
             Assert.Equal(0, fulfilled);
             Click(display, "Close");
@@ -424,7 +424,7 @@ namespace Rlcs.Tests
             meter.ProcessAfterBattle(Player, feedback, boot.GetComponent<DsLocalizer>());
             Assert.Equal(43, Player.Skills.ShortSword);
             display = Live<DecorationAwardedDisplay>().gameObject;
-            Assert.Equal("Decoration.torques", Find<Text>(display, "Title").text);
+            Assert.Equal("Torques", Find<Text>(display, "Title").text);
             Click(display, "Close");
             Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("torques"));
             Assert.Equal(0, Player.DecorationsCase.DecorationQuantity("armilla"));
@@ -438,9 +438,9 @@ namespace Rlcs.Tests
             GameObject panel = Object.Instantiate(Resources.Load<GameObject>("Characters/UI/StatusPanel"));
             Host.Step();
             Assert.Equal(60f, Find<Slider>(panel, "Mood").value);
-            Assert.Equal("Mood.Fine", Find<Text>(panel, "MoodText").text);
+            Assert.Equal("Fine", Find<Text>(panel, "MoodText").text);
             Assert.Equal(-2f, Find<Slider>(panel, "Comrades").value);
-            Assert.Equal("Opinion.Centurion", Find<Text>(panel, "SuperiorName").text);
+            Assert.Equal("Centurion's opinion", Find<Text>(panel, "SuperiorName").text);
             Player.PlayerOpinions.Superior.Score += 12;
             Assert.Equal(12f, Find<Slider>(panel, "Superior").value);
             GameObject stress = Find<Slider>(panel, "Stress").gameObject;
@@ -458,9 +458,9 @@ namespace Rlcs.Tests
             Assert.Equal(new Color(0.9f, 0.8f, 0.2f, 1f), Find<Image>(panel, "StressFill").color);
             Assert.Equal(58, Player.Stats.Mood);
             Host.Step();
-            Assert.Contains("Stat.Mood -2", Find<PlayerVariationPopup>(panel, "MoodLoss").GetComponentInChildren<Text>().text);
+            Assert.Contains("Mood -2", Find<PlayerVariationPopup>(panel, "MoodLoss").GetComponentInChildren<Text>().text);
             Click(panel, "StressHelp");
-            Assert.Equal("Help.Stress", Alert);
+            Assert.Equal("Stress builds up when you exercise too much in one lull.", Alert);
 
             // Another activity relieves the stress; a gloomy player sees it and fails more checks.
             Player.ActivityTracker.NoExcerciseActivity(ActivityType.NonExercise);
@@ -469,7 +469,7 @@ namespace Rlcs.Tests
             Player.Stats.Mood = 10;
             panel.SetActive(false);
             panel.SetActive(true);
-            Assert.Equal("Mood.Desperate", Find<Text>(panel, "MoodText").text);
+            Assert.Equal("Desperate", Find<Text>(panel, "MoodText").text);
             Assert.Equal(0.35f, checker.CheckProbability(50, 50, Player.Stats), 3);
             Assert.Empty(Host.Errors);
         }
@@ -485,12 +485,12 @@ namespace Rlcs.Tests
 
             Click(workout);
             string[] lines = Alert.Split(System.Environment.NewLine);
-            Assert.Equal(new[] { "Workout.Main", "Workout.Success" }, lines.Take(2));
+            Assert.Equal(new[] { "You work out in the camp.", "It pays off." }, lines.Take(2));
             Assert.Equal(55 + 1, Player.Attributes.Strength);
             Assert.Equal(50, Player.Attributes.Constitution);
             Assert.Equal(55, Player.ExercisableAttributesStartingValues.Strength);
-            Assert.Contains("Attribute.Increased", lines[2]);
-            Assert.Contains("Exercise.Chance.High", lines[3]);
+            Assert.Contains("Strength rises by 1.", lines[2]);
+            Assert.Contains("Your odds of progress were high.", lines[3]);
             Assert.Equal(total - 1, TurnState.RemainingTurns);
             Continue();
 
@@ -520,7 +520,7 @@ namespace Rlcs.Tests
             Random.InitState(5);
 
             Click("SwordSparring");
-            Assert.StartsWith("Training.Main" + System.Environment.NewLine + "Training.Success", Alert);
+            Assert.StartsWith("You drill with your comrades." + System.Environment.NewLine + "The practice pays off.", Alert);
             Assert.Equal(41, Player.Skills.ShortSword);
             Assert.Equal(40, Player.Skills.Shield);
             Continue();
@@ -530,7 +530,7 @@ namespace Rlcs.Tests
             Continue();
             Click("Javelin");
             Assert.Equal(36, Player.Skills.Javelin);
-            Assert.Contains("Skill.Increased", Alert);
+            Assert.Contains("Javelin skill rises by 1.", Alert);
             Assert.Equal(total - 3, TurnState.RemainingTurns);
 
             // A skill at the most it can be trained gives no chance at all.
@@ -538,7 +538,7 @@ namespace Rlcs.Tests
             Player.Skills.Shield = 90;
             Player.Skills.ShortSword = 90;
             Click("ShieldSparring");
-            Assert.EndsWith("Exercise.Chance.None", Alert);
+            Assert.EndsWith("You can get no better at this.", Alert);
             Assert.Equal(90, Player.Skills.Shield);
             Assert.Empty(Host.Errors);
         }
