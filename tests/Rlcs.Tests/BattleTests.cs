@@ -68,14 +68,14 @@ namespace Rlcs.Tests
             // then the health recovered and the next lull.
             Assert.True(Click(battle, "BattleEnd"));
             Assert.StartsWith("The battle has taught you:", Alert);
-            Assert.Contains("Short sword +1", Alert);
+            Assert.Contains("Short sword skill rises by 1.", Alert);
             Assert.True(Click(boot, "AlertContinue"));
             Assert.StartsWith("Your deeds earn you more:", Alert);
-            Assert.Contains("Javelin +2", Alert);
+            Assert.Contains("Javelin skill rises by 2.", Alert);
             Assert.True(Click(boot, "AlertContinue"));
             Assert.Equal(sword + 1 + 2, Player.Skills.ShortSword);
             GameObject award = LiveAll<DecorationAwardedDisplay>().Single().gameObject;
-            Assert.Equal(Text("Decoration.armilla"), Find<Text>(award, "Title").text);
+            Assert.Equal("Armilla", Find<Text>(award, "Title").text);
             Assert.True(Click(award, "Close"));
             Assert.Equal(1, Player.DecorationsCase.DecorationQuantity("armilla"));
             Assert.Equal(1, Player.Rank.CurrentRank);

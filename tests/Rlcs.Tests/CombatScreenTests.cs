@@ -115,8 +115,8 @@ namespace Rlcs.Tests
             Transform variations = Find<Transform>(boot, "CombatPlayerVariation");
             Assert.Equal(1, variations.childCount);
             Assert.True(Host.RunUntil(() => variations.childCount == 3, 60));
-            Assert.Equal(new[] { "<color=#33CC33>" + Text("Opinion.Comrades") + " +1</color>", "<color=#33CC33>" + Text("Opinion.Centurion") + " +1</color>",
-                "<color=#33CC33>" + Text("Stat.Mood") + " +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
+            Assert.Equal(new[] { "<color=#33CC33>Comrades' opinion +1</color>", "<color=#33CC33>Centurion's opinion +1</color>",
+                "<color=#33CC33>Mood +2</color>" }, variations.GetComponentsInChildren<Text>().Select(t => t.text));
             Assert.Empty(Host.Errors);
         }
 

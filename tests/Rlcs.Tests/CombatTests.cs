@@ -559,8 +559,8 @@ namespace Rlcs.Tests
             // The player drags the attitude slider to its most defensive: all defence, no attack, its descriptors say.
             Find<Slider>(boot, "CombatAttitude").value = -0.5f;
             Assert.Equal(-0.5f, Player.Stats.Attitude);
-            Assert.EndsWith("--", Find<Text>(boot, "CombatAttitudeAttack").text);
-            Assert.EndsWith("++", Find<Text>(boot, "CombatAttitudeDefense").text);
+            Assert.Equal("Attack: --", Find<Text>(boot, "CombatAttitudeAttack").text);
+            Assert.Equal("Defence: ++", Find<Text>(boot, "CombatAttitudeDefense").text);
 
             string wimpy = Player.CharName + " hangs back: mood -3.";
             Assert.True(Fight(() => log.Contains(wimpy), 9000, CloseIn, "Catch breath", "Recover", Attack, Torso));
