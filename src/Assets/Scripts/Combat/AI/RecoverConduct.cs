@@ -24,7 +24,7 @@ namespace Vellezo.Rlcs.Combat.AI {
         }
 
         public float GetWeight(float stance) {
-            return Mathf.Pow((1f - stance) * 100f, 3f) / Mathf.Pow(weightOneStance * 100f, 3f);
+            return Mathf.Pow((1f - stance) * 100f, 3f) / Mathf.Pow((1f - weightOneStance) * 100f, 3f);
         }
 
         private void OnValidate() {
