@@ -27,7 +27,7 @@ namespace Vellezo.Rlcs.Characters.Decorations
 
             //If no armilla of the max decoration's type fits the rank, chooses the most valuable one that fits it
             selected = armillae.Where(a => a.RankRequirement.IsSatisfied(rank)).OrderByDescending(a => a.ArmillaType.Value).FirstOrDefault();
-            return selected.ArmillaType;
+            return selected != null ? selected.ArmillaType : maxDecoration;
         }
 
         private void OnValidate()
