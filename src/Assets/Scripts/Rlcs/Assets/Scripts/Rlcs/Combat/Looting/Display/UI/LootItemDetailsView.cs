@@ -78,7 +78,6 @@ namespace Vellezo.Rlcs.Combat.Looting.Display.UI
                 txtWear.text = currentItem.GetEquipVerb();
                 btnWear.onClick.AddListener(() =>
                 {
-                    currentItem.EquipItem();
                     EnableButtons(false);
                     lootEqTracker.EquipLootItem(currentItem);
                 });
