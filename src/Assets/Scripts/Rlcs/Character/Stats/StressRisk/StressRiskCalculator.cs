@@ -27,7 +27,7 @@ namespace Vellezo.Rlcs.Characters.Trackers
             }
             if(previousExercise != currentExercise)
             {
-                return previousStress + stressSettings.DifferentExerciseIncrease;
+                return Mathf.Min(previousStress + stressSettings.DifferentExerciseIncrease, stressSettings.MaxBuildup);
             }
             return Mathf.Min(previousStress + stressSettings.SameExerciseIncrease, stressSettings.MaxBuildup);
         }
