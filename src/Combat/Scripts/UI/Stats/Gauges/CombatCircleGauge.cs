@@ -22,12 +22,14 @@ namespace Vellezo.Rlcs.Combat.UI.Stats.Gauges
 
         public void LoadCharacter(ICharacter character)
         {
+            StopAllCoroutines();
             statsReader.LoadStats(character.Stats);
             SetGauge(GetTargetGaugeValue(statsReader.CurrentStatValue));
         }
 
         public void UnloadCharacter()
         {
+            StopAllCoroutines();
             statsReader.UnoadStats();
             SetGauge(0f);
         }
