@@ -30,6 +30,7 @@ namespace Vellezo.Rlcs.Characters.Ranks.Promotion
         {
             if (settings.ConfirmFactory.IsConfirmStopped(settings.OfferConfirmData))
             {
+                endOfConspiracyCallback?.Invoke();
                 return;
             }
 
