@@ -80,6 +80,7 @@ namespace Vellezo.Rlcs.Combat.UI
         public void OnCombatFinished()
         {
             StopAllCoroutines();
+            isLoadingCharacter = false;
             
             fader.InstantFullyVisible();
             fighterUI.OnCombatFinished();
