@@ -29,6 +29,8 @@ namespace Vellezo.Rlcs.Lull.Shop.UI {
             sellingItemList.PutItemOnSale(item);
           };
           modalConfirmFactory.MakeModalConfirm(confirmInit);
+        } else {
+          sellingItemList.PutItemOnSale(item);
         }
       });
     }
