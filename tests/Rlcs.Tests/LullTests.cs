@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Vellezo.Rlcs.Common.UI;
 using Vellezo.Rlcs.Lull.Turns;
 using Vellezo.Rlcs.Management.Persistence.Data;
 using Xunit;
@@ -395,6 +396,16 @@ namespace Rlcs.Tests
             Assert.Equal("Gladius", Find<Text>(Assert.Single(SaleRows("Equipped")).gameObject, "Name").text);
             Click(Find<Toggle>(lull, "HelmetTab"));
             Host.Step();
+            // Once the player stops its confirm, a right click puts the worn helmet on sale at once.
+            RightClick(Assert.Single(SaleRows("Equipped")));
+            Click(Find<Toggle>(Live<ModalConfirm>().gameObject, "StopToggle"));
+            Confirm(true);
+            Click("BtnCancelSale");
+            Host.Step();
+            RightClick(Assert.Single(SaleRows("Equipped")));
+            Host.Step();
+            Assert.Null(Live<ModalConfirm>());
+            Assert.Single(SaleRows("OnSale"));
             RightClick(Assert.Single(SaleRows("Stashed")));
             Click("BtnCloseSales");
             Confirm(true);

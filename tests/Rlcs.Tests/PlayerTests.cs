@@ -477,6 +477,14 @@ namespace Rlcs.Tests
             panel.SetActive(true);
             Assert.Equal("Desperate", Find<Text>(panel, "MoodText").text);
             Assert.Equal(0.35f, checker.CheckProbability(50, 50, Player.Stats), 3);
+
+            // Alternating exercises builds stress up to the most and no further: one rest takes it back below.
+            for (int i = 0; i < 20; i++)
+            {
+                Player.ActivityTracker.MoreExercise(i % 2 == 0 ? ActivityType.MeleeTraining : ActivityType.Workout);
+            }
+            Player.ActivityTracker.NoExcerciseActivity(ActivityType.NonExercise);
+            Assert.Equal(90f, stress.GetComponent<Slider>().value);
             Assert.Empty(Host.Errors);
         }
 
