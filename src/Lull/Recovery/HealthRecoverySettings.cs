@@ -62,8 +62,7 @@ namespace Vellezo.Rlcs.Lull.Recovery {
       return random.RollInterval(moodLossMin, moodLossMax);
     }
     public string LocalizedRecoveryMessage(ILocalizer translator) {
-      var s = translator.LocalizeKey(recoveryMessage);
-      return s;
+      return translator.LocalizeKey(recoveryMessage);
     }
     public string LocalizedRecoveryMessageBeforeBattle(ILocalizer translator,
         int quantity) {
@@ -72,8 +71,7 @@ namespace Vellezo.Rlcs.Lull.Recovery {
       return s;
     }
     public string LocalizedRecoveryMessageAfterBattle(ILocalizer translator) {
-      var s = translator.LocalizeKey(afterBattleRecoveryMessage);
-      return s;
+      return translator.LocalizeKey(afterBattleRecoveryMessage);
     }
 
     private void OnValidate() { }

@@ -53,8 +53,7 @@ namespace Vellezo.Rlcs.Lull.Recovery {
     }
 
     public string LocalizedKoMessage(ILocalizer translator) {
-      var s = translator.LocalizeKey(koMessage);
-      return s;
+      return translator.LocalizeKey(koMessage);
     }
 
     private void OnValidate() { }
