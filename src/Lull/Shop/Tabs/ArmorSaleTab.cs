@@ -14,7 +14,7 @@ namespace Vellezo.Rlcs.Lull.Shop.Tabs {
     private ArmorDetailsLabelSet labels;
 
     public override IItemRowRightClickHandler MakeEquippedOnSaleHandler(
-        SellingItemList sellingItemList, bool hasBackup) {
+        SellingItemList sellingItemList, bool noBackup) {
       return new SellEquippedRowRightClickHandler(
           modalConfirmFactory, equippedOnSaleConfirmData, sellingItemList);
     }

@@ -10,7 +10,7 @@ namespace Vellezo.Rlcs.Lull.Shop.Tabs
         bool ReplaceEquipped { get; }
         IItemWrapper GetEquippedItem(CharInventory inventory);
         IEnumerable<IItemWrapper> GetStash(CharInventory inventory);
-        IItemRowRightClickHandler MakeEquippedOnSaleHandler(SellingItemList sellingItemList, bool hasBackup);
+        IItemRowRightClickHandler MakeEquippedOnSaleHandler(SellingItemList sellingItemList, bool noBackup);
         IItemRowRightClickHandler MakeNoLeftOnSaleHandler(SellingItemList sellingItemList);
     }
 }

@@ -28,7 +28,7 @@ namespace Vellezo.Rlcs.Lull.Shop.Tabs {
 
     public abstract IItemWrapper GetEquippedItem(CharInventory inventory);
     public abstract IEnumerable<IItemWrapper> GetStash(CharInventory inventory);
-    public abstract IItemRowRightClickHandler MakeEquippedOnSaleHandler(SellingItemList sellingItemList, bool hasBackup);
+    public abstract IItemRowRightClickHandler MakeEquippedOnSaleHandler(SellingItemList sellingItemList, bool noBackup);
     public abstract IItemRowRightClickHandler MakeNoLeftOnSaleHandler(SellingItemList sellingItemList);
 
     public virtual bool ReplaceEquipped { get { return false; } }

@@ -31,8 +31,8 @@ namespace Vellezo.Rlcs.Lull.Shop.Tabs {
     }
 
     public override IItemRowRightClickHandler MakeEquippedOnSaleHandler(
-        SellingItemList sellingItemList, bool hasBackup) {
-      if (hasBackup) {
+        SellingItemList sellingItemList, bool noBackup) {
+      if (noBackup) {
         return new SellEquippedRowRightClickHandler(
           modalConfirmFactory, noBackupOnSaleConfirmData, sellingItemList);
       }
