@@ -55,7 +55,7 @@ namespace Vellezo.Rlcs.Management
         [SerializeField]
         private GameSerializer gameSerializer;
         [SerializeField]
-        private AssetBundeItemsConfiguration itemsConfiguration;
+        private AssetBundleItemsConfiguration itemsConfiguration;
         [SerializeField]
         private AssetBundleDecorationsConfiguration decorationsConfiguration;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Vellezo.Rlcs.Equipment.Database
 {
-    public class AssetBundeItemsConfiguration : ScriptableObject
+    public class AssetBundleItemsConfiguration : ScriptableObject
     {
         [SerializeField]
         [Tooltip("Item AssetBundles folder name")]

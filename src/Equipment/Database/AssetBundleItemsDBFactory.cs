@@ -8,13 +8,13 @@ namespace Vellezo.Rlcs.Equipment.Database
 {
     public class AssetBundleItemsDBFactory
     {
-        private AssetBundeItemsConfiguration assetBundleItemsConfig;
+        private AssetBundleItemsConfiguration assetBundleItemsConfig;
 
         private AssetBundle weaponTypes;
         private AssetBundle armorTypes;
         private AssetBundle shieldTypes;
 
-        public AssetBundleItemsDBFactory(AssetBundeItemsConfiguration assetBundleItemsConfig)
+        public AssetBundleItemsDBFactory(AssetBundleItemsConfiguration assetBundleItemsConfig)
         {
             this.assetBundleItemsConfig = assetBundleItemsConfig;
 
